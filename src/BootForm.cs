@@ -6,7 +6,6 @@ using System;
 
 namespace form
 {
-    using Assets.Scripts.data;
     using java.lang;
     using bririlin.common.cfg;
     using bririlin.unity;
@@ -541,6 +540,7 @@ namespace form
 					// ロード
 					try
 					{
+						this.Download();
 						this.Load();
 
 						if(this.apdat_.sysSave_.ints[4]<=0)

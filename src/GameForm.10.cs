@@ -8,12 +8,8 @@
  * use. Serialize only reads the shared static fields and changes none of them, and it logs a
  * message once every write has returned.
  */
-using MyDefine;
-using MyConst;
-using MyModel;
 using java.io;
 
-using jp.naver.myspace.androidsdk;
 
 using bririlin.unity.util;
 

@@ -1,16 +1,9 @@
 using bririlin.unity.util;
-using bririlin.unity.form.field;
-using bririlin.unity.form.menu;
-using bririlin.unity.form.message;
-using bririlin.unity.form.sound;
-using bririlin.unity.form.theme;
 using bririlin.unity;
-using bririlin3;
 using UnityEngine;
 using java.io;
-using UnityEngine.UI;
 namespace form {
-	public class GameForm : MyFormBase {
+	public partial class GameForm : MyFormBase {
 		/// <summary>
 		/// Reads system settings in a fixed field order, with no tags or lengths in the stream, so
 		/// this order must match the writer exactly. A reorder or an added field shifts every later

@@ -1049,5 +1049,30 @@ namespace form
 			// Returns 1 if any performer hit a flash window this frame, otherwise 0.
 			return DanceType;
 		}
+
+		/// <summary>
+		/// A performer throws sign t into the crowd: it flies on a curve from the stage to a member
+		/// of the audience, whose neighbours then react.
+		/// </summary>
+		public static void CallSign(int t)
+		{
+			int i = t % MyFormBase.SignMem;
+			if(MyFormBase.SignEnabled[i] == 1 || MyFormBase.HumanDexMax <= 0 || MyFormBase.LiveHumanMax <= 0)
+			{
+				return;
+			}
+			int p = t % MyFormBase.LiveHumanMax;
+			int j = MyFormBase.Rndm(MyFormBase.HumanDexMax);
+			MyFormBase.SignEnabled[i] = 1;
+			MyFormBase.SignTime[i] = 0;
+			MyFormBase.SignSX[i] = (MyFormBase.LiveHumanX[p] + 8) * 10;
+			MyFormBase.SignSY[i] = (MyFormBase.LiveHumanY[p] + 10) * 10;
+			MyFormBase.SignGX[i] = MyFormBase.HumanDexX[j] - 90;
+			MyFormBase.SignGY[i] = MyFormBase.HumanDexY[j] - 300;
+			MyFormBase.SignPX[i] = (MyFormBase.SignSX[i] + MyFormBase.SignGX[i]) / 2;
+			MyFormBase.SignPY[i] = System.Math.Min(MyFormBase.SignSY[i], MyFormBase.SignGY[i]) - 600;
+			MyFormBase.SignX[i] = MyFormBase.SignSX[i];
+			MyFormBase.SignY[i] = MyFormBase.SignSY[i];
+		}
 	}
 }

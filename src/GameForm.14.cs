@@ -10,9 +10,7 @@ using UnityEngine;
 using System.IO;
 
 using Stream = System.IO.Stream;
-using MyUnityVideoLoader = MyUnityVideoLoader_<UnityEngine.MonoBehaviour>;
 using form;
-using stringex = MyStringExClass;
 
 namespace form{
     public partial class GameForm : MyFormBase{

@@ -1,12 +1,7 @@
-using bririlin.unity.input;
 using main;
-using pulltan;
-using session;
 using bririlin.unity.util;
 using bririlin.unity.ui;
 using bririlin.unity.surface;
-using bririlin.unity.file;
-using bririlin.unity.audio;
 using bririlin.unity;
 using bririlin.unity.graph;
 using surface;

@@ -52,31 +52,31 @@ namespace form
             }
 
             // キーアニメーション
-            this.KeyAnimeT++;
+            KeyAnimeT++;
             // KeyAnimeT feeds frame alternations such as KeyAnimeT / 10 % 2 (period 20) and
             // KeyAnimeT / 8 % 2 (period 16). Wrapping at 100000, which both periods divide, keeps
             // the counter bounded without a visible jump in either alternation.
-            this.KeyAnimeT %= 100000;
+            KeyAnimeT %= 100000;
 
             // フォーム移動のため
-            this.FormTime++;
+            FormTime++;
             // FormTime is not wrapped: in MainMode 3 it is the show clock and in MainMode 4 the
             // message timer, and those sections reset it to 0 themselves; FormTime3 drives the
             // helicopter thresholds 100 and 140, and FormTime2 is restarted when that sequence
             // ends.
-            this.FormTime2++;
-            this.FormTime3++;
+            FormTime2++;
+            FormTime3++;
 
             // 火花キーアニメーション
-            this.KeyAnimeFire++;
+            KeyAnimeFire++;
             // Wrapped at 100000 for the same reason as KeyAnimeT.
-            this.KeyAnimeFire %= 100000;
+            KeyAnimeFire %= 100000;
 
             // 風呂敷処理
-            if (this.SceneFukiTime > 0)
+            if (SceneFukiTime > 0)
             {
                 // SceneFukiTime counts down to 0 and then stays there until set again.
-                this.SceneFukiTime--;
+                SceneFukiTime--;
             }
 
             // 音符のアニメーション処理
@@ -2958,8 +2958,8 @@ namespace form
                             LiveTimeMax = 270;
                             liveSelectCDFlag = false;
 
-                            LiveNinkiLong = ELiveNinkiLong;
-                            LiveNinkiPoint = ELiveNinkiPoint;
+                            LiveNinkiLong = (int)ELiveNinkiLong;
+                            LiveNinkiPoint = (int)ELiveNinkiPoint;
 
                             for (int i = 0; i < LiveHumanMax; i++)
                             {
@@ -3795,6 +3795,35 @@ namespace form
             InfoMode[InfoMax] = 1;
             InfoList[InfoMax] = 0;
             InfoMax++;
+        }
+
+        /// <summary>
+        /// ユニットの合計値: mode 0 gives the unit members' fans, any other mode their parameter of
+        /// that number.
+        /// </summary>
+        public static int UnitPara(int TMode, int THuman)
+        {
+            int sum = 0;
+            for (int i = 0; i < UnitZyumin[THuman].Length; i++)
+            {
+                int z = UnitZyumin[THuman][i];
+                if (z == -1)
+                {
+                    continue;
+                }
+                if (TMode == 0)
+                {
+                    for (int a = 0; a < 8; a++)
+                    {
+                        sum += ZyuminNinki[z][a % 4][a / 4];
+                    }
+                }
+                else
+                {
+                    sum += CallZyuminParaNow(z, TMode);
+                }
+            }
+            return sum;
         }
     }
 }

@@ -8,27 +8,8 @@
  * walk that order so figures lower on screen are painted over those behind them.
  */
 using bririlin.unity.ui;
-using bririlin.unity.lib.bg;
-using bririlin.unity.sound;
-using Beltelio.Newsmile.ISO;
 using model;
 using bririlin.unity.graph;
-using bririlin.unity.lib.effect;
-using formController;
-using bririlin.unity.lib.graph;
-using bririlin.unity.lib;
-using bririlin.unity.log;
-using iso;
-using bririlin.unity.res;
-using lorrenex.unity.OGrid;
-using bririlin.unity.draw;
-using bririlin.io;
-using form.loader;
-using bririlin.unity.f1;
-using bririlin.unity.menu;
-using bririlin.unity.sns.twitter;
-using bririlin.unity.device;
-using bririlin.unity.dispose;
 
 
 namespace form

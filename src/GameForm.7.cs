@@ -521,5 +521,32 @@ namespace form
 				}
 			}
 		}
+
+		/// <summary>
+		/// 候補者のレコード会社名
+		/// </summary>
+		public static string CallDexRecordName (int TKouho)
+		{
+			// A label's own award names that label; the national awards give each outside nominee
+			// one of the labels (those under RecordPoint 10), the same one every time.
+			if (RecordPoint [RecordIndex] < 10) {
+				return RecordName [RecordIndex];
+			}
+			int n = 0;
+			for (int i = 0; i < RecordMax; i++) {
+				if (RecordPoint [i] < 10) {
+					n++;
+				}
+			}
+			if (n > 0) {
+				n = TKouho % n;
+				for (int i = 0; i < RecordMax; i++) {
+					if (RecordPoint [i] < 10 && n-- == 0) {
+						return RecordName [i];
+					}
+				}
+			}
+			return RecordName [RecordIndex];
+		}
 	}
 }

@@ -3,11 +3,7 @@ using bririlin.unity.m3d4.util3d;
 using bririlin.unity.ui;
 using bririlin.unity.util;
 using main;
-using main.@base;
-using main.model;
 using model;
-using model.phylosophy;
-using serialize;
 using java.lang;
 using java.util;
 
@@ -263,7 +259,7 @@ namespace form {
 
 			this.MainProcess(frameCount);
 
-			this.SoftKeyChange();
+			SoftKeyChange();
 			SetSoftLabel(SoftLabelTemp1, SoftLabelTemp2, null, null);
 			canvas_.UpdateSoftLabel();
 
@@ -347,6 +343,14 @@ namespace form {
 			g.DrawString("view_.getSideSoftWidth() " + view_.GetSideSoftWidth(), view_.GetGameWidth(), 111, 4);
 			g.DrawString("(view_.getGameHeight() - 240) / 2 " + (view_.GetGameHeight() - 240) / 2, view_.GetGameWidth(), 126, 4);
 
+		}
+
+		// Goods need GoodsExp of nextExpTable_[level] to level up: 100 at level 0, then (level + 1)
+		// squared hundreds.
+		private static void EextExp() {
+			for (int i = 0; i < MyFormBase.nextExpTable_.Length; i++) {
+				MyFormBase.nextExpTable_[i] = 100 * (i + 1) * (i + 1);
+			}
 		}
 	}
 }

@@ -511,6 +511,22 @@ public static void DrawNinki(Graphics g,int TMode,int TZyumin){
 	}
 
 	/// <summary>
+	/// イベント画像切り替え
+	/// </summary>
+public static void EventGChange(int TMode,int TGraph){
+	// The mode picks the picture set: 1 live hall, 2 event scenes, 4 inside views, 5 halls.
+	main.AppData ap = main.AppData.GetInstance();
+	if (TMode == 1){
+		imgEvent = ap.resLiveHall_.img[TGraph];
+	} else if (TMode == 2){
+		imgEvent = ap.resEvent_.img[TGraph];
+	} else if (TMode == 4){
+		imgEvent = ap.resInside_.img[TGraph];
+	} else if (TMode == 5){
+		imgEvent = ap.resHall_.img[TGraph];
+	}
+}
+	/// <summary>
 	/// ページ切り替え
 	/// </summary>
 public static void GotoForm(int TModeForm){

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using bririlin.unity.form;
-using bririlin.unity.image;
 using UnityEngine;
 
 namespace form
@@ -974,6 +973,66 @@ namespace form
             SceneGraph = 3;
             EventGChange(2, SceneGraph);
             ModeForm = 62;
+        }
+
+        public static int LiveHumanDexX(int TSpot)
+        {
+            // Seats run 14 to a row; every other row is shifted half a seat.
+            return 22 + (TSpot%14)*15 + ((TSpot/14)%2)*7;
+        }
+
+        public static int LiveHumanDexY(int TSpot)
+        {
+            // Row 0 is nearest the stage.
+            return 150 + (TSpot/14)*13;
+        }
+
+        public static int HumanDexTypeProg()
+        {
+            // Picks an audience type (fan group a: age a % 4, sex a / 4), weighted by the venue's
+            // share of that type plus the artist's share of fans in it.
+            int total = 0;
+            for (int a = 0; a < 8; a++)
+            {
+                total += ZyuminNinki[ZyuminIndex][a%4][a/4];
+            }
+            int[] w = new int[8];
+            int sum = 0;
+            for (int a = 0; a < w.Length; a++)
+            {
+                w[a] = 1 + LiveHumanType[a][LiveIndex];
+                if (total > 0)
+                {
+                    w[a] += ZyuminNinki[ZyuminIndex][a%4][a/4]*100/total;
+                }
+                sum += w[a];
+            }
+            int r = Rndm(sum);
+            for (int a = 0; a < w.Length; a++)
+            {
+                r -= w[a];
+                if (r < 0)
+                {
+                    return a;
+                }
+            }
+            return 0;
+        }
+
+        public static int HumanDexTypeCheck(int TType)
+        {
+            // Two figures per audience type.
+            return TType*2 + Rndm(2);
+        }
+
+        public static void HeartSet(int t)
+        {
+            // The heart rises and fades in over 20 frames, then the burst effect plays.
+            HumanDexHeartTime[t] = 20;
+            HumanDexHeartX[t] = 0;
+            HumanDexHeartAlpha[t] = 0;
+            HumanDexEffectEnable[t] = 1;
+            HumanDexEffectFrame[t] = 0;
         }
 
         public void NextPoint(int t)

@@ -684,6 +684,47 @@ namespace form
 		}
 
 		//=============================================================================
+		/** 音符の動き */
+		//=============================================================================
+		public static void OnpuAnime()
+		{
+			for (int a = 0; a < OnpuEnabled.Length; a++)
+			{
+				if (OnpuEnabled[a] == 0)
+				{
+					continue;
+				}
+				// Notes fly on a gravity arc drawn as an offset (OnpuJump) above their line.
+				OnpuX[a] += OnpuPowerX[a];
+				OnpuJump[a] += OnpuPowerY[a];
+				OnpuPowerY[a] += 2;
+				OnpuZyumyo[a]--;
+				// On the song-making form a note carrying a count lands in a free OnpuMake slot,
+				// which then slides to its meter.
+				if (ModeForm == 24 && OnpuUp[a] > 0 && OnpuPowerY[a] > 0 && OnpuJump[a] >= 0)
+				{
+					for (int i = 0; i < OnpuMakeX.Length; i++)
+					{
+						if (OnpuMakeX[i] == 0)
+						{
+							OnpuMakeX[i] = OnpuX[a] / 10 - 78 < 1 ? 1 : OnpuX[a] / 10 - 78;
+							OnpuMakeY[i] = OnpuUp[a];
+							OnpuMakeSyurui[i] = OnpuSyurui[a];
+							OnpuMakeJump[i] = 0;
+							break;
+						}
+					}
+					OnpuZyumyo[a] = 0;
+				}
+				if (OnpuZyumyo[a] <= 0)
+				{
+					OnpuEnabled[a] = 0;
+					OnpuUp[a] = 0;
+				}
+			}
+		}
+
+		//=============================================================================
 		/** 会話追加 */
 		//=============================================================================
 		public static void AddKaiwa(string TK, int TModori)
@@ -1136,6 +1177,23 @@ namespace form
 			d += LT("成長できました。ぜひ作詞作曲でご指名下さい。");
 
 			AddKaiwa(d, ModeForm, 1, NEWS_100MAN, 4, ZyuminName[ZyuminIndex], ZyuminGraph[ZyuminIndex]);
+		}
+
+		//=============================================================================
+		/** ユニットのレベルアップ終了 */
+		//=============================================================================
+		public void CallUnitLevelEnd()
+		{
+			SoundPlay(0, -1);
+			// The unit's first row raises parameter 2 where the band raises 9.
+			int[] para = { 2, 10, 4, 5 };
+			for (int i = 0; i < 4; i++)
+			{
+				ZyuminParaTuika[ZyuminIndex][para[i]] = ZyuminParaTuika[ZyuminIndex][para[i]] + BandUpParaNow[i];
+			}
+			ModeForm = 77;
+			LoadForm(ModeForm);
+			AddKaiwa(LT("<0>さんがLv.<1>になりました!!/これからもユニットを盛り上げていきます!!", ZyuminName[ZyuminIndex] + "\t" + CallZyuminParaNow(ZyuminIndex, 8)), ModeForm, 1, 14, 4, ZyuminName[ZyuminIndex], ZyuminGraph[ZyuminIndex]);
 		}
 
 	}

@@ -248,7 +248,7 @@ namespace form
                     {
                         g.SetColor(60, 100, 200);
                         g.DrawText(ParaName[j] + string.Empty, (30 + 64*(j/2)), (197 + 16*(j%2) - 12), (32), 0);
-                        DrawYen(g, 30 + 64*(j/2) + 50, 197 + 16*(j%2) - 10, CallZyuminParaNow(ZyuminIndex, j));
+                        DrawYen(g, 30 + 64*(j/2) + 50, 197 + 16*(j%2) - 10, CallZyuminParaNow(ZyuminIndex, j), 0, 0);
                     }
                 }
             }
@@ -1077,7 +1077,7 @@ namespace form
                     BackFontSize(g);
                 }
                 g.DrawImage(imgMain, 180, 148 + zura_, 80, 68, 16, 16);
-                DrawYen(g, 213, 151 + zura_, unitLvUpCost);
+                DrawYen(g, 213, 151 + zura_, unitLvUpCost, 0, 0);
 
                 g.SetColor(255, 179, 207);
                 g.FillRect(42 + 96*StatusX - 2, 187, 64, 14);

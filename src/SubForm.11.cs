@@ -158,7 +158,7 @@ namespace form
                 {
                     g.SetColor(60,100,200);
                     g.DrawText(ParaName[i] + string.Empty, (float)(30 + 64 * (i / 2)), (float)(197 + 16 * (i % 2) - 12), (float)(32), 0);
-                    DrawYen(g, 30 + 64 * (i / 2) + 50, 197 + 16 * (i % 2) - 10, CallZyuminParaNow(ZyuminIndex, i));
+                    DrawYen(g, 30 + 64 * (i / 2) + 50, 197 + 16 * (i % 2) - 10, CallZyuminParaNow(ZyuminIndex, i), 0, 0);
                 }
                 if(FormX * 5 + StatusY < ListMax)
                 {
@@ -1103,6 +1103,12 @@ namespace form
                 string[] menuName = new string[] { LT("ﾊﾞｯｸﾊﾞﾝﾄﾞ") };
                 DrawMenu(g, menuName, TSubMenuX, TSubMenuY, StatusY);
             }
+        }
+
+        // Touch value of a setting's choice: the kind in the high bits, the choice in the low ones.
+        private static int Tv(int TType, int TValue)
+        {
+            return TType | TValue;
         }
     }
 }

@@ -1,9 +1,7 @@
 using bririlin.unity.ui;
-using util = bririlin.kde.util;
 using System;
 using java.lang;
 using System.Collections.Generic;
-using bririlin.common.data.model;
 using bririlin.unity;
 
 namespace form {
@@ -632,6 +630,34 @@ namespace form {
                 }
                 surface.GameView.AddTouch(2);
             }
+        }
+
+        // The artist's six parameters summed; the live services cost more for a stronger artist.
+        public static int ArtistPara(int TArtist) {
+            if (ArtistHuman[TArtist] < 0) {
+                return 0;
+            }
+            int z = HumanZyumin[ArtistHuman[TArtist]];
+            int sum = 0;
+            for (int i = 0; i < 6; i++) {
+                sum += CallZyuminParaNow(z, i);
+            }
+            return sum;
+        }
+
+        // Fee for TZyumin writing a song for TArtist (万円), from lyrics and composition skill:
+        // the artist themself takes a tenth, the office's singers and band a quarter, the retired
+        // half, outsiders all of it.
+        public static int IraiHiyou(int TZyumin, int TArtist) {
+            int fee = (CallZyuminParaNow(TZyumin, 4) + CallZyuminParaNow(TZyumin, 5)) * 2;
+            if (TZyumin == TArtist) {
+                fee /= 10;
+            } else if (ZyuminEnabled[TZyumin] == 3 || ZyuminEnabled[TZyumin] == 4) {
+                fee /= 4;
+            } else if (ZyuminEnabled[TZyumin] == 5) {
+                fee /= 2;
+            }
+            return fee / 10 * 10;
         }
     }
 }

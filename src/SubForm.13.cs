@@ -1244,5 +1244,11 @@ namespace form {
 
 			// ここまで
 		}
+
+		// A lesson's yearly renewal fee: ten of its sessions.
+		public static int CallLessonKousin(int TLesson)
+		{
+			return LessonHiyou[TLesson] * 10;
+		}
 	}
 }

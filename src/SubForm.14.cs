@@ -1,13 +1,5 @@
 using bririlin.unity;
-using bririlin.unity.apdat;
-using bririlin.unity.fx;
-using bririlin.unity.line;
-using bririlin.unity.main;
 using bririlin.unity.surface;
-using bririlin.unity.surface.action;
-using bririlin.unity.surface.list;
-using bririlin.unity.surfacea;
-using bririlin.unity.tool;
 using bririlin.unity.ui;
 
 namespace form

@@ -944,5 +944,11 @@ namespace form {
 			}
 			return flag;
 		}
+
+		// Cost (万円) of ordering TNum of goods TGoods: half their base profit per piece,
+		// rounded up.
+		public static int CallGoodsSeisan(int TGoods, int TNum) {
+			return (GoodsRiekiDefa[TGoods] * TNum + 1) / 2;
+		}
 	}
 }

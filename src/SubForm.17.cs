@@ -3,12 +3,10 @@ namespace form
     using bririlin.unity.ui;
     using bririlin.unity.util;
 
-    public class SubForm : MyFormBase
+    public partial class SubForm : MyFormBase
     {
         #region ローカル変数
 
-        private TextLayout textLay_;
-        private int index = 0;
 
         #endregion
         #region プライベート メソッド

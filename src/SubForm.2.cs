@@ -1,10 +1,7 @@
 using bririlin.common;
 using bririlin.common.cfg;
 using bririlin.unity;
-using bririlin.unity.graphics;
-using bririlin.unity.resource;
 using bririlin.unity.ui;
-using bririlin.unity.unitygame;
 using bririlin.unity.util;
 using UnityEngine;
 using Canvas = bririlin.unity.ui.Canvas;
@@ -1462,6 +1459,24 @@ public partial class SubForm : MyFormBase
         }
         // Reached when the menu is closed and no form is active, so nothing is handled this frame.
         return true;
+    }
+
+    // Cost of the new song: its theme plus the lyricist's and the composer's fees.
+    public static int CallNewCDHiyou()
+    {
+        int cost = 0;
+        if (HumanNewCDThemaIndex[HumanIndex] >= 0)
+        {
+            cost += ThemaHiyou[HumanNewCDThemaIndex[HumanIndex]];
+        }
+        for (int j = 0; j < 2; j++)
+        {
+            if (HumanNewCDZyumin[HumanIndex][j] >= 0)
+            {
+                cost += IraiHiyou(HumanNewCDZyumin[HumanIndex][j], ZyuminIndex);
+            }
+        }
+        return cost;
     }
 }
 }

@@ -8,7 +8,7 @@ namespace form
 	using Config = bririlin.common.cfg.Config;
 	using Log = bririlin.unity.util.Log;
 
-	public class SubForm : MyFormBase
+	public partial class SubForm : MyFormBase
 	{
 		public bool Update2()
 		{

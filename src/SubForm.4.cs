@@ -1,45 +1,15 @@
 using UnityEngine;
 using java.lang;
 
-using dordalix.file ;
-using dordalix.io ;
-using dordalix.graphics ;
-using dordalix.common ;
-using torlenia.layout ;
-using torlenia.@event ;
-using dalviren.ds ;
-using dalviren.file ;
 using dalviren.input ;
-using dalviren.graphics ;
-using dalviren.graphics.image ;
-using dalviren.io ;
-using dalviren.media.audio ;
 
-using dalviren.layout ;
-using dalviren.input.touch ;
 using dalviren;
-using dalviren.graphics.utils ;
-using formui ;
-using dalviren.ui ;
-using dalviren.common.cfg ;
-using dalviren.ui.listitem ;
 
-using dalviren.anim ;
-using dalviren.anim.centre ;
 
-using dalviren.form ;
-using dalviren.@base ;
-using dalviren.ui.scrollable;
-using dalviren.@event ;
 using data;
-using model1;
-using dalviren.ui.list;
-using panel;
-using dalviren.panel.tabhost;
+using dalviren.panel;
 
-using dalviren.form.msg;
 
-using dalviren.coroutine.state ;
 
 namespace form {
 public partial class SubForm : MyFormBase {
@@ -106,7 +76,7 @@ public partial class SubForm : MyFormBase {
 							// Mode 21 toggles two choices: 0 opens the title entry panel, 1
 							// releases the song. PanelMode 3 is set here and cleared inside the
 							// callback, so it stays set only while the panel is open.
-							var titlePanel = new global::panel.MainPanel(LT("新曲のタイトル"), NewCDNameTemp, 20) ;
+							var titlePanel = new dalviren.panel.MainPanel(LT("新曲のタイトル"), NewCDNameTemp, 20) ;
 							// The callback runs after the panel closes. It resets ModeFormZenkai
 							// to -1 and redraws every form before reading the result, so the
 							// screen is rebuilt even when the entry is cancelled or rejected.

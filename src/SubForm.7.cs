@@ -3,10 +3,8 @@ using System.Collections.Generic;
 
 namespace form
 {
-	public class SubForm : MyFormBase
+	public partial class SubForm : MyFormBase
 	{
-		private bririlin.unity.ui.Canvas canvas_;
-		public static int fukiIndex_ = 0;
 
 		/// <summary>
 		/// Runs one frame of debug-menu input for modes 96 to 99 and always returns true, even

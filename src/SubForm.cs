@@ -1,9 +1,7 @@
 using System;
-using com.leavemycode;
 using java.lang;
 using bririlin.common.cfg;
 using bririlin.unity.form;
-using bririlin.unity.system.file;
 using bririlin.unity.ui;
 using bririlin.unity.util;
 using main;
@@ -11,7 +9,7 @@ using surface;
 
 namespace form
 {
-	public class SubForm:MyFormBase
+	public partial class SubForm:MyFormBase
 	{
 		public const int TYPE_TALK = 0;
 		public const int TYPE_DIALOG = 1;

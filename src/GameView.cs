@@ -1,0 +1,288 @@
+// 画面クラスは surface を読まないファイルからも GameView で呼ばれる
+global using GameView = surface.GameView;
+
+using System.Collections.Generic;
+using bririlin.unity.form;
+using bririlin.unity.surface;
+using bririlin.unity.ui;
+
+/*
+ ゲーム画面(サイズ・タッチ領域・エフェクト)
+*/
+
+namespace surface
+{
+	/**
+	 画面側のタッチ領域ID (17:カメラ 32:ライブ は GameForm.OnTouchEvent が受ける)
+	*/
+	public enum ViewTouch
+	{
+		SCREEN = 17,
+		OBJECT = 22,
+		STATUS = 23,
+		LIVE_SKIP = 32,
+		END_FESTIVAL = 34,
+	}
+
+	public class GameView
+	{
+		private const int SIDE_SOFT_WIDTH = 40;
+		private const int SEB_TOUCH_SIZE = 16;
+		private const int EFFECT_LIFE = 8;
+		private const int AREA_MAX = 256;
+
+		private static GameView instance_ = null;
+
+		/**
+		 ステータス欄の右側(1)/左側(0)に触れた
+		*/
+		public int StatusXFlag = 0;
+
+		private readonly List<Area> areas_ = new List<Area>();
+		private readonly List<Effect> effects_ = new List<Effect>();
+		private int firstTouchId_ = -1;
+		private bool touching_ = false;
+
+		/*
+		 タッチ領域(画面座標)
+		*/
+		private class Area
+		{
+			public TouchComponent component;
+			public int x, y, w, h;
+		}
+
+		private class Effect
+		{
+			public TouchEffect effect;
+			public int type, x, y, frame, life;
+			public TouchComponent component;
+		}
+
+		public static GameView GetInstance()
+		{
+			if (instance_ == null)
+			{
+				instance_ = new GameView();
+			}
+			return instance_;
+		}
+
+		public int GetSideSoftWidth()
+		{
+			return IApplication.GetCurrentApp().IsSide() ? SIDE_SOFT_WIDTH : 0;
+		}
+
+		public int GetGameWidth()
+		{
+			return IApplication.GetCurrentApp().GetWidth() - GetSideSoftWidth();
+		}
+
+		public int GetGameHeight()
+		{
+			return IApplication.GetCurrentApp().GetHeight();
+		}
+
+		/// <summary>
+		/// 新しいフレームの描画前: 前フレームのタッチ領域を捨て、エフェクトを進める
+		/// </summary>
+		public void BeginFrame()
+		{
+			this.areas_.Clear();
+			for (int i = this.effects_.Count - 1; i >= 0; i--)
+			{
+				Effect ef = this.effects_[i];
+				ef.x += (int)ef.effect.vx_;
+				if (--ef.life <= 0)
+				{
+					this.effects_.RemoveAt(i);
+				}
+			}
+		}
+
+		public void ClearTouchComponent()
+		{
+			this.areas_.Clear();
+		}
+
+		//--------------------------------------------
+		// タッチ領域の登録(描画中に呼ぶ)
+		//--------------------------------------------
+
+		// 領域なし = 画面全体
+		public static void AddTouch(int id)
+		{
+			AddTouch(id, 0, null);
+		}
+
+		public static void AddTouch(int id, TouchOption option)
+		{
+			AddTouch(id, 0, option);
+		}
+
+		public static void AddTouch(int id, int value, TouchOption option)
+		{
+			GameView v = GetInstance();
+			v.Add(id, value, 0, 0, v.GetGameWidth(), v.GetGameHeight(), 0, 0, 0, option);
+		}
+
+		public static void AddTouch(Graphics g, int id, int x, int y, int w, int h)
+		{
+			AddTouch(g, id, x, y, w, h, 0, null);
+		}
+
+		public static void AddTouch(Graphics g, int id, int x, int y, int w, int h, int value)
+		{
+			AddTouch(g, id, x, y, w, h, value, null);
+		}
+
+		public static void AddTouch(Graphics g, int id, int x, int y, int w, int h, int value, TouchOption option)
+		{
+			x += g.GetOriginX();
+			y += g.GetOriginY();
+			GetInstance().Add(id, value, x, y, w, h, x, y, 0, option);
+		}
+
+		// スプライトの矢印など: (x, y) を中心とした枠
+		public static void AddTouch(Graphics g, int id, int x, int y, Seb seb, int frame, int value)
+		{
+			AddTouch(g, id, x, y, seb, frame, value, null);
+		}
+
+		public static void AddTouch(Graphics g, int id, int x, int y, Seb seb, int frame, int value, TouchOption option)
+		{
+			x += g.GetOriginX();
+			y += g.GetOriginY();
+			GetInstance().Add(id, value, x - SEB_TOUCH_SIZE / 2, y - SEB_TOUCH_SIZE / 2, SEB_TOUCH_SIZE, SEB_TOUCH_SIZE, x, y, frame, option);
+		}
+
+		private void Add(int id, int value, int x, int y, int w, int h, int paintX, int paintY, int paintFrame, TouchOption option)
+		{
+			Area a = new Area();
+			a.component = new TouchComponent();
+			a.component.id = id;
+			a.component.value = value;
+			a.component.paintX = paintX;
+			a.component.paintY = paintY;
+			a.component.paintFrame = paintFrame;
+			a.x = x;
+			a.y = y;
+			a.w = w;
+			a.h = h;
+			if (option != null)
+			{
+				a.x -= option.marginLeft;
+				a.y -= option.marginTop;
+				a.w += option.marginLeft + option.marginRight;
+				a.h += option.marginTop + option.marginBottom;
+			}
+			if (this.areas_.Count >= AREA_MAX)
+			{
+				this.areas_.RemoveAt(0);
+			}
+			this.areas_.Add(a);
+		}
+
+		public TouchComponent GetComponent(int id, int value)
+		{
+			for (int i = this.areas_.Count - 1; i >= 0; i--)
+			{
+				TouchComponent c = this.areas_[i].component;
+				if (c.id == id && c.value == value)
+				{
+					return c;
+				}
+			}
+			return null;
+		}
+
+		public TouchEffect AddEffect(int type, int x, int y, int frame, TouchComponent component)
+		{
+			Effect ef = new Effect();
+			ef.effect = new TouchEffect();
+			ef.type = type;
+			ef.x = x;
+			ef.y = y;
+			ef.frame = frame;
+			ef.component = component;
+			ef.life = EFFECT_LIFE;
+			this.effects_.Add(ef);
+			return ef.effect;
+		}
+
+		/// <summary>
+		/// 今のタッチが id の領域から始まったか
+		/// </summary>
+		public bool CheckFirstTouch(int id)
+		{
+			return this.touching_ && this.firstTouchId_ == id;
+		}
+
+		/// <summary>
+		/// (x, y) を押して離す。上にある領域から順に一番上のフォームへ渡し、
+		/// フォームがfalse(処理済み)を返したらその下へは渡さない
+		/// </summary>
+		public void Tap(int x, int y)
+		{
+			FormBase form = FormManager.GetInstance().GetTopForm();
+			List<Area> hits = new List<Area>();
+			for (int i = this.areas_.Count - 1; i >= 0; i--)
+			{
+				Area a = this.areas_[i];
+				if (a.x <= x && x < a.x + a.w && a.y <= y && y < a.y + a.h)
+				{
+					hits.Add(a);
+				}
+			}
+			if (form == null || hits.Count == 0)
+			{
+				return;
+			}
+			Area first = hits[0];
+			this.firstTouchId_ = first.component.id;
+			if (first.component.id == (int)ViewTouch.STATUS)
+			{
+				this.StatusXFlag = (x >= first.x + first.w / 2) ? 1 : 0;
+			}
+			this.touching_ = true;
+			Dispatch(form, TouchEvent.TYPE_DOWN, x, y, hits);
+			this.touching_ = false;
+			Dispatch(form, TouchEvent.TYPE_UP, x, y, hits);
+			Dispatch(form, TouchEvent.TYPE_CLICK, x, y, hits);
+		}
+
+		private static void Dispatch(FormBase form, int type, int x, int y, List<Area> hits)
+		{
+			for (int i = 0; i < hits.Count; i++)
+			{
+				if (FormManager.GetInstance().GetTopForm() != form)
+				{
+					return;
+				}
+				if (!form.OnTouchEvent(new TouchEvent(type, x, y, hits[i].component)))
+				{
+					return;
+				}
+			}
+		}
+	}
+
+	/**
+	 画面上のゲームパッド(キーは端末から来るので出さない)
+	*/
+	public class GamePad
+	{
+		private static GamePad instance_ = null;
+
+		public bool hide_ = true;
+
+		public static GamePad GetInstance()
+		{
+			if (instance_ == null)
+			{
+				instance_ = new GamePad();
+			}
+			return instance_;
+		}
+	}
+}

@@ -1,0 +1,36 @@
+using System.Diagnostics;
+
+namespace Game.Tests;
+
+// Runs the game as the player does: the host program with an input script, in its own save folder.
+// Run gives what the program printed: the screens, then the log.
+public sealed class GameHost : IDisposable
+{
+	public string SaveDir { get; } = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+
+	public string Run(string script, params (string Name, string Value)[] env)
+	{
+		string scriptFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
+		File.WriteAllText(scriptFile, script);
+		var psi = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true };
+		psi.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Game.dll"));
+		psi.ArgumentList.Add(scriptFile);
+		psi.Environment["GAME_SAVE_DIR"] = SaveDir;
+		psi.Environment["GAME_SEED"] = "1";
+		foreach (var (name, value) in env)
+			psi.Environment[name] = value;
+		using var p = Process.Start(psi)!;
+		var err = p.StandardError.ReadToEndAsync();
+		string output = p.StandardOutput.ReadToEnd();
+		p.WaitForExit();
+		File.Delete(scriptFile);
+		Assert.True(p.ExitCode == 0, "exit " + p.ExitCode + "\n" + output + "\n" + err.Result);
+		return output + err.Result;
+	}
+
+	public void Dispose()
+	{
+		if (Directory.Exists(SaveDir))
+			Directory.Delete(SaveDir, true);
+	}
+}
