@@ -40,6 +40,7 @@ namespace form
             this.formMan_ = FormManager.GetInstance();
 
             this.canvas_.DecideKeyState();
+            this.apdat_.save_.lngs[0] = Shikin;
 
             this.SetSoftLabel(AppData.softLabels_[0], AppData.softLabels_[3], null, null);
 
@@ -131,6 +132,7 @@ namespace form
         /// </summary>
         public override bool Finish()
         {
+            Shikin = (int)this.apdat_.save_.lngs[0];
             return true;
         }
 

@@ -530,7 +530,7 @@ namespace form
           for (int n = 0; n < HumanAverageX[0].Length; n++)
           {
             StreamUtil.WriteInt(os, HumanAverageX[i][n]);
-            StreamUtil.WriteInt(os, HumanAverageX[i][n]);
+            StreamUtil.WriteInt(os, HumanAverageY[i][n]);
           }
           StreamUtil.WriteByte(os, HumanZyumin[i]);
           StreamUtil.WriteByte(os, HumanGraph[i]);

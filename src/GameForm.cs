@@ -191,6 +191,9 @@ namespace form {
 					roop = 400;
 				}
 			}
+			if (bririlin.common.cfg.Config.DEBUG && canvas_.CheckKeyPulse(2048)) {
+				return this.Push(new DebugForm());
+			}
 
 			// touchSkip_ lasts for one Update only: it is read, cleared, then forces a single
 			// step, so no speed setting can push the game several steps past a touch.

@@ -233,7 +233,7 @@ public static void DrawNinki(Graphics g,int TMode,int TZyumin){
 	DrawYen(g,208, 72, sum, 0, 1);
 
 	if (ZyuminEnabled[TZyumin] == 3){
-		int Ukazu = ZyuminEnabled[TZyumin];
+		int Ukazu = ZyuminHuman[TZyumin];
 		if (TMode == 0){
 			g.SetColor(60, 100, 200);
 			g.DrawString(LT("昨年からの全体の伸び"), 32, 199);

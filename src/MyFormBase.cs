@@ -226,7 +226,9 @@ namespace form
     public static void CallFuki(int TMode, int TIndex, int TPlus, int TWait, int TObjec)
     {
       // Mode 0 shows balloon TIndex, mode 2 an amount (TPlus), mode 3 a chart rank (TPlus).
-      // The balloon runs until its time reaches 50.
+      // The balloon runs until its time reaches 50. A mode 2 balloon is a concept find: the points are added.
+      if (TMode == 2)
+        MyFormBase.KaishaData += TPlus;
       MyFormBase.ObjecFukidasiMode[TObjec] = TMode;
       MyFormBase.ObjecFukidasiIndex[TObjec] = TIndex;
       MyFormBase.ObjecFukidasiPlus[TObjec] = TPlus;
@@ -992,6 +994,46 @@ namespace form
     internal global::surface.GameView view_;
     internal IApplication app_;
 
+    // 設定変更の値 0x60000:画面 0x70000:ｽﾋﾟｰﾄﾞ (ゲームデータ) 0x80000:BGM 0x90000:効果音 (システムデータ)
+    public override int GetTouchValue(int type, int index) {
+        main.AppData apdat = main.AppData.GetInstance();
+        switch (type & unchecked((int)0xFFFF0000)) {
+            case 0x60000:
+                return apdat.save_.ints[3];
+            case 0x70000:
+                return apdat.save_.ints[1];
+            case 0x80000:
+                return apdat.sysSave_.ints[2];
+            case 0x90000:
+                return apdat.sysSave_.ints[3];
+        }
+        return base.GetTouchValue(type, index);
+    }
+
+    public override void SetTouchValue(int type, int value) {
+        main.AppData apdat = main.AppData.GetInstance();
+        int kind = type & unchecked((int)0xFFFF0000);
+        switch (kind) {
+            case 0x60000:
+                apdat.save_.ints[3] = value;
+                break;
+            case 0x70000:
+                apdat.save_.ints[1] = value;
+                break;
+            case 0x80000:
+            case 0x90000:
+                // 音量は 0～5 (×51)、0 で消音
+                int ch = (kind == 0x80000) ? 0 : 1;
+                apdat.sysSave_.ints[2 + ch] = value;
+                SoundPlayer.GetInstance().SetVolume(ch, value * 51);
+                SoundPlayer.GetInstance().SetMute(ch, value == 0);
+                break;
+            default:
+                base.SetTouchValue(type, value);
+                break;
+        }
+    }
+
     // 定数 (news ids 11-27 double as plain numbers in the code)
     public const int NEWS_RANC3 = 11;
     public const int NEWS_RANC5 = 12;
@@ -1017,7 +1059,7 @@ namespace form
     public const int WNDRET_BOX_LEFT = 9;
 
     // 調整値
-    public static int TimeDayWidth = 70;	// a week: 7 days of 10 hours
+    public static int TimeDayWidth = 140;	// a week: 7 days of 20 hours (an office routine runs 110)
     public static int TimeWeekHanbai = 7;
     public static int GameEndYear = 20;
     public static int LessonKousinDay = 12;	// 4月1週
@@ -1480,7 +1522,7 @@ namespace form
     public static int[][] HumanEigyoMax = JTool.MakeArray<int[][]>(10, 50);
     public static int[][] HumanEigyoNew = JTool.MakeArray<int[][]>(10, 50);
     public static int[][] HumanEigyoWait = JTool.MakeArray<int[][]>(10, 50);
-    public static int[][] UnitZyumin = JTool.MakeArray<int[][]>(10, 4);
+    public static int[][] UnitZyumin = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(System.Linq.Enumerable.Range(0, 10), i => new int[] { -1, -1, -1, -1 })); // -1: no member
 
     // 新曲・CD履歴 (32 past CDs, as the sales graph's touch areas)
     public static int[] HumanNewCDTime = new int[10];

@@ -297,12 +297,12 @@ namespace form {
 						result = false;
 						return false;
 					case TouchEvent.TYPE_CLICK:
-						// Arrows 16 and 18 flip the entry at FormY+StatusY between 0 and 1;
+						// Arrows 16 and 18 flip the lesson List[FormY+StatusY] between 0 and 1;
 						// positions at or past ListMax are left alone.
 						if(c.value == 16 || c.value == 18) {
 							if(FormY + StatusY < ListMax) {
-								LessonKeiyaku[FormY + StatusY]++;
-								LessonKeiyaku[FormY + StatusY] %= 2;
+								LessonKeiyaku[List[FormY + StatusY]]++;
+								LessonKeiyaku[List[FormY + StatusY]] %= 2;
 							}
 						}
 						result = false;
@@ -356,7 +356,7 @@ namespace form {
 						// the goods placed in slot ItemStatusY. Both paths go to mode 65 with
 						// StatusY set to ItemStatusY.
 						for(int i = 0; i < ZyuminSlot[ZyuminIndex]; i++) {
-							if(GoodsEnabled[GoodsIndex] == 2 || GoodsEnabled[GoodsIndex] == 3 || ZyuminGoods[ZyuminIndex][i] == List[GoodsIndex]) {
+							if(GoodsEnabled[List[GoodsIndex]] == 2 || GoodsEnabled[List[GoodsIndex]] == 3 || ZyuminGoods[ZyuminIndex][i] == List[GoodsIndex]) {
 								GoodsInfoFlag = 0;
 								GoodsInfoFlag2 = 1;
 								ZyuminGoods[ZyuminIndex][i] = -1;
@@ -832,7 +832,7 @@ namespace form {
 		}
 		/// <summary>
 		/// Returns the slot when num is first found in the HumanIndex unit, -2 when it is first
-		/// found in another unit, and -1 when num is -1.
+		/// found in another unit, and -1 when num is -1 or in no unit.
 		/// </summary>
 		private int UnitCheck_(int num) {
 			if(num == -1) return -1;
@@ -842,9 +842,6 @@ namespace form {
 						if(i==HumanIndex)	return j;
 						return -2;
 					}
-				}
-				if(UnitZyumin[HumanIndex][i] == num) {
-					return i;
 				}
 			}
 			return -1;

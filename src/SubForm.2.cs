@@ -26,7 +26,7 @@ public partial class SubForm : MyFormBase
         {
             //Fキー判定
             if (
-            		ModeForm!=0 && ModeForm!=1 && ModeForm!=3 && ModeForm!=4 && ModeForm!=5 && ModeForm!=6 && ModeForm!=8 && 
+            		ModeForm!=0 && ModeForm!=1 && ModeForm!=3 && ModeForm!=4 && ModeForm!=5 && ModeForm!=6 && ModeForm!=8 && ModeForm!=9 && 
             		ModeForm!=11 && ModeForm!=14 && ModeForm!=15 && ModeForm!=16 && ModeForm!=17 && ModeForm!=18 && ModeForm!=19 && 
             		ModeForm!=21 && ModeForm!=22 && ModeForm!=23 && ModeForm!=24 && ModeForm!=25 && ModeForm!=26 && ModeForm!=27 && 
             		ModeForm!=28 && ModeForm!=29 && ModeForm!=30 && ModeForm!=31 && ModeForm!=32 && ModeForm!=33 && ModeForm!=34 && 

@@ -941,8 +941,8 @@ public partial class SubForm : MyFormBase {
 						if (canvas_.CheckKeyRepeat(KeyEvent.KEY_RIGHT) || canvas_.CheckKeyRepeat(KeyEvent.KEY_LEFT)) {
 							// Left and right switch the contract for the selected lesson on or
 							// off.
-							LessonKeiyaku[FormY + StatusY]++;
-							LessonKeiyaku[FormY + StatusY] %= 2;
+							LessonKeiyaku[List[FormY + StatusY]]++;
+							LessonKeiyaku[List[FormY + StatusY]] %= 2;
 						} //End If
 					} //End If
 					if (canvas_.CheckKeyPulse(KeyEvent.KEY_START)) {

@@ -1,5 +1,8 @@
 using System.Diagnostics;
 
+// The game keeps its state in statics, so tests that call its code in-process must not run side by side.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Game.Tests;
 
 // Runs the game as the player does: the host program with an input script, in its own save folder.

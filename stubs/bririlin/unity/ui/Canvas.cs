@@ -91,9 +91,12 @@ namespace bririlin.unity.ui
 			return (state_ & keys) != 0;
 		}
 
+		// A press is taken once: the screen it opens does not see it again in the same frame.
 		public bool CheckKeyPulse(int keys)
 		{
-			return (pulse_ & keys) != 0;
+			bool hit = (pulse_ & keys) != 0;
+			pulse_ &= ~keys;
+			return hit;
 		}
 
 		public bool CheckKeyRepeat(int keys)

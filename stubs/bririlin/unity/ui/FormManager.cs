@@ -29,10 +29,14 @@ namespace bririlin.unity.ui
 				return false;
 			}
 			GetTopForm().Update();
+			if (forms_.Count == 0)
+			{
+				return false;
+			}
 			global::surface.GameView.GetInstance().BeginFrame();
 			DrawAllForms(g);
 			Canvas.GetInstance().DrawSoftLabel(g);
-			return forms_.Count > 0;
+			return true;
 		}
 
 		public void ChangeCurrentForm(FormBase form, bool flag)
