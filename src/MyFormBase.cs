@@ -254,7 +254,7 @@ namespace form
     }
     public static int CallSyogoThema(int TSyogo, int TThema)
     {
-      // 0 normal, 1 good, 2 bad, 3 perfect: the theme's needed concepts are compared with the
+      // 0 normal, 1 good, 2 bad, 3 either way: the theme's needed concepts are compared with the
       // concepts the path asks most of at its top level; the theme's own path counts once more.
       if (TSyogo < 0 || TThema < 0)
         return 0;
@@ -273,11 +273,12 @@ namespace form
         if (MyFormBase.SyogoConcepPoint[TSyogo][top][c] * 8 > sum)
           ++hit;
       }
+      int miss = need - hit;
       if (MyFormBase.ThemaSyogoIndex[TThema] == TSyogo)
         ++hit;
-      if (hit >= 3)
+      if (hit > 0 && miss > 0)
         return 3;
-      if (hit == 2)
+      if (hit >= 2)
         return 1;
       if (hit == 0 && need > 0)
         return 2;
@@ -1249,7 +1250,7 @@ namespace form
     public static int EventNextShikinMode;
     public static int EventStringCenter;
     public static int EventTextTime;
-    public static int EventYesNo;
+    public static int EventYesNo = -1;
     public static int BonusConceptFlag;
     public static int BonusEigyo;
     public static int BonusEventFlag;
@@ -1482,7 +1483,7 @@ namespace form
     public static int[][] ZyuminToroRecord = JTool.MakeArray<int[][]>(300, 20);
     public static int[][] ZyuminConceptMoto = JTool.MakeArray<int[][]>(300, 8);
     public static int[][] ZyuminConceptAllNow = JTool.MakeArray<int[][]>(300, 8);
-    public static int[][] ZyuminService = JTool.MakeArray<int[][]>(2, 6);
+    public static int[][] ZyuminService = { new int[] { 1, 1, 1, 1, 1, 1 }, new int[] { 1, 1, 1, 1, 1, 1 } }; // 0 = on; ServiceReset turns all off
 
     // バンド・コンセプト
     public static int[] BandZyumin = new int[3];

@@ -605,7 +605,7 @@ namespace form
             //アーティストの曲一覧
             if (ModeForm == 84)
             {
-                DrawWindow(g, 220, (170), (11), LT("ライブ選曲 <0>", (FormX + 1) + "/" + (ListMax/6)));
+                DrawWindow(g, 220, (170), (11), LT("ライブ選曲 <0>", (FormX + 1) + "/" + ((ListMax + 5)/6)));
                 if ((ListMax - 1)/6 + 1 >= 2)
                 {
                     surface.GameView.AddTouch(g, 1, ((24 - KeyAnimeT/4%3)), (53), apdat_.resCom_.seb[0], 3, 16);

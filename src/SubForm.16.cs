@@ -890,10 +890,10 @@ namespace form {
 						// Type 2 needs LiveManzoku of at least Val1 and, for a non-empty string, a
 						// Syogo name match read at index current level minus one.
 						if(LiveBonusVal1[LiveIndex][i] <= LiveManzoku) {
-							if(LiveBonusStr[FormX][i] != "" &&
+							if(LiveBonusStr[LiveIndex][i] != "" &&
 							   (SyogoName[ZyuminSyogoIndex[ZyuminIndex] ][ZyuminSyogoLevel[ZyuminIndex][ ZyuminSyogoIndex[ZyuminIndex] ]-1]) == LiveBonusStr[LiveIndex][i]) {
 								temp = true;
-							} else if(LiveBonusStr[FormX][i] == "") {
+							} else if(LiveBonusStr[LiveIndex][i] == "") {
 								temp = true;
 							}
 						}

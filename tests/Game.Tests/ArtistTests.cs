@@ -13,8 +13,8 @@ public class ArtistTests
 	// A new game; 所属 → 新人募集 → 三鷹周辺 until the search ends (43); hire; path 28 → 40; the talks; back in the office.
 	static readonly string Hired = "wait 200\nkey SELECT\nwait 20\nkey SELECT\nwait 20\ntype テスト事務所\nwait 300\n"
 		+ Keys(5, "SELECT", 30) + "key SOFT2\nwait 30\n" + Keys(5, "SELECT", 30)
-		+ string.Concat(Enumerable.Repeat("wait 60\nkey SELECT\n", 20))
-		+ "key SOFT2\nwait 30\n" + Keys(3, "SELECT", 30) + "wait 70\nkey SOFT2\nwait 30\n" + Keys(5, "SELECT", 30);
+		+ string.Concat(Enumerable.Repeat("wait 60\nkey SELECT\n", 11))
+		+ "wait 30\n" + Keys(3, "SELECT", 30) + "wait 70\n" + Keys(6, "SELECT", 30);
 
 	// Menu 所属 → the artist's row → 3 アーティスト情報.
 	static readonly string Info = Hired + "key SOFT2\nwait 30\nkey SELECT\nwait 30\nkey SELECT\nwait 30\n";
@@ -29,7 +29,7 @@ public class ArtistTests
 	public void RosterInfoAndDetail()
 	{
 		string output = Play(Hired + "key SOFT2\nwait 30\nkey SELECT\nwait 30\nscreen\nkey SELECT\nwait 30\nscreen\n"
-			+ "key SOFT1\nwait 30\nscreen\nkey DOWN\nwait 5\nkey DOWN\nwait 5\nkey SOFT2\nwait 30\nscreen\n");
+			+ "key SOFT1\nwait 30\nscreen\nkey DOWN\nwait 5\nkey DOWN\nwait 5\nkey SELECT\nwait 30\nscreen\n");
 		Assert.Contains("ｼｽﾃﾑ\n春川ミナ\n戻る", output);
 		Assert.Contains("アーティスト情報 1/2\n春川ミナ 17歳\nレッスンする", output);
 		Assert.Contains("アーティスト詳細\n春川ミナ 17歳\n在籍", output);
@@ -56,7 +56,7 @@ public class ArtistTests
 	[Fact]
 	public void ASalesJobPaysItsFeeAndUsesEnergy()
 	{
-		string output = Play(Info + "key DOWN\nwait 5\nkey SELECT\nwait 30\nscreen\nkey SOFT2\nwait 200\nscreen\n"
+		string output = Play(Info + "key DOWN\nwait 5\nkey SELECT\nwait 30\nscreen\nkey SELECT\nwait 200\nscreen\n"
 			+ "key SELECT\nwait 30\nkey SELECT\nwait 30\nkey SELECT\nwait 30\nscreen\n");
 		Assert.Contains("ビラ配り\n1万円\n路上ライブ", output);
 		Assert.Contains("ビラ配りの仕事", output);
@@ -69,7 +69,7 @@ public class ArtistTests
 	public void ThePathChanges()
 	{
 		string output = Play(Info + "key RIGHT\nwait 5\nkey SELECT\nwait 30\nkey DOWN\nwait 5\nkey SELECT\nwait 100\nscreen\n"
-			+ "key SOFT2\nwait 30\nscreen\n");
+			+ "key SELECT\nwait 30\nscreen\n");
 		Assert.Contains("目指す道を変更\n歌姫への道\nLv.1「歌うたい」", output);
 		Assert.Contains("『歌姫』への道を目指すことに", output);
 	}

@@ -20,7 +20,7 @@ public class RecruitTests
 			+ "key SELECT\nwait 30\nkey SELECT\nwait 30\nkey SELECT\nwait 130\nwait 220\n"
 			+ "key SELECT\nwait 40\nkey SELECT\nwait 40\nscreen\n"
 			// 43: hire; greeting; path question; path choice 28 → 40; its talk; the tutorial talk
-			+ "key SOFT2\nwait 40\nkey SELECT\nwait 40\nkey SELECT\nwait 40\nkey SELECT\nwait 40\nkey SELECT\nwait 100\nscreen\nkey SOFT2\nwait 40\n"
+			+ "key SELECT\nwait 40\nkey SELECT\nwait 40\nkey SELECT\nwait 40\nkey SELECT\nwait 40\nkey SELECT\nwait 100\nscreen\nkey SELECT\nwait 40\n"
 			+ "key SELECT\nwait 40\nkey SELECT\nwait 40\nkey SELECT\nwait 40\nkey SELECT\nwait 40\nkey SELECT\nwait 40\nscreen\n"
 			+ "key SOFT2\nwait 30\nkey SELECT\nwait 30\nscreen\n");
 		Assert.Contains("新人タレント募集 1/2", output);

@@ -15,6 +15,7 @@ namespace bririlin.unity.ui
 		private int speed_;
 		private string text_ = string.Empty;
 		private List<string> lines_;
+		private static readonly System.Text.RegularExpressions.Regex markup_ = new System.Text.RegularExpressions.Regex(@"\G</?[a-z]{2}(=[^>]*)?>");
 
 		public TextLayout()
 		{
@@ -82,8 +83,16 @@ namespace bririlin.unity.ui
 			lines_ = new List<string>();
 			System.Text.StringBuilder line = new System.Text.StringBuilder();
 			int w = 0;
-			foreach (char c in text_)
+			for (int i = 0; i < text_.Length; i++)
 			{
+				char c = text_[i];
+				// Markup such as <co=3c64c8>, </co> and <po=m> sets colour and position; it takes no room.
+				System.Text.RegularExpressions.Match tag = markup_.Match(text_, i);
+				if (tag.Success)
+				{
+					i += tag.Length - 1;
+					continue;
+				}
 				if (c == '\r')
 				{
 					continue;
