@@ -30,6 +30,7 @@ namespace surface
 		private const int SEB_TOUCH_SIZE = 16;
 		private const int EFFECT_LIFE = 8;
 		private const int AREA_MAX = 256;
+		private const int KEY_SELECT = 1 << 20;
 
 		private static GameView instance_ = null;
 
@@ -42,6 +43,7 @@ namespace surface
 		private readonly List<Effect> effects_ = new List<Effect>();
 		private int firstTouchId_ = -1;
 		private bool touching_ = false;
+		private FormBase drawForm_ = null;
 
 		/*
 		 タッチ領域(画面座標)
@@ -50,6 +52,8 @@ namespace surface
 		{
 			public TouchComponent component;
 			public int x, y, w, h;
+			public TouchOption option;
+			public FormBase form;
 		}
 
 		private class Effect
@@ -98,6 +102,12 @@ namespace surface
 					this.effects_.RemoveAt(i);
 				}
 			}
+		}
+
+		// 以降に登録される領域を描いているフォーム
+		public void SetDrawForm(FormBase form)
+		{
+			this.drawForm_ = form;
 		}
 
 		public void ClearTouchComponent()
@@ -169,6 +179,8 @@ namespace surface
 			a.y = y;
 			a.w = w;
 			a.h = h;
+			a.option = option;
+			a.form = this.drawForm_;
 			if (option != null)
 			{
 				a.x -= option.marginLeft;
@@ -219,8 +231,9 @@ namespace surface
 		}
 
 		/// <summary>
-		/// (x, y) を押して離す。上にある領域から順に一番上のフォームへ渡し、
-		/// フォームがfalse(処理済み)を返したらその下へは渡さない
+		/// (x, y) を押して離す。一番上のフォームの領域だけを上から順に見て、
+		/// フォームが false(処理済み)を返すまで下の領域へ渡す。
+		/// 一番上の領域のクリックが処理されなければ、その値を適用する
 		/// </summary>
 		public void Tap(int x, int y)
 		{
@@ -229,7 +242,7 @@ namespace surface
 			for (int i = this.areas_.Count - 1; i >= 0; i--)
 			{
 				Area a = this.areas_[i];
-				if (a.x <= x && x < a.x + a.w && a.y <= y && y < a.y + a.h)
+				if (a.form == form && a.x <= x && x < a.x + a.w && a.y <= y && y < a.y + a.h)
 				{
 					hits.Add(a);
 				}
@@ -248,20 +261,93 @@ namespace surface
 			Dispatch(form, TouchEvent.TYPE_DOWN, x, y, hits);
 			this.touching_ = false;
 			Dispatch(form, TouchEvent.TYPE_UP, x, y, hits);
-			Dispatch(form, TouchEvent.TYPE_CLICK, x, y, hits);
+			if (Dispatch(form, TouchEvent.TYPE_CLICK, x, y, hits) == first && FormManager.GetInstance().GetTopForm() == form)
+			{
+				Apply(form, first, x, y);
+			}
 		}
 
-		private static void Dispatch(FormBase form, int type, int x, int y, List<Area> hits)
+		// 処理しなかった最初の領域を返す(その前に処理されたらnull)
+		private static Area Dispatch(FormBase form, int type, int x, int y, List<Area> hits)
 		{
+			Area open = null;
 			for (int i = 0; i < hits.Count; i++)
 			{
 				if (FormManager.GetInstance().GetTopForm() != form)
 				{
-					return;
+					break;
 				}
 				if (!form.OnTouchEvent(new TouchEvent(type, x, y, hits[i].component)))
 				{
-					return;
+					break;
+				}
+				if (open == null)
+				{
+					open = hits[i];
+				}
+			}
+			return open;
+		}
+
+		/*
+		 値 = 種類 << 16 | 番号。種類 0 はキー番号(0 は決定)。
+		 種類つきの値は1回目のタップで選び、選ばれているものをもう一度タップすると決定。
+		 スクロールバー・スライダーは位置で決め、スクロールは選択をその範囲に収める。追加の値はそのまま設定する
+		*/
+		private static void Apply(FormBase form, Area a, int x, int y)
+		{
+			int value = a.component.value;
+			if (a.component.id == 0)
+			{
+				value |= 0x30000; // タイトルのメニュー
+			}
+			else if (a.component.id == 33)
+			{
+				value |= 0x120000; // 下のバー
+			}
+			int kind = value & unchecked((int)0xFFFF0000);
+			int index = value & 0xFFFF;
+			TouchOption o = a.option;
+			if (kind == 0)
+			{
+				Canvas.GetInstance().KeyClick((value == 0) ? KEY_SELECT : 1 << value);
+			}
+			else if (kind == 0x40000 && o != null && o.values != null && o.values.Length >= 3)
+			{
+				int max = System.Math.Max(o.values[0] - o.values[1], 0);
+				int pos = System.Math.Clamp((y - a.y) * (max + 1) / System.Math.Max(a.h, 1), 0, max);
+				form.SetTouchValue(value, pos);
+				int sel = form.GetTouchValue(o.values[2], 0);
+				form.SetTouchValue(o.values[2], System.Math.Clamp(sel, pos, pos + o.values[1] - 1));
+			}
+			else if (o != null && o.drag && o.values.Length >= 5)
+			{
+				form.SetTouchValue(value, System.Math.Clamp((x - o.values[0]) * o.values[4] / System.Math.Max(o.values[2], 1), 0, o.values[4] - 1));
+			}
+			else if (o != null && o.extendValues != null)
+			{
+				form.SetTouchValue(value, index);
+			}
+			else if (form.GetTouchValue(value, index) == index)
+			{
+				Canvas.GetInstance().KeyClick(KEY_SELECT);
+			}
+			else
+			{
+				form.SetTouchValue(value, index);
+			}
+			if (o != null && o.extendValues != null)
+			{
+				foreach (int v in o.extendValues)
+				{
+					if ((v & unchecked((int)0xFFFF0000)) == 0)
+					{
+						Canvas.GetInstance().KeyClick(1 << v);
+					}
+					else
+					{
+						form.SetTouchValue(v, v & 0xFFFF);
+					}
 				}
 			}
 		}

@@ -1557,7 +1557,7 @@ namespace form
     public static int[] HanbaiProject = new int[10];
     public static int[][] HanbaiWeekly = JTool.MakeArray<int[][]>(10, 10);
     public static int[][] HanbaiChart = JTool.MakeArray<int[][]>(10, 10);
-    public static int[][] HanbaiEvent = JTool.MakeArray<int[][]>(10, 3);
+    public static int[][] HanbaiEvent = JTool.MakeArray<int[][]>(10, 10);
 
     // アーティスト・募集
     public static int[] ArtistHuman = new int[2];

@@ -57,13 +57,13 @@ namespace bririlin.unity.form
 		public virtual int GetTouchValue(int type, int index)
 		{
 			int value;
-			touchValues_.TryGetValue(type, out value);
+			touchValues_.TryGetValue(type & unchecked((int)0xFFFF0000), out value);
 			return value;
 		}
 
 		public virtual void SetTouchValue(int type, int value)
 		{
-			touchValues_[type] = value;
+			touchValues_[type & unchecked((int)0xFFFF0000)] = value;
 		}
 
 		public bool Active()

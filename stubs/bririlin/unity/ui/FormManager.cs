@@ -106,6 +106,7 @@ namespace bririlin.unity.ui
 			}
 			for (int i = start; i < forms.Length; i++)
 			{
+				global::surface.GameView.GetInstance().SetDrawForm(forms[i]);
 				forms[i].Draw(g);
 			}
 		}

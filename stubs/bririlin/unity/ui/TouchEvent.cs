@@ -7,11 +7,11 @@ namespace bririlin.unity.ui
 	{
 		public const int TYPE_DOWN = 0;
 		public const int TYPE_UP = 1;
-		public const int TYPE_CLICK = 2;
-		public const int TYPE_DRAG = 3;
-		public const int TYPE_LEAVE = 4;
-		public const int TYPE_GRID_DRAG = 5;
-		public const int TYPE_PINCH = 6;
+		public const int TYPE_DRAG = 2;
+		public const int TYPE_LEAVE = 3;
+		public const int TYPE_GRID_DRAG = 4;
+		public const int TYPE_CLICK = 5; // GameForm.13 switches on 5 for a click
+		public const int TYPE_PINCH = 7;
 
 		public int type;
 		public int x;
