@@ -19,7 +19,7 @@ public class LiveTests
 				f.SetValue(null, StringUtil.LoadStringArray(jar, f.Name.Replace("Texts_", ".txt"), true));
 		MyFormBase.Rnd = new java.util.JRandom();
 		MyFormBase.font_ = new Font(12);
-		ap.resSound_ = ap.resLiveHall_ = new ResourceManager();
+		ap.resSound_ = ap.resLiveHall_ = ap.resEvent_ = new ResourceManager();
 		ap.InitSystemSaveData();
 		ap.NewGame("");
 		Array.Clear(MyFormBase.EventMode);
@@ -47,8 +47,9 @@ public class LiveTests
 		Assert.Equal(3, MyFormBase.MainMode);
 		Assert.Equal(50 * 15 / 100, MyFormBase.LiveInHumanMax);
 		Assert.Equal(20, MyFormBase.HumanZenkaiLive[MyFormBase.HumanIndex]);
+		// Fans count for 180 at most, one CD adds 3.
 		int pull = MyFormBase.LiveNinkiPoint;
-		Assert.True(pull > 400 / 14, "pull " + pull);
+		Assert.True(pull >= 183, "pull " + pull);
 		while (MyFormBase.FormTime < MyFormBase.LiveTimeMax - 100)
 			game.MainProcess(1);
 		Assert.Equal(50, MyFormBase.LiveInHumanMax);
@@ -76,9 +77,10 @@ public class LiveTests
 		MyFormBase.LiveHiyou_ = 10;
 		MyFormBase.FormUnload = 1;
 		int shikin = MyFormBase.Shikin;
-		Canvas.GetInstance().SetKeyState(1 << 20);
+		Canvas.GetInstance().SetKeyState(Canvas.KEY_A);
 		game.RunKey();
 		Canvas.GetInstance().ReleaseKeys();
+		Canvas.GetInstance().SetKeyState(0);
 
 		// ﾗｲﾌﾞﾊｳｽ大: 200 tickets at 2,500円; the goods stall sold at least one ｻｲﾝ色紙.
 		Assert.Equal((0, 30), (MyFormBase.MainMode, (int)MyFormBase.ModeForm));
@@ -117,5 +119,80 @@ public class LiveTests
 		MyFormBase.ZyuminSyogoLevel[0][0] = 2;
 		Assert.Equal(1, bonusCheck.Invoke(form, null));
 		Assert.Equal(MyFormBase.TimeDay / 48 + 1, MyFormBase.LiveBonusClearYear[0][4]);
+	}
+
+	// 3's ライブ開催 row, or 22's 開催する row, taken with SELECT; gives the talk it opened.
+	static string Press(SubForm form, int mode, int row)
+	{
+		Array.Fill(MyFormBase.KaiwaLine, "");
+		MyFormBase.ModeForm = mode;
+		MyFormBase.StatusY = row;
+		MyFormBase.FormY = 0;
+		Canvas.GetInstance().SetKeyState(Canvas.KEY_A);
+		if (mode == 3)
+			form.Update1();
+		else
+			form.Update3();
+		Canvas.GetInstance().ReleaseKeys();
+		Canvas.GetInstance().SetKeyState(0);
+		return string.Concat(MyFormBase.KaiwaLine);
+	}
+
+	[Fact]
+	public void ALiveIsRefusedWithoutACdOrEnergyOrMoneyAndWarnedSoonAfterTheLast()
+	{
+		StartArtist();
+		SubForm form = new SubForm(9);
+		form.Init();
+		MyFormBase.ZyuminCDMax[0] = 0;
+		Assert.Contains("まだ一曲も発売していません", Press(form, 3, 3));
+		MyFormBase.ZyuminCDMax[0] = 1;
+		MyFormBase.HumanKiryokuNow[MyFormBase.HumanIndex] = 79;
+		Assert.Contains("ちょっと気力がわかないんです", Press(form, 3, 3));
+		MyFormBase.HumanKiryokuNow[MyFormBase.HumanIndex] = 100;
+		MyFormBase.HumanZenkaiLive[MyFormBase.HumanIndex] = 17;
+		Assert.Contains("この前ライブを行ったばかり", Press(form, 3, 3));
+		MyFormBase.HumanZenkaiLive[MyFormBase.HumanIndex] = 0;
+		Assert.Equal("", Press(form, 3, 3));
+		Assert.Equal(22, MyFormBase.ModeForm);
+
+		MyFormBase.LiveHiyou_ = MyFormBase.Shikin + 1;
+		Assert.Contains("資金が足りません", Press(form, 22, 1));
+		MyFormBase.LiveHiyou_ = MyFormBase.Shikin;
+		Assert.Contains("初ライブの開催ですね", Press(form, 22, 1));
+		Assert.Equal(1, MyFormBase.KaiwaNextAction);
+	}
+
+	static string Keys(int n, string key, int wait)
+	{
+		return string.Concat(Enumerable.Repeat("key " + key + "\nwait " + wait + "\n", n));
+	}
+
+	[Fact]
+	public void AnArtistWithACdHoldsALiveAtTheFirstVenue()
+	{
+		using var host = new GameHost();
+		// SongTests' play: 春川ミナ hired, her debut 『春の歌』 released and selling; it ends on 20.
+		string song = SongTests.Song;
+		// The office; 3 → ライブ開催 → 22; row 0 → 82 → 84 and back; 1万円で開催する → the talk → はい.
+		string output = host.Run(song + "key SOFT2\nwait 30\nkey SELECT\nwait 30\n" + Keys(3, "DOWN", 3) + "key SELECT\nwait 30\nscreen\n"
+			+ "key SELECT\nwait 30\nscreen\nkey SELECT\nwait 30\nscreen\nkey SOFT2\nwait 30\nkey SOFT2\nwait 30\n"
+			+ "key DOWN\nwait 5\nkey SELECT\nwait 30\n" + Keys(3, "SELECT", 30) + "screen\nwait 600\n"
+			// the end of the show → 30 → 79 (two pages) → 81 → LiveEnd's talk → the office; 3's ライブ開催 again
+			+ "key SELECT\nwait 110\n" + string.Concat(Enumerable.Repeat("key SELECT\nwait 80\nscreen\n", 8))
+			+ "key SELECT\nwait 30\n" + Keys(3, "DOWN", 3) + "screen\nkey SELECT\nwait 30\nscreen\n");
+		string live = output.Substring(output.IndexOf("ライブ開催 1/3\n駅前広場\n1万円で開催する"));
+		Assert.Contains("春川ミナさんのライブサービス\n選曲名\n春の歌\nﾌｧﾝｻｰﾋﾞｽ\n", live);
+		Assert.Contains("ライブ選曲 1/1\n", live);
+		Assert.Matches("入場者\n\\d / 50人\n駅前広場公演", live);
+		// Paid 1万円 of 1,005万; tickets bring 2万.
+		Assert.Contains("ライブ結果 1/2\n駅前広場\nﾁｹｯﾄ売上\n2万円\nｸﾞｯｽﾞ売上\n0万円\n開催費用\n-1万円\n収支\n1万円\n1,004\n", live);
+		Assert.Contains("ライブ結果 2/2\n駅前広場\n入場者\n50人\n新記録\n", live);
+		Assert.Contains("ボーナス達成\n達成率 60%", live);
+		// LiveEnd books the income, the attendance and the date: a second live now is warned about.
+		string after = live.Substring(live.IndexOf("ついにソールドアウト"));
+		Assert.Contains("\n1,006\n", after);
+		Assert.Contains("累計動員数\n50人\n", after);
+		Assert.Contains("この前ライブを\n行ったばかり", after);
 	}
 }
