@@ -258,7 +258,10 @@ namespace surface
 				this.StatusXFlag = (x >= first.x + first.w / 2) ? 1 : 0;
 			}
 			this.touching_ = true;
-			Dispatch(form, TouchEvent.TYPE_DOWN, x, y, hits);
+			if (Dispatch(form, TouchEvent.TYPE_DOWN, x, y, hits) == null && (first.component.value & unchecked((int)0xFFFF0000)) != 0)
+			{
+				form.SetTouchValue(first.component.value, first.component.value & 0xFFFF); // 押したボタンを選ぶ
+			}
 			this.touching_ = false;
 			Dispatch(form, TouchEvent.TYPE_UP, x, y, hits);
 			if (Dispatch(form, TouchEvent.TYPE_CLICK, x, y, hits) == first && FormManager.GetInstance().GetTopForm() == form)

@@ -21,28 +21,26 @@ public class AwardTests
 	static string Repeat(int n, string s) => string.Concat(Enumerable.Repeat(s + " ", n));
 
 	const string NewGame = "w200 SELECT w20 SELECT w20 ";
-	// 所属 → 新人募集 → 三鷹周辺, the search, hiring 春川ミナ and her path.
-	const string Hired = NewGame + "type:テスト事務所 w300 SELECT w30 SELECT w30 SELECT w30 SELECT w30 SELECT w30 SOFT2 w30 SELECT w30 SELECT w30 SELECT w30 SELECT w30 SELECT w90 "
-		+ "SELECT w60 SELECT w60 SELECT w60 SELECT w60 SELECT w60 SELECT w60 SELECT w60 SELECT w60 SELECT w60 SELECT w60 SELECT w30 SELECT w30 SELECT w30 SELECT w100 "
-		+ "SELECT w30 SELECT w30 SELECT w30 SELECT w30 SELECT w30 SELECT w30 ";
 
 	[Fact]
 	public void TheAwardDayEndsInTheCeremony()
 	{
-		// アーティスト情報 2/2 → レコード会社移籍 → ﾋﾟｺﾋﾟｺ's audition, passed; then the office's
-		// weeks (lesson renewal, news, the goods agent) to 12月3週 and the ceremony.
-		string output = Play(Hired + "SOFT2 w30 SELECT w30 SELECT w30 RIGHT w10 DOWN w5 SELECT w30 SELECT w30 SELECT w30 SELECT w90 " + Repeat(7, "SELECT w90")
-			+ " SELECT w643 SELECT w51 SELECT w51 SELECT w51 SELECT w816 SELECT w51 SELECT w51 SELECT w51 SELECT w51 SOFT2 w51 SELECT w51 SELECT w51 SELECT w51 SELECT w204 SELECT w51 SOFT2 w2193 "
-			+ "SELECT w51 SELECT w51 SELECT w51 SELECT w2499 S " + Repeat(38, "SELECT w60 S"));
-		Assert.Contains("今年も各社音楽賞が発表される\n", output);
-		Assert.Contains("なんと春川ミナさんがエントリ\n", output);
-		Assert.Contains("ﾋﾟｺﾋﾟｺ音楽賞の\n発表会場へ入ります", output);
-		Assert.Contains("第 1回 ﾋﾟｺﾋﾟｺ音楽賞\nテスト事務所 春川ミナさん\n", output);
-		Assert.Contains("第 1回 ﾋﾟｺﾋﾟｺ音楽賞\nﾋﾟｺﾋﾟｺ 大田みつおさん!!\n", output);
-		Assert.Contains("大田みつおさんには賞金50万円と", output);
+		// From the song out: the office, a talk of four pages, the weeks to 12月3週; then a key a step
+		// through event 16's talk, 62 (the nominees walk in), the ceremony and the talk after it.
+		static string Keys(int n, string key, int wait) => string.Concat(Enumerable.Repeat("key " + key + "\nwait " + wait + "\n", n));
+		using var host = new GameHost();
+		string output = host.Run(SongTests.Song + "key SOFT2\nwait 65\n" + Keys(4, "SELECT", 30) + "wait 2100\nscreen\n"
+			+ string.Concat(Enumerable.Repeat("key SELECT\nwait 60\nscreen\n", 33)));
+		string award = output.Substring(output.IndexOf("今年も各社音楽賞が発表される\n"));
+		Assert.Contains("なんと春川ミナさんがエントリ\nーされました!!", award);
+		Assert.Contains("ﾋﾟｺﾋﾟｺ音楽賞の\n発表会場へ入ります", award);
+		Assert.Contains("第 1回 ﾋﾟｺﾋﾟｺ音楽賞\nこちらの4名です!!\n", award);
+		Assert.Contains("第 1回 ﾋﾟｺﾋﾟｺ音楽賞\nテスト事務所 春川ミナさん\n", award);
+		Assert.Contains("第 1回 ﾋﾟｺﾋﾟｺ音楽賞\nﾋﾟｺﾋﾟｺ 横山ノッコさん!!\n", award);
+		Assert.Contains("横山ノッコさんには賞金50万円と", award);
 		// She did not win: no prize, and the office again.
-		string after = output.Substring(output.IndexOf("惜しくも受賞を逃しましたが、"));
-		Assert.Contains("\n590\n春川ミナ\n", after);
+		string after = award.Substring(award.IndexOf("惜しくも受賞を逃しましたが、\n次回こそ獲得を狙いましょう!!"));
+		Assert.Contains("\n1,005\n春川ミナ\n", after);
 		Assert.Contains("情報\nメニュー", after);
 	}
 
@@ -73,34 +71,10 @@ public class AwardTests
 		Assert.Contains("\n996,000\n新人を募集\n新人を募集\n", office);
 	}
 
-	// A new game in the office view, its first tutorial already told.
-	static GameForm StartOffice()
-	{
-		AppData ap = AppData.GetInstance();
-		JarInflater jar = new JarInflater(ap.PhpDlFile2(null, "data.jar"));
-		foreach (FieldInfo f in typeof(AppData).GetFields(BindingFlags.Public | BindingFlags.Static))
-			if (f.Name.EndsWith("Texts_") && f.Name != "manualTexts_")
-				f.SetValue(null, StringUtil.LoadStringArray(jar, f.Name.Replace("Texts_", ".txt"), true));
-		MyFormBase.Rnd = new java.util.JRandom();
-		ap.resEvent_ = new ResourceManager();
-		MyFormBase.font_ = new Graphics().GetFont(null);
-		ap.resSound_ = new ResourceManager();
-		ap.InitSystemSaveData();
-		ap.NewGame("");
-		MyFormBase.OfficeName = "青空事務所";
-		MyFormBase.HelpTalk[0] = MyFormBase.HelpTalk[12] = 1;
-		Array.Clear(MyFormBase.EventMode);
-		Array.Clear(MyFormBase.HumanEnabled);
-		MyFormBase.EventMax = MyFormBase.MainMode = MyFormBase.ModeForm = MyFormBase.ModeMenu = MyFormBase.PanelMode = 0;
-		GameForm game = new GameForm();
-		game.Init();
-		return game;
-	}
-
 	[Fact]
 	public void TheLabelsAwardGoesToItsTopSellerOnlyWhenSalesAndLivesReachTheMark()
 	{
-		GameForm game = StartOffice();
+		GameForm game = GameState.StartOffice();
 		int r = MyFormBase.RecordPointIndex[1];
 		MyFormBase.HumanMax = 2;
 		MyFormBase.HumanZyumin[0] = 3;
@@ -133,7 +107,7 @@ public class AwardTests
 	[Fact]
 	public void TheSecondStarNeedsAnAwardAndTheThirdAlsoTheMiddleOffice()
 	{
-		GameForm game = StartOffice();
+		GameForm game = GameState.StartOffice();
 		Array.Fill(MyFormBase.NewsTalk, 1);
 		// The week's 60% hour checks the rank; event 12 then raises it at once.
 		int Step()

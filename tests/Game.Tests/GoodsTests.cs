@@ -109,6 +109,17 @@ public class GoodsTests
 	}
 
 	[Fact]
+	public void AUnitMemberLevelsUpByTap()
+	{
+		// The maker's concept points; 75 → 76 → 77; Lvｱｯﾌﾟ by tap → 85; はい twice (the first closes the dialog) → 55; 完了.
+		string output = Play(Hired + Maker + Unit + Keys(2, "SELECT") + "tap 60 235\nwait 30\nscreen\ntap 70 205\nwait 30\ntap 70 205\nwait 30\n"
+			+ string.Concat(Enumerable.Repeat(Keys(4, "RIGHT", 3) + "key DOWN\nwait 3\n", 4)) + "screen\nkey SELECT\nwait 30\nscreen\n");
+		Assert.Contains("春川ミナさんを\nレベルアップしますか？\n必要なコンセプト\nはい\nいいえ", output);
+		Assert.Contains("春川ミナさん ﾚﾍﾞﾙｱｯﾌﾟ\nどの能力を伸ばしますか\nﾀﾞﾝｽ\n度胸\n作詞\n作曲", output);
+		Assert.Contains("春川ミナさんがLv.2になりまし\nた!!", output);
+	}
+
+	[Fact]
 	public void SettingGoodsFromTheInformationUsesTheGoodsOfTheListPosition()
 	{
 		// List position 0 holds goods 3 (selling); goods 0 is only developable.

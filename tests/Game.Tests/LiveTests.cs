@@ -12,21 +12,7 @@ public class LiveTests
 	// A new game with 春川ミナ hired into artist slot 0, one CD out, in week 20; the office is open.
 	static GameForm StartArtist()
 	{
-		AppData ap = AppData.GetInstance();
-		JarInflater jar = new JarInflater(ap.PhpDlFile2(null, "data.jar"));
-		foreach (FieldInfo f in typeof(AppData).GetFields(BindingFlags.Public | BindingFlags.Static))
-			if (f.Name.EndsWith("Texts_") && f.Name != "manualTexts_")
-				f.SetValue(null, StringUtil.LoadStringArray(jar, f.Name.Replace("Texts_", ".txt"), true));
-		MyFormBase.Rnd = new java.util.JRandom();
-		MyFormBase.font_ = new Font(12);
-		ap.resSound_ = ap.resLiveHall_ = ap.resEvent_ = new ResourceManager();
-		ap.InitSystemSaveData();
-		ap.NewGame("");
-		Array.Clear(MyFormBase.EventMode);
-		Array.Clear(MyFormBase.HumanEnabled);
-		MyFormBase.EventMax = MyFormBase.MainMode = MyFormBase.ModeForm = MyFormBase.ModeMenu = MyFormBase.PanelMode = 0;
-		GameForm game = new GameForm();
-		game.Init();
+		GameForm game = GameState.StartOffice();
 		MyFormBase.TimeDay = 20;
 		MyFormBase.ArtistIndex = 0;
 		MyFormBase.ZyuminIndex = 0;

@@ -37,32 +37,10 @@ public class NewGameTests
 		Assert.Contains("青空事務所\n 1年 2月1週\n1,000万円\n空きスロット\n", title);
 	}
 
-	// A new game in the office view, its first tutorial already told.
-	static GameForm StartOffice()
-	{
-		AppData ap = AppData.GetInstance();
-		JarInflater jar = new JarInflater(ap.PhpDlFile2(null, "data.jar"));
-		foreach (FieldInfo f in typeof(AppData).GetFields(BindingFlags.Public | BindingFlags.Static))
-			if (f.Name.EndsWith("Texts_") && f.Name != "manualTexts_")
-				f.SetValue(null, StringUtil.LoadStringArray(jar, f.Name.Replace("Texts_", ".txt"), true));
-		MyFormBase.Rnd = new java.util.JRandom();
-		ap.resSound_ = new ResourceManager();
-		ap.InitSystemSaveData();
-		ap.NewGame("");
-		MyFormBase.OfficeName = "青空事務所";
-		MyFormBase.HelpTalk[0] = MyFormBase.HelpTalk[12] = 1;
-		Array.Clear(MyFormBase.EventMode);
-		Array.Clear(MyFormBase.HumanEnabled);
-		MyFormBase.EventMax = MyFormBase.MainMode = MyFormBase.ModeForm = MyFormBase.ModeMenu = MyFormBase.PanelMode = 0;
-		GameForm game = new GameForm();
-		game.Init();
-		return game;
-	}
-
 	[Fact]
 	public void TheWeekTurnsAfterADaysWidthOfHoursWhileNothingIsOpen()
 	{
-		GameForm game = StartOffice();
+		GameForm game = GameState.StartOffice();
 		MyFormBase.TimeDay = 0;
 		MyFormBase.TimeHour = MyFormBase.TimeDayWidth - 2;
 		MyFormBase.ModeForm = 14;
@@ -85,7 +63,7 @@ public class NewGameTests
 		Environment.SetEnvironmentVariable("GAME_SAVE_DIR", dir);
 		try
 		{
-			GameForm game = StartOffice();
+			GameForm game = GameState.StartOffice();
 			AppData.currentSaveSlot_ = 1;
 			// The last hour of 1年12月4週: the next step is month 1 of year 2.
 			MyFormBase.TimeDay = 47;

@@ -76,10 +76,7 @@ public class SaveTests
 	[Fact]
 	public void AGameSaveRoundTripRestoresTheState()
 	{
-		JarInflater jar = new JarInflater(AppData.GetInstance().PhpDlFile2(null, "data.jar"));
-		foreach (FieldInfo f in typeof(AppData).GetFields(BindingFlags.Public | BindingFlags.Static))
-			if (f.Name.EndsWith("Texts_") && f.Name != "manualTexts_")
-				f.SetValue(null, StringUtil.LoadStringArray(jar, f.Name.Replace("Texts_", ".txt"), true));
+		GameState.LoadTables();
 		GameForm.NewGamePara();
 		MyFormBase.OfficeName = "保存事務所";
 		MyFormBase.TimeDay = 13;
