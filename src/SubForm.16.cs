@@ -382,6 +382,14 @@ namespace form {
 						return false;
 					}
 					break;
+				case 11:
+					// The level-up row asks first, with the cost, in mode 68.
+					if(e.type == TouchEvent.TYPE_CLICK) {
+						SaveForm(ModeForm);
+						GotoForm(ModeForm = 68);
+						result = false;
+					}
+					break;
 				}
 				return result;
 			} else if(ModeForm == 38) {

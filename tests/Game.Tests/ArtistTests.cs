@@ -162,4 +162,70 @@ public class ArtistTests
 		Assert.Equal(1, MyFormBase.LessonKeiyaku[4]);
 		Assert.Equal(0, MyFormBase.LessonKeiyaku[1]);
 	}
+
+	// Runs the office clock into the hour at pct% of the day step (MainProcess then runs the event it queued); the talk it opened.
+	static string Hour(GameForm game, int pct)
+	{
+		Array.Clear(MyFormBase.EventMode);
+		Array.Fill(MyFormBase.KaiwaLine, "");
+		MyFormBase.EventMax = MyFormBase.ModeForm = 0;
+		MyFormBase.TimeHour = MyFormBase.TimeDayWidth * pct / 100 - 1;
+		game.MainProcess(1);
+		return string.Concat(MyFormBase.KaiwaLine);
+	}
+
+	// Presses SELECT on a talk (14, SubForm.Update2) or an event picture (25, Update3) until it closes.
+	static void Close(SubForm form, int mode)
+	{
+		for (int n = 0; n < 30 && MyFormBase.ModeForm == mode; n++)
+		{
+			MyFormBase.EventTextTime = 17;
+			Canvas.GetInstance().SetKeyState(Canvas.KEY_A);
+			if (mode == 14)
+				form.Update2();
+			else
+				form.Update3();
+			Canvas.GetInstance().ReleaseKeys();
+			Canvas.GetInstance().SetKeyState(0);
+		}
+	}
+
+	[Fact]
+	public void FallingMotivationWarnsOnceAndAtZeroTheArtistRetires()
+	{
+		GameForm game = GameState.StartOffice();
+		MyFormBase.ZyuminIndex = 0;
+		int h = MyFormBase.AddHuman(0, 0);
+		MyFormBase.HumanYarukiNow[h] = 20;
+		Assert.Contains("ぼんやりと引退を考えている", Hour(game, 45));
+		Assert.Equal("", Hour(game, 45));
+		MyFormBase.HumanYarukiNow[h] = 0;
+		Assert.Contains("燃え尽き", Hour(game, 45));
+		SubForm form = new SubForm(9);
+		form.Init();
+		Close(form, 14);
+		Assert.Equal(0, MyFormBase.HumanEnabled[h]);
+	}
+
+	[Fact]
+	public void AtFourYearsABonusIsOfferedAndYesPaysItAndKeepsTheArtist()
+	{
+		GameForm game = GameState.StartOffice();
+		MyFormBase.ZyuminIndex = 0;
+		int h = MyFormBase.AddHuman(0, 0);
+		MyFormBase.ZyuminSyozokuMonth[0] = 48;
+		MyFormBase.TimeDay = 3;
+		MyFormBase.Shikin = 10000;
+		MyFormBase.ZyuminCDAllHanbai[0] = 1200000;
+		MyFormBase.HumanYarukiNow[h] = 50;
+		Assert.Contains("ボーナスを与えて引き止めますか", Hour(game, 46));
+		SubForm form = new SubForm(9);
+		form.Init();
+		Close(form, 14);
+		Assert.Equal((25, 1, 0, 2000), (MyFormBase.ModeForm, MyFormBase.EventActionMode, MyFormBase.EventYesNo, MyFormBase.EventBonus));
+		Close(form, 25);
+		Assert.Equal((8000, 58, 1), (MyFormBase.Shikin, MyFormBase.HumanYarukiNow[h], MyFormBase.HumanEnabled[h]));
+		// Once per mark: the next month end brings no second offer.
+		Assert.Equal("", Hour(game, 46));
+	}
 }

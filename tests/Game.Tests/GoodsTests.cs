@@ -139,4 +139,50 @@ public class GoodsTests
 		Assert.Equal(3, MyFormBase.ZyuminGoods[0][1]);
 		Assert.Equal(65, MyFormBase.ModeForm);
 	}
+
+	[Fact]
+	public void ALevelUpByTapAsksWithTheCostThenRaisesLevelStockLimitAndPopularity()
+	{
+		// Goods at Lv.2 with the 900 sales it needs, in 49 of a SubForm on its own.
+		GameState.StartOffice();
+		main.AppData.GetInstance().resCom_ = main.AppData.GetInstance().resEffect_ = new ResourceManager();
+		MyFormBase.GoodsEnabled[0] = 4;
+		MyFormBase.GoodsLevel[0] = 2;
+		MyFormBase.GoodsExp[0] = MyFormBase.nextExpTable_[2];
+		MyFormBase.List[0] = 0;
+		MyFormBase.ListMax = 1;
+		MyFormBase.GoodsIndex = 0;
+		MyFormBase.GoodsInfoFlag = 0;
+		MyFormBase.GotoForm(49);
+		SubForm form = new SubForm(9) { untilActiveHide_ = false };
+		FormManager.GetInstance().RemoveAllForms();
+		FormManager.GetInstance().Push(form);
+		int shikin = MyFormBase.Shikin, cost = MyFormBase.GoodsRieki[0] * 100 * 2, ninki = MyFormBase.GoodsNinkiSum(0, 0);
+
+		// The level-up row → 68; はい pays and opens 67; 了解 → Lv.3, whose step grows popularity → 80 → 49.
+		Assert.Contains("ﾚﾍﾞﾙｱｯﾌﾟOK", Frame(form, 120, 209));
+		Assert.Equal(68, MyFormBase.ModeForm);
+		Assert.Contains("グッズをレベルアップしますか？", Frame(form, 70, 190));
+		Assert.Equal((67, shikin - cost), ((int)MyFormBase.ModeForm, MyFormBase.Shikin));
+		MyFormBase.FormTime = 90;
+		Assert.Contains("在庫上限がアップしました!!", Frame(form, 120, 120));
+		Assert.Equal((80, 3, 300), ((int)MyFormBase.ModeForm, MyFormBase.GoodsLevel[0], MyFormBase.GoodsJougen(0)));
+		MyFormBase.FormUnload = 1;
+		Assert.Contains("グッズ人気変化", Frame(form, 120, 120));
+		Assert.Equal(49, MyFormBase.ModeForm);
+		Assert.True(MyFormBase.GoodsNinkiSum(0, 0) > ninki);
+	}
+
+	// One frame of the form alone: draw, a tap, then its key handlers; gives the text drawn.
+	static List<string> Frame(SubForm form, int x, int y)
+	{
+		Graphics g = new Graphics();
+		surface.GameView.GetInstance().BeginFrame();
+		FormManager.GetInstance().DrawAllForms(g);
+		surface.GameView.GetInstance().Tap(x, y);
+		Canvas.GetInstance().SetKeyState(0);
+		form.Update1();
+		Canvas.GetInstance().SetKeyState(0);
+		return g.GetTexts();
+	}
 }

@@ -39,6 +39,19 @@ public class SongTests
 		Assert.Contains("4週前\nﾁｬｰﾄ\n7,165枚\n91位", screens[2]);
 	}
 
+	// Right after the first-week report 新曲制作 is refused; six 営業 with fan changes while the song
+	// is on sale bring the karaoke topic.
+	[Fact]
+	public void ANewSongIsRefusedSoonAfterAReleaseAndSalesWorkBringsKaraoke()
+	{
+		using var host = new GameHost();
+		string output = host.Run(Song.Substring(0, Song.IndexOf("screen\n")) + K("SELECT", 30, 2) + K("SOFT2", 30, 1) + K("SELECT", 30, 2)
+			+ K("DOWN", 5, 2) + K("SELECT", 30, 1) + "screen\n" + K("SELECT", 30, 1) + K("UP", 5, 1) + K("SELECT", 30, 1)
+			+ string.Concat(Enumerable.Repeat(K("SELECT", 300, 1) + K("SELECT", 30, 3), 6)) + K("SOFT2", 30, 3) + "screen\n");
+		Assert.Contains("この前新曲が発売されたばかり", output);
+		Assert.Contains("春の歌が若者の間で", output);
+	}
+
 	[Fact]
 	public void AConceptBalloonAddsItsPointsAndOthersDoNot()
 	{
