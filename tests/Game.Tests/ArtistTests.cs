@@ -1,3 +1,4 @@
+using static Game.Tests.GameHost;
 using bririlin.unity.ui;
 using form;
 
@@ -5,17 +6,6 @@ namespace Game.Tests;
 
 public class ArtistTests
 {
-	static string Keys(int n, string key, int wait)
-	{
-		return string.Concat(Enumerable.Repeat("key " + key + "\nwait " + wait + "\n", n));
-	}
-
-	// A new game; 所属 → 新人募集 → 三鷹周辺 until the search ends (43); hire; path 28 → 40; the talks; back in the office.
-	static readonly string Hired = "wait 200\nkey SELECT\nwait 20\nkey SELECT\nwait 20\ntype テスト事務所\nwait 300\n"
-		+ Keys(5, "SELECT", 30) + "key SOFT2\nwait 30\n" + Keys(5, "SELECT", 30)
-		+ string.Concat(Enumerable.Repeat("wait 60\nkey SELECT\n", 11))
-		+ "wait 30\n" + Keys(3, "SELECT", 30) + "wait 70\n" + Keys(6, "SELECT", 30);
-
 	// Menu 所属 → the artist's row → 3 アーティスト情報.
 	static readonly string Info = Hired + "key SOFT2\nwait 30\nkey SELECT\nwait 30\nkey SELECT\nwait 30\n";
 

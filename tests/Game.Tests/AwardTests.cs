@@ -1,3 +1,4 @@
+using static Game.Tests.GameHost;
 using System.Reflection;
 using bririlin.unity.io;
 using bririlin.unity.ui;
@@ -27,7 +28,6 @@ public class AwardTests
 	{
 		// From the song out: the office, a talk of four pages, the weeks to 12月3週; then a key a step
 		// through event 16's talk, 62 (the nominees walk in), the ceremony and the talk after it.
-		static string Keys(int n, string key, int wait) => string.Concat(Enumerable.Repeat("key " + key + "\nwait " + wait + "\n", n));
 		using var host = new GameHost();
 		string output = host.Run(SongTests.Song + "key SOFT2\nwait 65\n" + Keys(4, "SELECT", 30) + "wait 2100\nscreen\n"
 			+ string.Concat(Enumerable.Repeat("key SELECT\nwait 60\nscreen\n", 33)));

@@ -31,6 +31,18 @@ public sealed class GameHost : IDisposable
 		return output + err.Result;
 	}
 
+	// n presses of key, each followed by a wait.
+	public static string Keys(int n, string key, int wait = 30)
+	{
+		return string.Concat(Enumerable.Repeat("key " + key + "\nwait " + wait + "\n", n));
+	}
+
+	// A new game; 所属 → 新人募集 → 三鷹周辺 until the search ends (43); hire; path 28 → 40; the talks; back in the office.
+	public static readonly string Hired = "wait 200\nkey SELECT\nwait 20\nkey SELECT\nwait 20\ntype テスト事務所\nwait 300\n"
+		+ Keys(5, "SELECT") + "key SOFT2\nwait 30\n" + Keys(5, "SELECT")
+		+ string.Concat(Enumerable.Repeat("wait 60\nkey SELECT\n", 11))
+		+ "wait 30\n" + Keys(3, "SELECT") + "wait 70\n" + Keys(6, "SELECT");
+
 	public void Dispose()
 	{
 		if (Directory.Exists(SaveDir))

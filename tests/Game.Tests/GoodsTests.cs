@@ -1,3 +1,4 @@
+using static Game.Tests.GameHost;
 using bririlin.unity.surface;
 using bririlin.unity.ui;
 using form;
@@ -6,17 +7,6 @@ namespace Game.Tests;
 
 public class GoodsTests
 {
-	static string Keys(int n, string key, int wait = 30)
-	{
-		return string.Concat(Enumerable.Repeat("key " + key + "\nwait " + wait + "\n", n));
-	}
-
-	// A new game; 所属 → 新人募集 → 三鷹周辺 until the search ends; hire 春川ミナ; path; back in the office.
-	static readonly string Hired = "wait 200\nkey SELECT\nwait 20\nkey SELECT\nwait 20\ntype テスト事務所\nwait 300\n"
-		+ Keys(5, "SELECT") + "key SOFT2\nwait 30\n" + Keys(5, "SELECT")
-		+ string.Concat(Enumerable.Repeat("wait 60\nkey SELECT\n", 11))
-		+ "wait 30\n" + Keys(3, "SELECT") + "wait 70\n" + Keys(6, "SELECT");
-
 	// The debug menu's cheat 10 brings event 4, パンプキン商事: its talk, then ｻｲﾝ色紙, 缶バッジ, ステッカー made.
 	static readonly string Maker = "key 0\nwait 5\n" + Keys(5, "DOWN", 3) + Keys(10, "RIGHT", 3) + "key SELECT\nwait 60\n"
 		+ Keys(14, "SELECT");

@@ -1,3 +1,4 @@
+using static Game.Tests.GameHost;
 using System.Reflection;
 using bririlin.unity.io;
 using bririlin.unity.ui;
@@ -147,11 +148,6 @@ public class LiveTests
 		MyFormBase.LiveHiyou_ = MyFormBase.Shikin;
 		Assert.Contains("初ライブの開催ですね", Press(form, 22, 1));
 		Assert.Equal(1, MyFormBase.KaiwaNextAction);
-	}
-
-	static string Keys(int n, string key, int wait)
-	{
-		return string.Concat(Enumerable.Repeat("key " + key + "\nwait " + wait + "\n", n));
 	}
 
 	[Fact]

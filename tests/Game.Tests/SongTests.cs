@@ -1,27 +1,23 @@
+using static Game.Tests.GameHost;
 using form;
 
 namespace Game.Tests;
 
 public class SongTests
 {
-	static string K(string key, int wait, int n)
-	{
-		return string.Concat(Enumerable.Repeat("key " + key + "\nwait " + wait + "\n", n));
-	}
-
 	// Hire, wait for concept points, pass the ﾋﾟｺﾋﾟｺ audition, plan (theme, writer, concepts, hint), produce
 	// the three stages, rename and release; then weeks of sales, and the bottom bar's right half opens 20.
-	internal static readonly string Song = "wait 200\n" + K("SELECT", 30, 1) + K("SELECT", 5, 1) + "type テスト事務所\nwait 100\n" + K("SELECT", 30, 8)
-		+ K("SELECT", 330, 1) + K("SELECT", 30, 5) + K("SELECT", 150, 1) + K("SELECT", 30, 5) + K("SELECT", 510, 1) + K("SELECT", 30, 4)
-		+ K("UP", 2, 1) + K("SELECT", 30, 1) + K("DOWN", 5, 2) + K("SELECT", 30, 4) + K("SELECT", 430, 1) + K("SELECT", 30, 4)
-		+ K("UP", 2, 1) + K("SELECT", 30, 1) + K("DOWN", 5, 2) + K("SELECT", 30, 3) + K("DOWN", 5, 1) + K("SELECT", 30, 5)
-		+ K("DOWN", 5, 2) + K("SELECT", 30, 3) + K("SOFT1", 30, 1) + K("SELECT", 30, 2) + K("UP", 5, 1) + K("SELECT", 30, 2)
-		+ K("SELECT", 130, 1) + K("SELECT", 30, 1) + K("SELECT", 130, 1) + K("SELECT", 30, 1) + K("SELECT", 270, 1) + K("SELECT", 230, 1)
-		+ K("SELECT", 300, 1) + K("SELECT", 930, 1) + K("SELECT", 30, 13) + K("LEFT", 5, 1) + K("SELECT", 10, 1) + "type 春の歌\n"
-		+ "wait 30\n" + K("RIGHT", 5, 1) + K("SELECT", 30, 10) + K("SELECT", 180, 1) + K("SELECT", 30, 6) + "screen\n" + K("SELECT", 30, 1)
-		+ K("SELECT", 80, 1) + K("SELECT", 30, 4) + K("SOFT2", 30, 1) + K("SELECT", 30, 3) + K("SELECT", 180, 1) + K("SELECT", 30, 1)
-		+ K("SELECT", 1480, 1) + K("SELECT", 30, 1) + "screen\n" + K("SELECT", 30, 1) + K("SELECT", 1230, 1)
-		+ "tap 180 215\nwait 5\n" + K("UP", 2, 1) + "tap 180 215\nwait 5\n" + K("SELECT", 10, 1) + "screen\n" + K("LEFT", 5, 3) + "screen\n";
+	internal static readonly string Song = "wait 200\n" + Keys(1, "SELECT", 30) + Keys(1, "SELECT", 5) + "type テスト事務所\nwait 100\n" + Keys(8, "SELECT", 30)
+		+ Keys(1, "SELECT", 330) + Keys(5, "SELECT", 30) + Keys(1, "SELECT", 150) + Keys(5, "SELECT", 30) + Keys(1, "SELECT", 510) + Keys(4, "SELECT", 30)
+		+ Keys(1, "UP", 2) + Keys(1, "SELECT", 30) + Keys(2, "DOWN", 5) + Keys(4, "SELECT", 30) + Keys(1, "SELECT", 430) + Keys(4, "SELECT", 30)
+		+ Keys(1, "UP", 2) + Keys(1, "SELECT", 30) + Keys(2, "DOWN", 5) + Keys(3, "SELECT", 30) + Keys(1, "DOWN", 5) + Keys(5, "SELECT", 30)
+		+ Keys(2, "DOWN", 5) + Keys(3, "SELECT", 30) + Keys(1, "SOFT1", 30) + Keys(2, "SELECT", 30) + Keys(1, "UP", 5) + Keys(2, "SELECT", 30)
+		+ Keys(1, "SELECT", 130) + Keys(1, "SELECT", 30) + Keys(1, "SELECT", 130) + Keys(1, "SELECT", 30) + Keys(1, "SELECT", 270) + Keys(1, "SELECT", 230)
+		+ Keys(1, "SELECT", 300) + Keys(1, "SELECT", 930) + Keys(13, "SELECT", 30) + Keys(1, "LEFT", 5) + Keys(1, "SELECT", 10) + "type 春の歌\n"
+		+ "wait 30\n" + Keys(1, "RIGHT", 5) + Keys(10, "SELECT", 30) + Keys(1, "SELECT", 180) + Keys(6, "SELECT", 30) + "screen\n" + Keys(1, "SELECT", 30)
+		+ Keys(1, "SELECT", 80) + Keys(4, "SELECT", 30) + Keys(1, "SOFT2", 30) + Keys(3, "SELECT", 30) + Keys(1, "SELECT", 180) + Keys(1, "SELECT", 30)
+		+ Keys(1, "SELECT", 1480) + Keys(1, "SELECT", 30) + "screen\n" + Keys(1, "SELECT", 30) + Keys(1, "SELECT", 1230)
+		+ "tap 180 215\nwait 5\n" + Keys(1, "UP", 2) + "tap 180 215\nwait 5\n" + Keys(1, "SELECT", 10) + "screen\n" + Keys(3, "LEFT", 5) + "screen\n";
 
 	[Fact]
 	public void ASongIsPlannedProducedReleasedAndSells()
@@ -45,9 +41,9 @@ public class SongTests
 	public void ANewSongIsRefusedSoonAfterAReleaseAndSalesWorkBringsKaraoke()
 	{
 		using var host = new GameHost();
-		string output = host.Run(Song.Substring(0, Song.IndexOf("screen\n")) + K("SELECT", 30, 2) + K("SOFT2", 30, 1) + K("SELECT", 30, 2)
-			+ K("DOWN", 5, 2) + K("SELECT", 30, 1) + "screen\n" + K("SELECT", 30, 1) + K("UP", 5, 1) + K("SELECT", 30, 1)
-			+ string.Concat(Enumerable.Repeat(K("SELECT", 300, 1) + K("SELECT", 30, 3), 6)) + K("SOFT2", 30, 3) + "screen\n");
+		string output = host.Run(Song.Substring(0, Song.IndexOf("screen\n")) + Keys(2, "SELECT", 30) + Keys(1, "SOFT2", 30) + Keys(2, "SELECT", 30)
+			+ Keys(2, "DOWN", 5) + Keys(1, "SELECT", 30) + "screen\n" + Keys(1, "SELECT", 30) + Keys(1, "UP", 5) + Keys(1, "SELECT", 30)
+			+ string.Concat(Enumerable.Repeat(Keys(1, "SELECT", 300) + Keys(3, "SELECT", 30), 6)) + Keys(3, "SOFT2", 30) + "screen\n");
 		Assert.Contains("この前新曲が発売されたばかり", output);
 		Assert.Contains("春の歌が若者の間で", output);
 	}
