@@ -3,11 +3,6 @@ namespace bririlin
 {
 	public static class StringExtension
 	{
-		public static string SubstringJ(this string s, int begin)
-		{
-			return java.lang.StringEx.SubstringJ(s, begin);
-		}
-
 		public static string SubstringJ(this string s, int begin, int end)
 		{
 			return java.lang.StringEx.SubstringJ(s, begin, end);

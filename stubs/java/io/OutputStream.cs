@@ -5,9 +5,5 @@ namespace java.io
 	{
 		// Writes the low 8 bits of b.
 		public abstract void Write(int b);
-
-		public virtual void Close()
-		{
-		}
 	}
 }

@@ -85,11 +85,6 @@ namespace bririlin.unity.io
 			return index;
 		}
 
-		public byte[] GetRecord(int index)
-		{
-			return File.ReadAllBytes(RecordPath(index));
-		}
-
 		public void SetRecord(int index, byte[] data)
 		{
 			if (!File.Exists(RecordPath(index)))
