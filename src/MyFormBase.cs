@@ -158,10 +158,7 @@ namespace form
     }
     public static string Replace(string TText, string TArgs)
     {
-      string[] a = TArgs.Split('\t');
-      for (int i = 0; i < a.Length; ++i)
-        TText = TText.Replace("<" + i + ">", a[i]);
-      return TText;
+      return Language.LT(TText, TArgs);
     }
     public static string Unit(long TNum)
     {
