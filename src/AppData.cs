@@ -357,7 +357,18 @@ namespace main
 				{
 					throw new System.IO.IOException("no save data in slot " + slot);
 				}
-				GameForm.Deserialize(var_is);
+				// A save that breaks off part-way must not leave its half-read state for the next game.
+				ByteArrayOutputStream before = new ByteArrayOutputStream();
+				GameForm.Serialize(before);
+				try
+				{
+					GameForm.Deserialize(var_is);
+				}
+				catch
+				{
+					GameForm.Deserialize(new ByteArrayInputStream(before.ToByteArray()));
+					throw;
+				}
 				this.save_ = save;
 			}
 			finally
@@ -484,34 +495,27 @@ namespace main
 			}
 
 			/// <summary>
-			/// 読込(ゼロ埋めの未使用レコードならfalse)。保存数が今の大きさと違えば合う分だけ読む
+			/// 読込(ゼロ埋めの未使用レコードならfalse)
 			/// </summary>
 			public bool Read(InputStream var_is)
 			{
-				int n = StreamUtil.ReadInt(var_is);
-				if (n == 0)
+				if (StreamUtil.ReadInt(var_is) == 0)
 				{
 					return false;
 				}
-				for (int i = 0; i < n; i++)
+				for (int i = 0; i < this.ints.Length; i++)
 				{
-					int v = StreamUtil.ReadInt(var_is);
-					if (i < this.ints.Length)
-						this.ints[i] = v;
+					this.ints[i] = StreamUtil.ReadInt(var_is);
 				}
-				n = StreamUtil.ReadInt(var_is);
-				for (int i = 0; i < n; i++)
+				StreamUtil.ReadInt(var_is);
+				for (int i = 0; i < this.lngs.Length; i++)
 				{
-					long v = StreamUtil.ReadLong(var_is);
-					if (i < this.lngs.Length)
-						this.lngs[i] = v;
+					this.lngs[i] = StreamUtil.ReadLong(var_is);
 				}
-				n = StreamUtil.ReadInt(var_is);
-				for (int i = 0; i < n; i++)
+				StreamUtil.ReadInt(var_is);
+				for (int i = 0; i < this.strs.Length; i++)
 				{
-					string v = StreamUtil.ReadString(var_is);
-					if (i < this.strs.Length)
-						this.strs[i] = v;
+					this.strs[i] = StreamUtil.ReadString(var_is);
 				}
 				return true;
 			}

@@ -687,6 +687,7 @@ namespace form
 			
 			imgVoltage = (Image)this.apdat_.resHall_.img[21];
 			this.loadCnt_++;
+			imgOff = new Image();
 			
 			
 			

@@ -59,8 +59,7 @@ namespace surface
 		private class Effect
 		{
 			public TouchEffect effect;
-			public int type, x, y, frame, life;
-			public TouchComponent component;
+			public int x, life;
 		}
 
 		public static GameView GetInstance()
@@ -212,11 +211,7 @@ namespace surface
 		{
 			Effect ef = new Effect();
 			ef.effect = new TouchEffect();
-			ef.type = type;
 			ef.x = x;
-			ef.y = y;
-			ef.frame = frame;
-			ef.component = component;
 			ef.life = EFFECT_LIFE;
 			this.effects_.Add(ef);
 			return ef.effect;

@@ -1170,7 +1170,7 @@ namespace form
     public static int TimeHour;
     public static int TimeBarTime;
     public static int GameSeason = 3;	// the game starts in January
-    public static string OfficeName;
+    public static string OfficeName = "";
     public static int Shikin = 1000;	// 万円
     public static int KaishaOffice;
     public static int KaishaStar = 1;
@@ -1745,9 +1745,9 @@ namespace form
     public static sbyte[] FormPageBack = new sbyte[101];
     public static int[] DM_On = new int[5];
     public static int[] WalkAnime = new int[] { 0, 1, 0, 2 };
-    // Arctangent of dy/dx in 1/4096 turns for dx, dy 0..100 (Atan2 scales them to NEWS_500MAN).
-    public static int[][] atantbl = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(System.Linq.Enumerable.Range(0, 101),
-      dy => System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(System.Linq.Enumerable.Range(0, 101),
+    // Arctangent of dy/dx in 1/4096 turns for dx, dy 0..NEWS_500MAN, the scale Atan2 brings them to.
+    public static int[][] atantbl = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(System.Linq.Enumerable.Range(0, NEWS_500MAN + 1),
+      dy => System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(System.Linq.Enumerable.Range(0, NEWS_500MAN + 1),
         dx => (int)(System.Math.Atan2(dy, dx) * 2048 / System.Math.PI)))));
   
 

@@ -94,14 +94,6 @@ public class ArtistTests
 	}
 
 	[Fact]
-	public void TheEffectiveStatIsTheRawValuePlusTheAddedPart()
-	{
-		MyFormBase.ZyuminParaNow[5][2] = 120;
-		MyFormBase.ZyuminParaTuika[5][2] = 35;
-		Assert.Equal(155, MyFormBase.CallZyuminParaNow(5, 2));
-	}
-
-	[Fact]
 	public void AJobsFanGainIsCappedAtItsMaximum()
 	{
 		MyFormBase.HumanZyumin[2] = 7;

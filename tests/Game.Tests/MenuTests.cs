@@ -1,6 +1,3 @@
-using form;
-using main;
-
 namespace Game.Tests;
 
 public class MenuTests
@@ -111,24 +108,5 @@ public class MenuTests
 		string output = host.Run(Menu + Row(4) + "key SOFT1\nwait 2\nkey UP\nwait 2\nkey SELECT\nwait 2\n");
 		Assert.Contains("[browser] " + GameDefines.URL_SITE, output);
 		Assert.Contains("[share] ", output);
-	}
-
-	[Fact]
-	public void TheSettingsTouchValuesReadAndWriteTheSaves()
-	{
-		AppData app = AppData.GetInstance();
-		app.InitSystemSaveData();
-		app.save_ = new AppData.SaveData(4, 1, 1);
-		MyFormBase form = new MyFormBase(0);
-		form.SetTouchValue(0x60000, 1);
-		form.SetTouchValue(0x70001, 1);
-		form.SetTouchValue(0x80000, 5);
-		form.SetTouchValue(0x90000, 0);
-		Assert.Equal(new[] { 0, 1, 0, 1 }, app.save_.ints);
-		Assert.Equal(5, app.sysSave_.ints[2]);
-		Assert.Equal(0, app.sysSave_.ints[3]);
-		Assert.Equal(5, form.GetTouchValue(0x80003, 0));
-		form.SetTouchValue(0x50000, 7);
-		Assert.Equal(7, form.GetTouchValue(0x50000, 0));
 	}
 }

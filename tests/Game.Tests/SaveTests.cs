@@ -59,6 +59,22 @@ public class SaveTests
 	}
 
 	[Fact]
+	public void ANewGameAfterAFailedLoadStartsAsInAFreshRun()
+	{
+		using var host = new GameHost();
+		host.Run(PlayAndSave);
+		string record = Path.Combine(host.SaveDir, "rs2", "0.rec");
+		byte[] saved = File.ReadAllBytes(record);
+		File.WriteAllBytes(record, saved[..(saved.Length * 9 / 10)]);
+		// 続きから fails; its message is closed, and slot 2 starts a new game.
+		string output = host.Run(SlotMenu + "key SELECT\nwait 5\nscreen\nkey SELECT\nwait 20\nkey RIGHT\nwait 5\nkey SELECT\nwait 20\n"
+			+ "type 二号プロ\nwait 300\nscreen\n");
+		string office = output.Substring(output.IndexOf("ロードに失敗しました"));
+		Assert.Contains("1,000\n新人を募集\n", office);
+		Assert.Contains("会話ウィンドウ\nこんにちわ!!\n", office);
+	}
+
+	[Fact]
 	public void AnEmptySlotSaysThereIsNoSave()
 	{
 		TitleForm title = new TitleForm();

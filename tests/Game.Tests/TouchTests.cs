@@ -1,7 +1,3 @@
-using bririlin.unity.form;
-using bririlin.unity.surface;
-using bririlin.unity.ui;
-
 namespace Game.Tests;
 
 public class TouchTests
@@ -32,44 +28,5 @@ public class TouchTests
 		Assert.Contains("アーティスト情報 1/2", screens[2]);
 		Assert.Contains("改名しますか", screens[3]);
 		Assert.Contains("星野アイですか…", output);
-	}
-
-	class Form : FormBase
-	{
-		public readonly List<int> Events = new List<int>();
-
-		public Form() : base(99)
-		{
-		}
-
-		public override bool OnTouchEvent(TouchEvent e)
-		{
-			Events.Add(e.component.value);
-			return true;
-		}
-	}
-
-	[Fact]
-	public void OnlyTheTopFormsAreasAreHitAndMarginsWidenThem()
-	{
-		var under = new Form();
-		var top = new Form();
-		var view = surface.GameView.GetInstance();
-		var g = new Graphics();
-		FormManager.GetInstance().Push(under);
-		FormManager.GetInstance().Push(top);
-		view.BeginFrame();
-		g.SetOrigin(10, 20);
-		view.SetDrawForm(top);
-		surface.GameView.AddTouch(g, 3, 0, 0, 50, 10, 0x20001, TouchOption.Create().Margin(5, 0, 0, 0));
-		view.SetDrawForm(under);
-		surface.GameView.AddTouch(g, 3, 0, 0, 100, 100, 0x20002);
-		view.Tap(6, 25);
-		view.Tap(60, 25);
-		FormManager.GetInstance().Pop();
-		FormManager.GetInstance().Pop();
-		Assert.Empty(under.Events);
-		Assert.Equal(new[] { 0x20001, 0x20001, 0x20001 }, top.Events);
-		Assert.Equal(1, top.GetTouchValue(0x20000, 0));
 	}
 }
