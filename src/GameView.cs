@@ -28,7 +28,6 @@ namespace surface
 	{
 		private const int SIDE_SOFT_WIDTH = 40;
 		private const int SEB_TOUCH_SIZE = 16;
-		private const int EFFECT_LIFE = 8;
 		private const int AREA_MAX = 256;
 		private const int KEY_SELECT = 1 << 20;
 
@@ -40,7 +39,6 @@ namespace surface
 		public int StatusXFlag = 0;
 
 		private readonly List<Area> areas_ = new List<Area>();
-		private readonly List<Effect> effects_ = new List<Effect>();
 		private int firstTouchId_ = -1;
 		private bool touching_ = false;
 		private FormBase drawForm_ = null;
@@ -54,12 +52,6 @@ namespace surface
 			public int x, y, w, h;
 			public TouchOption option;
 			public FormBase form;
-		}
-
-		private class Effect
-		{
-			public TouchEffect effect;
-			public int x, life;
 		}
 
 		public static GameView GetInstance()
@@ -87,20 +79,11 @@ namespace surface
 		}
 
 		/// <summary>
-		/// 新しいフレームの描画前: 前フレームのタッチ領域を捨て、エフェクトを進める
+		/// 新しいフレームの描画前: 前フレームのタッチ領域を捨てる
 		/// </summary>
 		public void BeginFrame()
 		{
 			this.areas_.Clear();
-			for (int i = this.effects_.Count - 1; i >= 0; i--)
-			{
-				Effect ef = this.effects_[i];
-				ef.x += (int)ef.effect.vx_;
-				if (--ef.life <= 0)
-				{
-					this.effects_.RemoveAt(i);
-				}
-			}
 		}
 
 		// 以降に登録される領域を描いているフォーム
@@ -207,14 +190,10 @@ namespace surface
 			return null;
 		}
 
+		// エフェクトは描かれないので、呼び出し側が設定する入れ物だけを返す
 		public TouchEffect AddEffect(int type, int x, int y, int frame, TouchComponent component)
 		{
-			Effect ef = new Effect();
-			ef.effect = new TouchEffect();
-			ef.x = x;
-			ef.life = EFFECT_LIFE;
-			this.effects_.Add(ef);
-			return ef.effect;
+			return new TouchEffect();
 		}
 
 		/// <summary>
