@@ -9,12 +9,6 @@ public class ArtistTests
 	// Menu 所属 → the artist's row → 3 アーティスト情報.
 	static readonly string Info = Hired + "key SOFT2\nwait 30\nkey SELECT\nwait 30\nkey SELECT\nwait 30\n";
 
-	static string Play(string script)
-	{
-		using var host = new GameHost();
-		return host.Run(script);
-	}
-
 	[Fact]
 	public void RosterInfoAndDetail()
 	{

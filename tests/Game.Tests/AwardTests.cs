@@ -15,8 +15,7 @@ public class AwardTests
 	{
 		var lines = spec.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(t =>
 			t == "S" ? "screen" : t[0] == 'w' && char.IsDigit(t[1]) ? "wait " + t.Substring(1) : t.StartsWith("type:") ? "type " + t.Substring(5) : "key " + t);
-		using var host = new GameHost();
-		return host.Run(string.Join("\n", lines) + "\n");
+		return GameHost.Play(string.Join("\n", lines) + "\n");
 	}
 
 	static string Repeat(int n, string s) => string.Concat(Enumerable.Repeat(s + " ", n));

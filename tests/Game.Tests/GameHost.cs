@@ -31,6 +31,13 @@ public sealed class GameHost : IDisposable
 		return output + err.Result;
 	}
 
+	// One run in a save folder of its own.
+	public static string Play(string script)
+	{
+		using var host = new GameHost();
+		return host.Run(script);
+	}
+
 	// n presses of key, each followed by a wait.
 	public static string Keys(int n, string key, int wait = 30)
 	{

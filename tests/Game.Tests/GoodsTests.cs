@@ -21,12 +21,6 @@ public class GoodsTests
 		+ "wait 40\n" + Keys(14, "SELECT", 40) + "wait 60\n" + Keys(3, "SELECT", 40)
 		+ "key SOFT2\nwait 30\nkey DOWN\nwait 5\nkey SELECT\nwait 30\n" + Keys(4, "SELECT");
 
-	static string Play(string script)
-	{
-		using var host = new GameHost();
-		return host.Run(script);
-	}
-
 	[Fact]
 	public void TheGoodsMakerMakesThreeGoodsAndTheirEffectsApply()
 	{
