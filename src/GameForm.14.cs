@@ -268,7 +268,7 @@ private void fall(	int t,
 		FallFlag = 1;
 		Fall[t] = 1;
 		FallVar[t]++;
-		LiveManzoku -= Fall[t] == 3 ? 4:2;
+		LiveManzoku -= FallVar[t] == 3 ? 4:2;
 	}
 	
 	// The third fall turns into state 3, which nothing in this method resets, so the performer
