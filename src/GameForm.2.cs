@@ -261,7 +261,7 @@ namespace form {
                         // branch.
                         if(!(InfoIndex==InfoMax-1)&&ArtistHuman[InfoIndex]>=0){
                             arti=ArtistHuman[InfoIndex]>=0&&!(HumanHanbai[ArtistHuman[InfoIndex]]<0);
-                            reco=ArtistHuman[InfoIndex]<0&&HumanHanbai[ArtistHuman[InfoIndex]]<0;
+                            reco=ArtistHuman[InfoIndex]>=0&&HumanHanbai[ArtistHuman[InfoIndex]]<0;
                         } else {
                             arti=false;
                             reco=false;
