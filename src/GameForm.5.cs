@@ -38,7 +38,7 @@ namespace form
 				t2 = MyFormBase.HumanDexAnime[TUpDown[t]] % 3 + MyFormBase.HumanDexAnime[TUpDown[t]] / 6 * 3;
 				// Fades the sprite in by HumanDexAlpha; each PushRenderMode here is matched by the
 				// PopRenderMode after the draw.
-				g.PushRenderMode(1, MyFormBase.HumanDexAlpha[t], 255 - MyFormBase.HumanDexAlpha[t]);
+				g.PushRenderMode(1, MyFormBase.HumanDexAlpha[TUpDown[t]], 255 - MyFormBase.HumanDexAlpha[TUpDown[t]]);
 				g.DrawImage(MyFormBase.imgLiveHuman[MyFormBase.HumanDexGraph[TUpDown[t]]], tx, ty, t2 % 3 * 16, t2 / 3 * 30 + MyFormBase.LiveKurai[MyFormBase.LiveIndex] * 60, 16, 30);
 				g.PopRenderMode();
 			}
@@ -54,7 +54,7 @@ namespace form
 				{
 					tx -= 1;
 				}
-				g.PushRenderMode(1, MyFormBase.HumanDexAlpha[t], 255 - MyFormBase.HumanDexAlpha[t]);
+				g.PushRenderMode(1, MyFormBase.HumanDexAlpha[TUpDown[t]], 255 - MyFormBase.HumanDexAlpha[TUpDown[t]]);
 				g.DrawImage(MyFormBase.imgLiveHuman[MyFormBase.HumanDexGraph[TUpDown[t]]], tx - 3, ty, 48, MyFormBase.HumanDexAnime[TUpDown[t]] % 2 * 30 + MyFormBase.LiveKurai[MyFormBase.LiveIndex] * 60, 22, 30);
 				g.PopRenderMode();
 			}
@@ -273,26 +273,26 @@ namespace form
 				{
 					frame = anime[TUpDown[index]] % 3 + (anime[TUpDown[index]] / 6) * 3;
 					// A fully opaque figure is drawn without pushing a blend mode.
-					if (alpha[index] < 0xff)
+					if (alpha[TUpDown[index]] < 0xff)
 					{
-						g.PushRenderMode(1, alpha[index], 0xff - alpha[index]);
+						g.PushRenderMode(1, alpha[TUpDown[index]], 0xff - alpha[TUpDown[index]]);
 					}
 					g.DrawImage(MyFormBase.imgLiveHuman[graph[TUpDown[index]]], drawX, drawY, (frame % 3) * 0x10, ((frame / 3) * 30) + (MyFormBase.LiveKurai[MyFormBase.LiveIndex] * 60), 0x10, 0x1e);
 					g.SetColor(0xff, 0xff, 0xff);
 					// The purchase popup shows during the second half of the buy time: with
 					// HumanGoodsBuyTime 60 it appears while the stall time is 30 to 60, rising as
 					// time passes beyond the halfway point.
-					if (((mode == 1) && (MyFormBase.HumanGoodsStallTime[index] >= (MyFormBase.HumanGoodsBuyTime / 2))) && (MyFormBase.HumanGoodsStallTime[index] <= MyFormBase.HumanGoodsBuyTime))
+					if (((mode == 1) && (MyFormBase.HumanGoodsStallTime[TUpDown[index]] >= (MyFormBase.HumanGoodsBuyTime / 2))) && (MyFormBase.HumanGoodsStallTime[TUpDown[index]] <= MyFormBase.HumanGoodsBuyTime))
 					{
 						g.ClearClip();
-						int rise = Graph.Easing(0, 10, 10, MyFormBase.HumanGoodsStallTime[index] - (MyFormBase.HumanGoodsBuyTime / 2), 100);
+						int rise = Graph.Easing(0, 10, 10, MyFormBase.HumanGoodsStallTime[TUpDown[index]] - (MyFormBase.HumanGoodsBuyTime / 2), 100);
 						// Item icons are 40x40 cells six to a row, drawn at 20x20; GoodsGraph
 						// value 8 reads column 2, row 1, from source (80, 40). A selection of -1
 						// sets the Zaikogire fields instead of drawing an item.
-						if (MyFormBase.HumanGoodsStallSelect[index] != -1)
+						if (MyFormBase.HumanGoodsStallSelect[TUpDown[index]] != -1)
 						{
-							g.DrawScaledImage(MyFormBase.imgGoodsGraph, 188f, 165 - rise, 20f, 20f, 40 * (MyFormBase.GoodsGraph[MyFormBase.HumanGoodsStallSelect[index]] % 6), 40 * (MyFormBase.GoodsGraph[MyFormBase.HumanGoodsStallSelect[index]] / 6), 40, 40);
-							MyFormBase.DrawYen(g, 0xd3, 0xb0 - rise, MyFormBase.HumanGoodsStallVar[index], 4, 0);
+							g.DrawScaledImage(MyFormBase.imgGoodsGraph, 188f, 165 - rise, 20f, 20f, 40 * (MyFormBase.GoodsGraph[MyFormBase.HumanGoodsStallSelect[TUpDown[index]]] % 6), 40 * (MyFormBase.GoodsGraph[MyFormBase.HumanGoodsStallSelect[TUpDown[index]]] / 6), 40, 40);
+							MyFormBase.DrawYen(g, 0xd3, 0xb0 - rise, MyFormBase.HumanGoodsStallVar[TUpDown[index]], 4, 0);
 						}
 						else
 						{
@@ -300,7 +300,10 @@ namespace form
 							MyFormBase.ZaikogireTime = 10;
 						}
 					}
-					g.PopRenderMode();
+					if (alpha[TUpDown[index]] < 0xff)
+					{
+						g.PopRenderMode();
+					}
 				}
 				else if ((anime[TUpDown[index]] == 12) || (anime[TUpDown[index]] == 13))
 				{
@@ -312,7 +315,7 @@ namespace form
 					{
 						drawX--;
 					}
-					g.PushRenderMode(1, alpha[index], 0xff - alpha[index]);
+					g.PushRenderMode(1, alpha[TUpDown[index]], 0xff - alpha[TUpDown[index]]);
 					g.DrawImage(MyFormBase.imgLiveHuman[graph[TUpDown[index]]], drawX - 3, drawY, 0x30, (anime[TUpDown[index]] % 2) * 30 + (MyFormBase.LiveKurai[MyFormBase.LiveIndex] * 60), 0x16, 30);
 					g.PopRenderMode();
 				}
