@@ -205,9 +205,9 @@ namespace form
             if (karao<80){
                 hyouka=karao;
             }else if (karao<120){
-                // Between 80 and 120 the scale factor is 40/40, so the rating rises one-for-one
-                // with the score; the bands above 120 grow by only 30 per 40 points.
-                hyouka=80+((karao-80)*40/40);
+                // Between 80 and 120 the scale factor is 30/40, the same as the bands above 120,
+                // so each band grows by 30 per 40 points.
+                hyouka=80+((karao-80)*30/40);
             }else if (karao<160){
                 hyouka=110+((karao-120)*30/40);
             }else if (karao<200){
@@ -350,6 +350,10 @@ namespace form
             if (InfoIndex<0){
                 InfoIndex=0;
             }
+            bool wrapped=InfoIndex>=InfoMax;
+            if (wrapped){
+                InfoIndex=0;
+            }
             // The highlight and pointer are reset only when the index actually changes.
             if (val1!=InfoIndex){
                 InfoKeyFlag=3;
@@ -362,9 +366,8 @@ namespace form
                     }
                 }
             }
-            // The wrap to 0 happens after InfoMode is read, so InfoIndex equal to InfoMax is used
-            // as an index before it is wrapped.
-            if (InfoIndex>=InfoMax){
+            // The wrap to 0 happens before InfoMode is read, so only the wrapped index is used.
+            if (wrapped){
                 InfoIndex=0;
                 InfoKeyFlag=1;
             }
