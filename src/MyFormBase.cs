@@ -465,7 +465,7 @@ namespace form
         // Balloon 63 reserves 8 px per digit of FukiRank plus 10 px, so the rank can be drawn with
         // DrawYen to the right of the text. For example, a rank of 1234 has 4 digits and reserves
         // 42 px.
-        int digits = (int) System.Math.Log10((double) System.Math.Abs(MyFormBase.FukiRank)) + 1;
+        int digits = (int) System.Math.Log10((double) System.Math.Max(1, System.Math.Abs(MyFormBase.FukiRank))) + 1;
         balloon.SetSpace(0, 10 + 8 * digits, 0, 0, new Balloon.BalloonRender((gra, fy, left, right) =>
         {
           int tx1 = (int) right.left + 4;
