@@ -128,6 +128,7 @@ namespace form
 						ModeForm = 15;
 						ModeCaption = 51;
 					} catch (Exception e) {
+						AddKaiwa (LT ("セーブに失敗しました…"), ModeForm);
 						if (Config.PRINT) {
 							Log.Info (e);
 						}

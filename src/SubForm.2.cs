@@ -74,6 +74,7 @@ public partial class SubForm : MyFormBase
 						}
 					}
 					catch (System.Exception e){
+						AddKaiwa(LT("セーブに失敗しました…"), ModeForm);
 						if (Config.PRINT){
 							Log.Info(e);
 						}
@@ -1299,6 +1300,7 @@ public partial class SubForm : MyFormBase
 							ModeCaption = 51;
 						}
 						catch (System.Exception e){
+							AddKaiwa(LT("セーブに失敗しました…"), ModeForm);
 							if (Config.PRINT){
 								Log.Info(e);
 							}

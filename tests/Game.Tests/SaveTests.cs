@@ -35,6 +35,18 @@ public class SaveTests
 	}
 
 	[Fact]
+	public void ASaveThatCannotBeWrittenIsToldToThePlayer()
+	{
+		using var host = new GameHost();
+		host.Run("wait 200\n");
+		// The slot's record is a folder, so the save cannot write it.
+		Directory.CreateDirectory(Path.Combine(host.SaveDir, "rs2", "0.rec"));
+		string output = host.Run(PlayAndSave);
+		Assert.Contains("セーブに失敗しまし", output);
+		Assert.DoesNotContain("ゲームセーブ完了", output);
+	}
+
+	[Fact]
 	public void DeletingASaveEmptiesTheSlot()
 	{
 		using var host = new GameHost();
