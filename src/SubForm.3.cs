@@ -782,7 +782,7 @@ namespace form
 								{
 									HumanMode[ArtistHuman[t]] = 0;
 									HumanTime[ArtistHuman[t]] = 0;
-									TList[TListMax++] = t;
+									TList[TListMax++] = ArtistHuman[t];
 								}
 							}
 							if (TListMax > 0)
