@@ -110,7 +110,7 @@ public partial class SubForm : MyFormBase {
 															break;
 														} //End If
 
-														if (HumanCDName[HumanIndex][i] + "\u0008" == name) {
+														if (HumanCDName[HumanIndex][i] == name) {
 															// 既存のタイトルが入力された！
 															checkI = 1;
 														} //End If
@@ -712,7 +712,7 @@ public partial class SubForm : MyFormBase {
 						// Reward slot 0 is given at three or more bonus clears. Slot 1 is given
 						// when the count reaches the length of the year list. A reward set to
 						// category -1 has been claimed and is never given again.
-						if (bonusResult >= 3 || bonusResult >= LiveBonusClearYear[LiveIndex].Length - 1) {
+						if (bonusResult >= 3 || bonusResult >= LiveBonusClearYear[LiveIndex].Length) {
 							var indx = 0;
 							if (bonusResult >= 3) {
 								indx = 0 ;
