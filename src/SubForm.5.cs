@@ -1035,19 +1035,18 @@ namespace form
                     // 左
                     if (canvas_.CheckKeyPulse(CIOInput.KEY_SOFT_2))
                     {
-                        // This adds the page offset FormX * 6 to GoodsIndex, which mode 45 already
-                        // set to a flat index.
-                        int gi = List[FormX * 6 + GoodsIndex];
+                        // GoodsIndex is already a flat index, set by mode 45.
+                        int gi = List[GoodsIndex];
                         // Level 10 is the cap. nextExpTable_ is read only below that level, so its
                         // index stays in range.
                         if (GoodsLevel[gi] >= 10)
                         {
                             AddKaiwa(LT("これ以上レベルを上げることはできません。"),49);
                         }
-                        else if (GoodsExp[gi] >= nextExpTable_[GoodsLevel[gi]] && Shikin > goodsLvUpCost)
+                        else if (GoodsExp[gi] >= nextExpTable_[GoodsLevel[gi]] && Shikin >= goodsLvUpCost)
                         {
                             // Funds are reduced only after the state is saved and the move to mode
-                            // 67 is made. The check requires funds strictly greater than the cost.
+                            // 67 is made. The check requires funds at least equal to the cost.
                             SaveForm(ModeForm);
                             GotoForm(ModeForm = 67);
                             Shikin -= goodsLvUpCost;
