@@ -448,9 +448,8 @@ namespace form
 				}
 				if((canvas_.CheckKeyPulse(Canvas.Key.Accept) && ((FormY + StatusY) < ListMax)))
 				{
-					// The index is taken from FormX * 6 + StatusY, while the bound check above
-					// uses FormY + StatusY.
-					SendenIndex = List[((FormX * 6) + StatusY)];
+					// The index is taken from FormY + StatusY, the same as the bound check above.
+					SendenIndex = List[(FormY + StatusY)];
 					
 					if((Shikin < SendenHiyou[SendenIndex]))
 					{
@@ -539,8 +538,8 @@ namespace form
 							StatusX = 1;
 						} else {
 							s = LT("ユニットに参加できるアーティストが1人もいません…。");
-							// With no candidates, the message adds a hint once for every retired
-							// artist in state 4, so several matches repeat the hint.
+							// With no candidates, the message adds a hint once if any retired
+							// artist is in state 4.
 							if((ListMax <= 0))
 							{
 								for(i = 0 ; i < ZyuminRetirementMax ; i++)
@@ -548,6 +547,7 @@ namespace form
 									if((ZyuminEnabled[ZyuminRetirement[i]] == 4))
 									{
 										s += LT("/現在引退したアーティストはバンドに所属しているようですので、ユニットに参加させる場合はバンドから外しましょう。");
+										break;
 									}
 								}
 								AddKaiwa(s, ModeForm);
