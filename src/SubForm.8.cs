@@ -667,7 +667,7 @@ namespace form
                 if (FormX == 0)
                 {
                     // If the Idol is using an item
-                    if (FormTime == 0 && HumanFire[HumanIndex] > 0)
+                    if (FormTime == 1 && HumanFire[HumanIndex] > 0)
                     {
                         SceneFukiTime = 20;
                         SceneFukiIndex = 13;
