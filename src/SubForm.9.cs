@@ -45,7 +45,7 @@ namespace form
                 {
                     // The touch id carries the entry index in its low bits, so a touch on row 2
                     // reports 0xc0002.
-                    GameView.AddTouch(g, 8, iX + 1, iY + 28 * num6, (0x38 * iWidth) / 100, 0x1b, 0xc0000 | num6);
+                    GameView.AddTouch(g, 8, iX + 1, iY + (0x1b * num6), (0x38 * iWidth) / 100, 0x1b, 0xc0000 | num6);
                     g.DrawScaledImage(imgInterface, iX + 1, (iY + 1) + (0x1b * num6), ((0x38 * MenuTime[0]) / 3) * iWidth / 100, (0x1b * MenuTime[0]) / 3, 0, 0x87, (0x42 * MenuTime[0]) / 3, (0x16 * MenuTime[0]) / 3);
                     num6++;
                 }

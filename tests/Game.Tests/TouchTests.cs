@@ -29,4 +29,13 @@ public class TouchTests
 		Assert.Contains("改名しますか", screens[3]);
 		Assert.Contains("星野アイですか…", output);
 	}
+
+	[Fact]
+	public void ATapOnAMenuRowOpensThatRow()
+	{
+		// Menu rows are drawn 27 px apart from y 31, so y 140 is the top of the fifth row, ｼｽﾃﾑ.
+		string output = GameHost.Play("wait 200\nkey SELECT\nwait 20\nkey SELECT\nwait 20\ntype テスト事務所\nwait 50\n"
+			+ GameHost.Keys(5, "SELECT", 20) + "key SOFT2\nwait 10\ntap 40 140\nwait 20\ntap 40 140\nwait 20\nscreen\n");
+		Assert.Contains("ｼｽﾃﾑ\nセーブ\n", output);
+	}
 }
