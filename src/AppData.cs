@@ -45,7 +45,7 @@ namespace main
 		 ソフトキー名と、その名前が出るソフトキー
 		*/
 		public static readonly string[] softLabels_ = { "", "", "", "戻る", "", "", "", "情報", "メニュー", "", "", "正式版" };
-		private static readonly int[] softKeys_ = { 0, 0, 0, 4194304, 0, 0, 0, 2097152, 4194304, 0, 0, 2097152 };
+		private static readonly int[] softKeys_ = { 0, 0, 0, Canvas.KEY_B, 0, 0, 0, Canvas.Key.Option, Canvas.KEY_B, 0, 0, Canvas.Key.Option };
 
 		public static readonly int DEF_COLOR_BLACK = Graphics.GetColorOfRGB(30, 30, 30);
 

@@ -61,21 +61,21 @@ namespace form
                 int num = 0;
                 if (this.select_ == num++)
                 {	// 資金
-                    if (this.canvas_.CheckKeyRepeat(65536))
+                    if (this.canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                     {
                         this.apdat_.save_.lngs[0] -= 10000;
                     }
-                    if (this.canvas_.CheckKeyRepeat(262144))
+                    if (this.canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                     {
                         this.apdat_.save_.lngs[0] += 10000;
                     }
                 }
 
-                if (this.canvas_.CheckKeyRepeat(131072))
+                if (this.canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                 {
                     this.select_ = ((this.select_ - 1) + num) % num;
                 }
-                if (this.canvas_.CheckKeyRepeat(524288))
+                if (this.canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                 {
                     this.select_ = ((this.select_ + 1) + num) % num;
                 }

@@ -26,7 +26,7 @@ namespace form
 
 			int i;
 			if (MainMode == 0 && ModeForm == 0 && ModeMenu == 0) {
-				if (canvas_.CheckKeyRepeat (131072)) {
+				if (canvas_.CheckKeyRepeat (Canvas.KEY_UP)) {
 					int preInfoIndex1 = InfoIndex;
 					InfoIndex--;
 					if (InfoIndex < 0)
@@ -41,7 +41,7 @@ namespace form
 						}
 					}
 				}
-				if (canvas_.CheckKeyRepeat (524288)) {
+				if (canvas_.CheckKeyRepeat (Canvas.KEY_DOWN)) {
 					int preInfoIndex2 = InfoIndex;
 					InfoIndex++;
 					if (InfoIndex > InfoMax - 1)
@@ -58,18 +58,18 @@ namespace form
 				}
 				if (InfoIndex < 0)
 					InfoIndex = 0;
-				if (canvas_.CheckKeyRepeat (262144)) {
+				if (canvas_.CheckKeyRepeat (Canvas.KEY_RIGHT)) {
 				}
-				else if (canvas_.CheckKeyRepeat (65536)) {
+				else if (canvas_.CheckKeyRepeat (Canvas.KEY_LEFT)) {
 				}
-				if (canvas_.CheckKeyPulse (2097152)) {
+				if (canvas_.CheckKeyPulse (Canvas.Key.Option)) {
 					BottomBerScroll (0, 0);
 				}
-				if (canvas_.CheckKeyPulse (4194304)) {
+				if (canvas_.CheckKeyPulse (Canvas.KEY_B)) {
 					MenuTime [0] = 0;
 					ModeMenu = 1;
 				}
-				if (canvas_.CheckKeyPulse (1048576)) {
+				if (canvas_.CheckKeyPulse (Canvas.KEY_A)) {
 					if (InfoMode [InfoIndex] == 0) {
 						if (view_.StatusXFlag == 1 && ArtistHuman [InfoIndex] >= 0 && HumanHanbai [ArtistHuman [InfoIndex]] >= 0) {
 							HumanIndex = ArtistHuman [InfoIndex];
@@ -86,7 +86,7 @@ namespace form
 					}
 				}
 			} else if (MainMode == 1 && ModeForm == 0 && ModeMenu == 0) {
-				if (canvas_.CheckKeyRepeat (131072)) {
+				if (canvas_.CheckKeyRepeat (Canvas.KEY_UP)) {
 					MainSubY--;
 					if (MainSubY < 0) {
 						MainSubY = 2;
@@ -97,7 +97,7 @@ namespace form
 						}
 					}
 				}
-				if (canvas_.CheckKeyRepeat (524288))
+				if (canvas_.CheckKeyRepeat (Canvas.KEY_DOWN))
 				{
 					MainSubY++;
 					if (MainSubY > 2) 
@@ -108,7 +108,7 @@ namespace form
 							MainSubArtistIndex = 0;
 					}
 				}
-				if (canvas_.CheckKeyRepeat (262144) || canvas_.CheckKeyRepeat (65536))
+				if (canvas_.CheckKeyRepeat (Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat (Canvas.KEY_LEFT))
 				{
 					for (i = 0; i < InfoMax;i++) {
 						if (InfoMode [i] == 0 && InfoList [i] == MainSubArtistIndex) {
@@ -118,7 +118,7 @@ namespace form
 					}
 					MainMode = 0;
 				}
-				if (canvas_.CheckKeyPulse (2097152)) {
+				if (canvas_.CheckKeyPulse (Canvas.Key.Option)) {
 					KirokuLoad = 1;
 					HiScoreSave ();
 					try {
@@ -135,11 +135,11 @@ namespace form
 					}
 
 				}
-				if (canvas_.CheckKeyPulse (4194304)) {
+				if (canvas_.CheckKeyPulse (Canvas.KEY_B)) {
 					MenuTime [0] = 0;
 					ModeMenu = 1;
 				}
-				if (canvas_.CheckKeyPulse (1048576)) {
+				if (canvas_.CheckKeyPulse (Canvas.KEY_A)) {
 					ArtistIndex = MainSubArtistIndex;
 					HumanIndex = ArtistHuman [ArtistIndex];
 					if (MainSubY == 0) {
@@ -158,21 +158,21 @@ namespace form
 					}
 				}
 			} else if (MainMode == 3 && ModeForm == 0 && ModeMenu == 0) {
-				if (canvas_.CheckKeyRepeat (131072)) {
+				if (canvas_.CheckKeyRepeat (Canvas.KEY_UP)) {
 					TEMPLiveOnpuY -= 4;
 				}
-				if (canvas_.CheckKeyRepeat (524288)) {
+				if (canvas_.CheckKeyRepeat (Canvas.KEY_DOWN)) {
 					TEMPLiveOnpuY += 4;
 				}
-				if (canvas_.CheckKeyRepeat (262144)) {
+				if (canvas_.CheckKeyRepeat (Canvas.KEY_RIGHT)) {
 					TEMPLiveOnpuX += 4;
 				}
-				if (canvas_.CheckKeyRepeat (65536)) {
+				if (canvas_.CheckKeyRepeat (Canvas.KEY_LEFT)) {
 					TEMPLiveOnpuX -= 4;
 				}
-				if (canvas_.CheckKeyRepeat (1048576)) {
+				if (canvas_.CheckKeyRepeat (Canvas.KEY_A)) {
 				}
-				if (canvas_.CheckKeyPulse (1048576) && FormUnload == 1) {
+				if (canvas_.CheckKeyPulse (Canvas.KEY_A) && FormUnload == 1) {
 					FormUnload = 0;
 					LiveTicketSales = LiveInHumanMax * LiveTicket [LiveIndex] / 10000;
 					ZyuminLiveAll [ZyuminIndex] += LiveInHumanMax;
@@ -282,7 +282,7 @@ namespace form
                     }
                 }
 			} else if (MainMode == 4 && ModeForm == 0 && ModeMenu == 0) {
-				if (canvas_.CheckKeyPulse (1048576)) {
+				if (canvas_.CheckKeyPulse (Canvas.KEY_A)) {
 					int wBAction = 0;
 					if (HardHappyouMode == 4 || HardHappyouMode == 5 || HardHappyouMode == 6 || HardHappyouMode == 7) {
 						if (FormTime >= 10) {

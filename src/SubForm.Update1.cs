@@ -57,7 +57,7 @@ public partial class SubForm : MyFormBase
 		            KeyPress = 0;
                 }
                 //セーブ
-                if(canvas_.CheckKeyPulse(2097152)) {
+                if(canvas_.CheckKeyPulse(Canvas.Key.Option)) {
 		            KirokuLoad = 1;
 		            GameForm.HiScoreSave();
 					try{
@@ -159,7 +159,7 @@ public partial class SubForm : MyFormBase
 		            ModeForm = 0;
 		            KeyPress = 0;
 	            }
-	            if (canvas_.CheckKeyPulse(1048576) || canvas_.CheckKeyRepeat(262144))
+	            if (canvas_.CheckKeyPulse(Canvas.KEY_A) || canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 	            {
 		            MenuZenkaiY[1] = StatusY;
 		            // The artist form uses two cursor columns per artist, so artist n starts at
@@ -244,7 +244,7 @@ public partial class SubForm : MyFormBase
                         artistMaxOnStage++;
                     }
                 }
-                if (canvas_.CheckKeyPulse(262144))
+                if (canvas_.CheckKeyPulse(Canvas.KEY_RIGHT))
                 {
                     FormX_++;
                     if (FormX_ >= artistMaxOnStage * 2)
@@ -252,7 +252,7 @@ public partial class SubForm : MyFormBase
                         FormX_ = 0;
                     }
                 }
-                if (canvas_.CheckKeyPulse(65536))
+                if (canvas_.CheckKeyPulse(Canvas.KEY_LEFT))
                 {
                     FormX_--;
                     if (FormX_ < 0)
@@ -260,7 +260,7 @@ public partial class SubForm : MyFormBase
                         FormX_ = (short)(artistMaxOnStage * 2 - 1);
                     }
                 }
-                if (canvas_.CheckKeyRepeat(131072))
+                if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                 {
                     StatusY--;
                     if (StatusY < 0)
@@ -268,7 +268,7 @@ public partial class SubForm : MyFormBase
                         StatusY = 4;
                     }
                 }
-                if (canvas_.CheckKeyRepeat(524288))
+                if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                 {
                     StatusY += 1;
                     if (StatusY > 4)
@@ -276,7 +276,7 @@ public partial class SubForm : MyFormBase
                         StatusY = 0;
                     }
                 }
-                if (canvas_.CheckKeyPulse(2097152))
+                if (canvas_.CheckKeyPulse(Canvas.Key.Option))
                 {
                     SaveForm(ModeForm);
                     LoadForm(ModeForm = 41);
@@ -684,7 +684,7 @@ public partial class SubForm : MyFormBase
                 }
                 // Takes the highlighted item out of the first slot that holds it, and leaves this
                 // form's handling for the frame.
-                if (canvas_.CheckKeyPulse(2097152))
+                if (canvas_.CheckKeyPulse(Canvas.Key.Option))
                 {
                     for (int j = 0; j < (int)ZyuminSlot[ZyuminIndex]; j++)
                     {
@@ -1100,7 +1100,7 @@ public partial class SubForm : MyFormBase
                         StatusY = 0;
                     }
                 }
-                if (canvas_.CheckKeyPulse(2097152))
+                if (canvas_.CheckKeyPulse(Canvas.Key.Option))
                 {
                     CallSyogoHint();
                 }

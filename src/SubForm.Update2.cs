@@ -20,13 +20,13 @@ namespace form
 			{
 				frame_ = (frame_ + 1) % 20;
 				ModeFormZenkai = -1;
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					// Adding Length before the modulo keeps the index non-negative when stepping
 					// back from 0.
 					select_ = (select_ - 1 + CONFIG_NAMES.Length) % CONFIG_NAMES.Length;
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					select_ = (select_ + 1) % CONFIG_NAMES.Length;
 				}
@@ -41,11 +41,11 @@ namespace form
 				// The speed setting is locked unless sysSave_.ints[11] is non-zero.
 				if (select_ != CONFIG_SPEED || apdat_.sysSave_.ints[11] != 0)
 				{
-					if (canvas_.CheckKeyRepeat(65536))
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 					{
 						c = (c - 1 + CONFIG_VALUE_MAX[select_]) % CONFIG_VALUE_MAX[select_];
 					}
-					if (canvas_.CheckKeyRepeat(262144))
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 					{
 						c = (c + 1) % CONFIG_VALUE_MAX[select_];
 					}
@@ -58,7 +58,7 @@ namespace form
 					}
 					SetTouchValue(CONFIG_VALUES[select_], c);
 				}
-				if (canvas_.CheckKeyPulse(4194304))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_B))
 				{
 					try
 					{
@@ -79,7 +79,7 @@ namespace form
 			}
 			if (ModeForm == 10)
 			{
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					FormY--;
 					if (FormY < 0)
@@ -87,7 +87,7 @@ namespace form
 						FormY = 0;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					FormY++;
 					if (FormY > 2)
@@ -95,17 +95,17 @@ namespace form
 						FormY = 2;
 					}
 				}
-				if (canvas_.CheckKeyPulse(2097152))
+				if (canvas_.CheckKeyPulse(Canvas.Key.Option))
 				{
 				}
-				if (canvas_.CheckKeyPulse(1048576) && FormY == 0)
+				if (canvas_.CheckKeyPulse(Canvas.KEY_A) && FormY == 0)
 				{
 				}
 				return true;
 			}
 			if (ModeForm == 11)
 			{
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					StatusY--;
 					if (StatusY < 0)
@@ -113,7 +113,7 @@ namespace form
 						StatusY = 4;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					StatusY++;
 					if (StatusY > 4)
@@ -121,7 +121,7 @@ namespace form
 						StatusY = 0;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 				{
 					FormX++;
 					// The last column index is (ListMax-1)/5. For example, ListMax 12 gives
@@ -131,7 +131,7 @@ namespace form
 						FormX = 0;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 				{
 					FormX--;
 					if (FormX < 0)
@@ -139,7 +139,7 @@ namespace form
 						FormX = (ListMax - 1) / 5;
 					}
 				}
-				if (canvas_.CheckKeyPulse(4194304))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_B))
 				{
 					ModeForm = 3;
 					LoadForm(ModeForm);
@@ -147,7 +147,7 @@ namespace form
 				// Entries are laid out five per column. FormX picks the column and StatusY the
 				// row, so FormX*5+StatusY is the list slot; slots past ListMax in the last column
 				// are ignored.
-				if (canvas_.CheckKeyPulse(1048576) && FormX * 5 + StatusY < ListMax)
+				if (canvas_.CheckKeyPulse(Canvas.KEY_A) && FormX * 5 + StatusY < ListMax)
 				{
 					SaveForm(ModeForm);
 					LessonIndex = List[FormX * 5 + StatusY];
@@ -350,12 +350,12 @@ namespace form
 			}
 			if (ModeForm == 12)
 			{
-				if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 				{
 					FormX++;
 					FormX %= 2;
 				}
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					StatusY--;
 					if (StatusY < 0)
@@ -376,7 +376,7 @@ namespace form
 						}
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					StatusY++;
 					if (StatusY > 4)
@@ -391,7 +391,7 @@ namespace form
 						}
 					}
 				}
-				if (canvas_.CheckKeyPulse(1048576) && FormY + StatusY < ListMax)
+				if (canvas_.CheckKeyPulse(Canvas.KEY_A) && FormY + StatusY < ListMax)
 				{
 					if (Shikin < BosyuHiyou[List[FormY + StatusY]])
 					{
@@ -442,14 +442,14 @@ namespace form
 			}
 			if (ModeForm == 13)
 			{
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					if (FormY <= 0)
 					{
 						FormY++;
 					}
 				}
-				else if (canvas_.CheckKeyRepeat(131072))
+				else if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					if (FormY >= 1)
 					{
@@ -460,7 +460,7 @@ namespace form
 			}
 			if (ModeForm == 14)
 			{
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_A))
 				{
 					// The first press reveals all four lines of the current page at once. Only a
 					// press after that turns the page, or ends the talk after the last page.
@@ -700,7 +700,7 @@ namespace form
 			}
 			if (ModeForm == 15)
 			{
-				if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 				{
 					YesNoX++;
 					if (YesNoX > 1)
@@ -708,13 +708,13 @@ namespace form
 						YesNoX = 0;
 					}
 				}
-				// Captions 150 and above accept only the confirm key 1048576. The 4194304 key
+				// Captions 150 and above accept only the confirm key KEY_A. The KEY_B key
 				// closes only captions below 150.
-				if ((canvas_.CheckKeyPulse(4194304) && ModeCaption < 150) || canvas_.CheckKeyPulse(1048576))
+				if ((canvas_.CheckKeyPulse(Canvas.KEY_B) && ModeCaption < 150) || canvas_.CheckKeyPulse(Canvas.KEY_A))
 				{
 					// Only "yes" (YesNoX 0) on a caption of 150 or above runs the action.
 					// Everything else falls through to the "no" handling below.
-					if (ModeCaption >= 150 && canvas_.CheckKeyState(1048576) && YesNoX == 0)
+					if (ModeCaption >= 150 && canvas_.CheckKeyState(Canvas.KEY_A) && YesNoX == 0)
 					{
 						if (ModeCaption == 150)
 						{
@@ -997,7 +997,7 @@ namespace form
 			}
 			if (ModeForm == 16)
 			{
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_A))
 				{
 					if (FormUnload == 1)
 					{
@@ -1016,7 +1016,7 @@ namespace form
 			}
 			if (ModeForm == 17)
 			{
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					StatusY--;
 					if (StatusY < 0)
@@ -1024,7 +1024,7 @@ namespace form
 						StatusY = 1;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					StatusY++;
 					if (StatusY > 1)
@@ -1032,12 +1032,12 @@ namespace form
 						StatusY = 0;
 					}
 				}
-				if (canvas_.CheckKeyPulse(4194304) || canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_B) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 				{
 					ModeForm = 0;
 					KeyPress = 0;
 				}
-				if (canvas_.CheckKeyPulse(1048576) || canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_A) || canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 				{
 					MenuZenkaiY[2] = StatusY;
 					if (StatusY == 0)
@@ -1074,7 +1074,7 @@ namespace form
 			}
 			if (ModeForm == 18)
 			{
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_A))
 				{
 					if (FormUnload == 1)
 					{

@@ -18,21 +18,21 @@ namespace form
 			// modulo divides by zero.
 			if (MyFormBase.ModeForm == 96)
 			{
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					// FormY is stepped with no bounds check here; any clamping has to happen where
 					// it is read.
 					MyFormBase.FormY--;
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					MyFormBase.FormY++;
 				}
-				if (canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 				{
 					MyFormBase.FormX = (MyFormBase.FormX + 1) % MyFormBase.ZyuminListMax;
 				}
-				if (canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 				{
 					// Adding ZyuminListMax before the modulo keeps the result non-negative,
 					// because C# % keeps the sign of the left operand: with 4 entries, (0 - 1 + 4)
@@ -42,7 +42,7 @@ namespace form
 			}
 			else if (MyFormBase.ModeForm == 97)
 			{
-				if (canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 				{
 					MyFormBase.StatusX++;
 					// StatusX wraps over the ListMax eigyo entries filled in by debug row 11; the
@@ -52,7 +52,7 @@ namespace form
 						MyFormBase.StatusX = 0;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 				{
 					MyFormBase.StatusX--;
 					if (MyFormBase.StatusX < 0)
@@ -65,7 +65,7 @@ namespace form
 			{
 				// Mode 98 is a six-row preview panel (rows 0 to 5) whose rows wrap in both
 				// directions.
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					MyFormBase.DebugStatusY--;
 					if (MyFormBase.DebugStatusY < 0)
@@ -73,7 +73,7 @@ namespace form
 						MyFormBase.DebugStatusY = 5;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					MyFormBase.DebugStatusY++;
 					if (MyFormBase.DebugStatusY > 5)
@@ -85,7 +85,7 @@ namespace form
 				// smile 0 to 4, mask 0 to 1, direction 0 to 3.
 				if (MyFormBase.DebugStatusY == 0)
 				{
-					if (canvas_.CheckKeyRepeat(262144))
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 					{
 						MyFormBase.DebugGraphIndex++;
 						if (MyFormBase.DebugGraphIndex >= MyFormBase.DDHumanMax)
@@ -93,7 +93,7 @@ namespace form
 							MyFormBase.DebugGraphIndex = 0;
 						}
 					}
-					if (canvas_.CheckKeyRepeat(65536))
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 					{
 						MyFormBase.DebugGraphIndex--;
 						if (MyFormBase.DebugGraphIndex < 0)
@@ -104,7 +104,7 @@ namespace form
 				}
 				if (MyFormBase.DebugStatusY == 1)
 				{
-					if (canvas_.CheckKeyRepeat(262144))
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 					{
 						MyFormBase.DebugHumanSmile++;
 						if (MyFormBase.DebugHumanSmile >= 5)
@@ -112,7 +112,7 @@ namespace form
 							MyFormBase.DebugHumanSmile = 0;
 						}
 					}
-					if (canvas_.CheckKeyRepeat(65536))
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 					{
 						MyFormBase.DebugHumanSmile--;
 						if (MyFormBase.DebugHumanSmile < 0)
@@ -123,7 +123,7 @@ namespace form
 				}
 				if (MyFormBase.DebugStatusY == 2)
 				{
-					if (canvas_.CheckKeyRepeat(262144))
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 					{
 						MyFormBase.DebugHumanMask++;
 						if (MyFormBase.DebugHumanMask >= 2)
@@ -131,7 +131,7 @@ namespace form
 							MyFormBase.DebugHumanMask = 0;
 						}
 					}
-					if (canvas_.CheckKeyRepeat(65536))
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 					{
 						MyFormBase.DebugHumanMask--;
 						if (MyFormBase.DebugHumanMask < 0)
@@ -142,7 +142,7 @@ namespace form
 				}
 				if (MyFormBase.DebugStatusY == 3)
 				{
-					if (canvas_.CheckKeyRepeat(262144))
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 					{
 						MyFormBase.DebugHumanDirec++;
 						if (MyFormBase.DebugHumanDirec >= 4)
@@ -150,7 +150,7 @@ namespace form
 							MyFormBase.DebugHumanDirec = 0;
 						}
 					}
-					if (canvas_.CheckKeyRepeat(65536))
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 					{
 						MyFormBase.DebugHumanDirec--;
 						if (MyFormBase.DebugHumanDirec < 0)
@@ -160,7 +160,7 @@ namespace form
 					}
 				}
 				// Rows 4 and 5 are two-state toggles, so left and right both flip the value.
-				if (MyFormBase.DebugStatusY == 4 && (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536)))
+				if (MyFormBase.DebugStatusY == 4 && (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT)))
 				{
 					MyFormBase.DebugVisKage++;
 					if (MyFormBase.DebugVisKage >= 2)
@@ -168,7 +168,7 @@ namespace form
 						MyFormBase.DebugVisKage = 0;
 					}
 				}
-				if (MyFormBase.DebugStatusY == 5 && (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536)))
+				if (MyFormBase.DebugStatusY == 5 && (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT)))
 				{
 					MyFormBase.DebugVisNumber++;
 					if (MyFormBase.DebugVisNumber >= 2)
@@ -179,7 +179,7 @@ namespace form
 			}
 			else if (MyFormBase.ModeForm == 99 && MyFormBase.DebugFormY != 99)
 			{
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					// Moving up past row 0 goes to row 12 of the previous page; on the first page
 					// it stays on row 12 of page 0 instead of wrapping to the last page.
@@ -195,7 +195,7 @@ namespace form
 						}
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					// Moving down past row 12 goes to row 0 of the next page; page 1 is the last,
 					// so it wraps to row 0 of the same page.
@@ -214,7 +214,7 @@ namespace form
 				{
 					// Rows 1 and 2 toggle DM_On[0] and DM_On[1]; rows 3 and 4 use DM_On at their
 					// own row index, so DM_On entries line up with rows.
-					if (MyFormBase.DebugStatusY >= 1 && MyFormBase.DebugStatusY <= 2 && (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536)))
+					if (MyFormBase.DebugStatusY >= 1 && MyFormBase.DebugStatusY <= 2 && (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT)))
 					{
 						MyFormBase.DM_On[MyFormBase.DebugStatusY - 1]++;
 						if (MyFormBase.DM_On[MyFormBase.DebugStatusY - 1] > 1)
@@ -224,7 +224,7 @@ namespace form
 					}
 					if (MyFormBase.DebugStatusY == 3)
 					{
-						if (canvas_.CheckKeyRepeat(262144))
+						if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 						{
 							MyFormBase.DM_On[MyFormBase.DebugStatusY]++;
 							// Track selection runs from 0 to DDBGM inclusive, where 0 means
@@ -234,7 +234,7 @@ namespace form
 								MyFormBase.DM_On[MyFormBase.DebugStatusY] = 0;
 							}
 						}
-						if (canvas_.CheckKeyRepeat(65536))
+						if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 						{
 							MyFormBase.DM_On[MyFormBase.DebugStatusY]--;
 							if (MyFormBase.DM_On[MyFormBase.DebugStatusY] < 0)
@@ -245,7 +245,7 @@ namespace form
 					}
 					if (MyFormBase.DebugStatusY == 4)
 					{
-						if (canvas_.CheckKeyRepeat(262144))
+						if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 						{
 							MyFormBase.DM_On[MyFormBase.DebugStatusY]++;
 							if (MyFormBase.DM_On[MyFormBase.DebugStatusY] > MyFormBase.DDSE)
@@ -253,7 +253,7 @@ namespace form
 								MyFormBase.DM_On[MyFormBase.DebugStatusY] = 0;
 							}
 						}
-						if (canvas_.CheckKeyRepeat(65536))
+						if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 						{
 							MyFormBase.DM_On[MyFormBase.DebugStatusY]--;
 							if (MyFormBase.DM_On[MyFormBase.DebugStatusY] < 0)
@@ -267,7 +267,7 @@ namespace form
 						// Row 5 picks one of 25 cheats (0 to 24). Only 0 to 23 have actions below,
 						// so confirming on 24 does nothing except leave the menu.
 						int zougakuCount = 25;
-						if (canvas_.CheckKeyRepeat(262144))
+						if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 						{
 							MyFormBase.DebugZougakuX++;
 							if (MyFormBase.DebugZougakuX > zougakuCount - 1)
@@ -275,7 +275,7 @@ namespace form
 								MyFormBase.DebugZougakuX = 0;
 							}
 						}
-						if (canvas_.CheckKeyRepeat(65536))
+						if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 						{
 							MyFormBase.DebugZougakuX--;
 							if (MyFormBase.DebugZougakuX < 0)
@@ -286,7 +286,7 @@ namespace form
 					}
 					if (MyFormBase.DebugStatusY == 9)
 					{
-						if (canvas_.CheckKeyRepeat(262144))
+						if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 						{
 							MyFormBase.DebugAddEigyoPoint++;
 							if (MyFormBase.DebugAddEigyoPoint > MyFormBase.EigyoMax - 1)
@@ -294,7 +294,7 @@ namespace form
 								MyFormBase.DebugAddEigyoPoint = 0;
 							}
 						}
-						if (canvas_.CheckKeyRepeat(65536))
+						if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 						{
 							MyFormBase.DebugAddEigyoPoint--;
 							if (MyFormBase.DebugAddEigyoPoint < 0)
@@ -308,7 +308,7 @@ namespace form
 						// Row 6 picks one of 17 event previews (0 to 16); only 0 and 1 have
 						// actions.
 						int eventCount = 17;
-						if (canvas_.CheckKeyRepeat(262144))
+						if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 						{
 							MyFormBase.DebugEventX++;
 							if (MyFormBase.DebugEventX > eventCount - 1)
@@ -316,7 +316,7 @@ namespace form
 								MyFormBase.DebugEventX = 0;
 							}
 						}
-						if (canvas_.CheckKeyRepeat(65536))
+						if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 						{
 							MyFormBase.DebugEventX--;
 							if (MyFormBase.DebugEventX < 0)
@@ -325,7 +325,7 @@ namespace form
 							}
 						}
 					}
-					if (canvas_.CheckKeyPulse(1048576))
+					if (canvas_.CheckKeyPulse(Canvas.KEY_A))
 					{
 						if (MyFormBase.DebugStatusY == 3)
 						{
@@ -664,7 +664,7 @@ namespace form
 					// Page 1: row 0 picks one of 28 news items, row 1 toggles kiryokuDebug, and
 					// row 2 cycles through fukidasiText entries, which must not be empty.
 					int newsCount = 28;
-					if (canvas_.CheckKeyRepeat(262144))
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 					{
 						if (MyFormBase.DebugStatusY == 0)
 						{
@@ -679,7 +679,7 @@ namespace form
 							fukiIndex_ = (fukiIndex_ + 1) % MyFormBase.fukidasiText.Length;
 						}
 					}
-					if (canvas_.CheckKeyRepeat(65536))
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 					{
 						if (MyFormBase.DebugStatusY == 0)
 						{
@@ -696,7 +696,7 @@ namespace form
 							fukiIndex_ = (fukiIndex_ - 1 + MyFormBase.fukidasiText.Length) % MyFormBase.fukidasiText.Length;
 						}
 					}
-					if (canvas_.CheckKeyPulse(1048576))
+					if (canvas_.CheckKeyPulse(Canvas.KEY_A))
 					{
 						// Every confirm on page 1 leaves the menu. Row 3 goes to mode 200 instead
 						// of DebugBackForm; other rows return to DebugBackForm after their action.
@@ -722,7 +722,7 @@ namespace form
 				}
 				// Checked after the page handling, so a close pulse in the same frame wins over
 				// any mode set above and returns to mode 0.
-				if (canvas_.CheckKeyPulse(4194304))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_B))
 				{
 					MyFormBase.ModeForm = 0;
 				}

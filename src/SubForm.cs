@@ -533,17 +533,17 @@ namespace form
 			if (type_ == SubForm.TYPE_DIALOG || type_ == SubForm.TYPE_NO_MYMENU)
 			{
 				
-				if (canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 				{
 					select_ = (select_ + 1) % selectButtons_.Length;
 				}
-				else if (canvas_.CheckKeyRepeat(65536))
+				else if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 				{
 					// Adding Length before the modulo keeps the index non-negative, so pressing
 					// left on button 0 of two buttons gives (0 - 1 + 2) % 2 = 1.
 					select_ = (select_ - 1 + selectButtons_.Length) % selectButtons_.Length;
 				}
-				else if (canvas_.CheckKeyPulse(1048576))
+				else if (canvas_.CheckKeyPulse(Canvas.KEY_A))
 				{
 					
 					result_ = select_;
@@ -582,7 +582,7 @@ namespace form
 				}
 				
 				// StatusY cycles through the three entries 0 to 2 and wraps at both ends.
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					MyFormBase.StatusY--;
 					if (MyFormBase.StatusY < 0)
@@ -591,7 +591,7 @@ namespace form
 					}
 				}
 				
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					MyFormBase.StatusY++;
 					if (MyFormBase.StatusY > 2)
@@ -601,12 +601,12 @@ namespace form
 				}
 				
 				
-				if (canvas_.CheckKeyPulse(4194304))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_B))
 				{
 					result_ = - 1;
 					return Pop();
 				}
-				else if (canvas_.CheckKeyPulse(1048576))
+				else if (canvas_.CheckKeyPulse(Canvas.KEY_A))
 				{
 					if (MyFormBase.StatusY == 0)
 					{
@@ -644,19 +644,19 @@ namespace form
 				
 				
 				int num = 0;
-				if (canvas_.CheckKeyState(131072))
+				if (canvas_.CheckKeyState(Canvas.KEY_UP))
 				{
 					num++;
 				}
-				if (canvas_.CheckKeyState(524288))
+				if (canvas_.CheckKeyState(Canvas.KEY_DOWN))
 				{
 					num++;
 				}
-				if (canvas_.CheckKeyState(65536))
+				if (canvas_.CheckKeyState(Canvas.KEY_LEFT))
 				{
 					num++;
 				}
-				if (canvas_.CheckKeyState(262144))
+				if (canvas_.CheckKeyState(Canvas.KEY_RIGHT))
 				{
 					num++;
 				}
@@ -761,7 +761,7 @@ namespace form
 					
 					saveState_ = 2;
 				}
-				else if (saveState_ == 2 && apdat_.IsPushSoftLabel(3, 1048576))
+				else if (saveState_ == 2 && apdat_.IsPushSoftLabel(3, Canvas.KEY_A))
 				{
 					return Pop();
 				}

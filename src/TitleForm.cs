@@ -401,17 +401,17 @@ namespace form
 				if (MyFormBase.ModeForm == 0)
 				{
 					/* 上ボタン */
-					if (canvas_.CheckKeyRepeat(131072))
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 					{
 						MyFormBase.StatusY--;
 					}
 					/* 下ボタン */
-					if (canvas_.CheckKeyRepeat(524288))
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 					{
 						MyFormBase.StatusY++;
 					}
 
-					if (canvas_.CheckKeyPulse(1048576))
+					if (canvas_.CheckKeyPulse(Canvas.KEY_A))
 					{
 						if (MyFormBase.StatusY == 0)
 						{
@@ -440,7 +440,7 @@ namespace form
 							}
 						}
 					}
-					if (canvas_.CheckKeyPulse(2097152))
+					if (canvas_.CheckKeyPulse(Canvas.Key.Option))
 					{
 						Canvas.OpenBrowser(GameDefines.URL_SITE);
 					}
@@ -463,7 +463,7 @@ namespace form
 				errorFunc_ = 4400;
 				apdat_.resCom_.seb[1].Frame();
 				/* ←ボタン */
-				if (canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 				{
 					// Adding 2 before the modulo keeps the result non-negative when stepping left
 					// from slot 0. For example, (0 - 1 + 2) % 2 = 1, so the selection wraps
@@ -471,19 +471,19 @@ namespace form
 					selectSave_ = ((selectSave_ - 1 + 2) % 2);
 				}
 				/* →ボタン */
-				if (canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 				{
 					selectSave_ = ((selectSave_ + 1 + 2) % 2);
 				}
 				/* ↑ボタン */
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					// The save type toggles between 0 (suspend) and 1 (regular) with the same wrap
 					// rule as the slot.
 					selectSaveType_ = ((selectSaveType_ - 1 + 2) % 2);
 				}
 				/* ↓ボタン */
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					selectSaveType_ = ((selectSaveType_ + 1 + 2) % 2);
 				}
@@ -529,7 +529,7 @@ namespace form
 				else
 				{
 					errorFunc_ = 4500;
-					if (canvas_.CheckKeyPulse(1048576))
+					if (canvas_.CheckKeyPulse(Canvas.KEY_A))
 					{
 						if (apdat_.sysSave_.ints[(selectSaveType_ == 0 ? 8 : 6) + selectSave_] != -1)
 						{
