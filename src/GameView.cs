@@ -29,7 +29,6 @@ namespace surface
 		private const int SIDE_SOFT_WIDTH = 40;
 		private const int SEB_TOUCH_SIZE = 16;
 		private const int AREA_MAX = 256;
-		private const int KEY_SELECT = 1 << 20;
 
 		private static GameView instance_ = null;
 
@@ -287,7 +286,7 @@ namespace surface
 			TouchOption o = a.option;
 			if (kind == 0)
 			{
-				Canvas.GetInstance().KeyClick((value == 0) ? KEY_SELECT : 1 << value);
+				Canvas.GetInstance().KeyClick((value == 0) ? Canvas.KEY_A : 1 << value);
 			}
 			else if (kind == 0x40000 && o != null && o.values != null && o.values.Length >= 3)
 			{
@@ -307,7 +306,7 @@ namespace surface
 			}
 			else if (form.GetTouchValue(value, index) == index)
 			{
-				Canvas.GetInstance().KeyClick(KEY_SELECT);
+				Canvas.GetInstance().KeyClick(Canvas.KEY_A);
 			}
 			else
 			{
