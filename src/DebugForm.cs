@@ -102,12 +102,12 @@ namespace form
                 g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
                 for (int i = 0; i < attr.Length; i++)
                 {
-                    g.DrawString(attr[i][0], 20f, (float)(10 + (i * 14)));
-                    g.DrawString(attr[i][1], 120f, (float)(10 + (i * 14)));
+                    g.DrawString(attr[i][0], 20f, 10 + (i * 14));
+                    g.DrawString(attr[i][1], 120f, 10 + (i * 14));
 
                     if (this.select_ == i)
                     {
-                        g.DrawString("○", 5f, (float)(10 + (i * 14)));
+                        g.DrawString("○", 5f, 10 + (i * 14));
                     }
                 }
 

@@ -380,7 +380,7 @@ namespace form
             int x=t5*120;
             font=g.GetFont(null);
             int gy1=((InfoIndex==t5)?NEWS_ENCORE:0);
-            g.DrawImage(imgTab,(float)x,(float)dy,0,gy1,120,NEWS_ENCORE);
+            g.DrawImage(imgTab,x,dy,0,gy1,120,NEWS_ENCORE);
             int flag=0;
             if (t5==0){
                 flag=ButtonArtistFlag1;
@@ -405,13 +405,13 @@ namespace form
 				float n1=(1f+(rr/100f));
 				float m1=(1f+(rr/30f));
                 g.PushMatrix(Matrix.ScaleTemporary(n1,m1,0f,0f));
-                g.DrawImage(imgTab,(float)(x-(rr/3)),(float)(dy-(rr/3)),0,NEWS_ENCORE-(t5*NEWS_ENCORE),120,NEWS_ENCORE);
+                g.DrawImage(imgTab,x-(rr/3),dy-(rr/3),0,NEWS_ENCORE-(t5*NEWS_ENCORE),120,NEWS_ENCORE);
                 g.PopMatrix();
                 g.PopBlendMode();
                 g.PopRenderMode();
             }else if (flag==2){
                 g.PushBlendMode(1,255,255,255,200);
-                g.DrawImage(imgTab,(float)x,(float)dy,0,NEWS_ENCORE-(t5*NEWS_ENCORE),120,NEWS_ENCORE);
+                g.DrawImage(imgTab,x,dy,0,NEWS_ENCORE-(t5*NEWS_ENCORE),120,NEWS_ENCORE);
                 g.PopBlendMode();
             }
             if (art>=0){
@@ -441,7 +441,7 @@ namespace form
                 g.ClearClip();
                 font.SetSize(10,true);g.SetFont(font);
                 g.SetColor(30,30,30);
-                g.DrawString(ZyuminName[zyu],(float)(x+36),(float)(dy+8));
+                g.DrawString(ZyuminName[zyu],x+36,dy+8);
                 DrawProcess(g,x+58,dy+NEWS_FAN4,(HumanKiryokuMax[art]*FALL_TIME/500),HumanKiryokuNow[art],HumanKiryokuMax[art],0);
                 font.SetSize(NEWS_RANC5,true);g.SetFont(font);
                 g.SetColor(255,120,30);
@@ -456,7 +456,7 @@ namespace form
                         if (HumanKiryokuNow[art]>=TiredNewCD){
                             if (SinkyokuFlag[art]==0){
                                 string str=LT("新曲OK");
-                                g.DrawString(str,(float)(x+116-g.StringWidth(str)),(float)(dy+5));
+                                g.DrawString(str,x+116-g.StringWidth(str),dy+5);
                             }
                         }
                     }
@@ -466,7 +466,7 @@ namespace form
             }else if (art==-1){
                 g.SetColor(30,30,30);
                 font.SetSize(10,true);g.SetFont(font);
-                g.DrawString(LT("新人を募集"),(float)(x+74),(float)(dy+9),2);
+                g.DrawString(LT("新人を募集"),x+74,dy+9,2);
                 font.SetSize(NEWS_RANC5,true);g.SetFont(font);
             }
             if (MainMode==0 && ModeForm==0){
@@ -500,11 +500,11 @@ namespace form
 
         public static void DrawKiwami(Graphics g,int x,int y){
             if (Language.GetLanguageCode() == "zh" || Language.GetLanguageCode() == "zh-CN"){
-                g.DrawImage(imgMain,(float)x,(float)y,204,76,NEWS_RANC3,NEWS_RANC5);
+                g.DrawImage(imgMain,x,y,204,76,NEWS_RANC3,NEWS_RANC5);
             }else if (En()){
-                g.DrawImage(imgMain,(float)x,(float)(y+2),201,91,NEWS_500MAN,NEWS_RANC5);
+                g.DrawImage(imgMain,x,y+2,201,91,NEWS_500MAN,NEWS_RANC5);
             }else{
-                g.DrawImage(imgMain,(float)x,(float)y,204,76,NEWS_RANC3,NEWS_RANC5);
+                g.DrawImage(imgMain,x,y,204,76,NEWS_RANC3,NEWS_RANC5);
             }
         }
     }

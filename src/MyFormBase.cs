@@ -359,19 +359,19 @@ namespace form
       g.SetColor(109, 58, 102);
       // Three filled rects, each 1 px smaller than the last, give the two-tone border. All of them
       // are centred on a fixed 240x240 area and shifted down by GTop.
-      g.FillRect((float) (screenWidth / 2 - GWidth / 2 - 2), (float) (screenHeight / 2 - GHeight / 2 - 2 + GTop), (float) (GWidth + 5), (float) (GHeight + 5 - 1));
+      g.FillRect(screenWidth / 2 - GWidth / 2 - 2, screenHeight / 2 - GHeight / 2 - 2 + GTop, GWidth + 5, GHeight + 5 - 1);
       g.SetColor(202, 188, 229);
-      g.FillRect((float) (screenWidth / 2 - GWidth / 2 - 1), (float) (screenHeight / 2 - GHeight / 2 - 1 + GTop), (float) (GWidth + 2), (float) (GHeight + 2 - 1));
+      g.FillRect(screenWidth / 2 - GWidth / 2 - 1, screenHeight / 2 - GHeight / 2 - 1 + GTop, GWidth + 2, GHeight + 2 - 1);
       g.SetColor(249, 242, 247);
-      g.FillRect((float) (screenWidth / 2 - GWidth / 2), (float) (screenHeight / 2 - GHeight / 2 + GTop), (float) GWidth, (float) (GHeight - 1));
-      g.DrawImage(MyFormBase.imgMain, (float) (screenWidth / 2 - GWidth / 2), (float) (screenHeight / 2 - GHeight / 2 + GTop), 0, 51, GWidth - 2, 17);
+      g.FillRect(screenWidth / 2 - GWidth / 2, screenHeight / 2 - GHeight / 2 + GTop, GWidth, GHeight - 1);
+      g.DrawImage(MyFormBase.imgMain, screenWidth / 2 - GWidth / 2, screenHeight / 2 - GHeight / 2 + GTop, 0, 51, GWidth - 2, 17);
       // The header strip is copied in two pieces when the window is wide enough. The second piece
       // starts 120 px in.
       if (GWidth - 1 >= 120)
-        g.DrawImage(MyFormBase.imgMain, (float) (screenWidth / 2 - GWidth / 2 + 120), (float) (screenHeight / 2 - GHeight / 2 + GTop), 0, 51, GWidth - 120, 17);
+        g.DrawImage(MyFormBase.imgMain, screenWidth / 2 - GWidth / 2 + 120, screenHeight / 2 - GHeight / 2 + GTop, 0, 51, GWidth - 120, 17);
       g.SetColor(0, 0, 100);
       // The title is drawn centred on the horizontal midpoint of the window.
-      g.DrawString(T_S, (float) (screenWidth / 2), (float) (screenHeight / 2 - GHeight / 2 - 1 + GTop + 15 - 12 + 1), 2);
+      g.DrawString(T_S, screenWidth / 2, screenHeight / 2 - GHeight / 2 - 1 + GTop + 15 - 12 + 1, 2);
       g.SetColor(0, 0, 0);
     }
     public void DrawTargetBox(Graphics g, int x, int y, int GWidth, int GHeight)
@@ -379,29 +379,29 @@ namespace form
       g.SetColor(70, 84, 79);
       // The three rects shrink by 1 px per side, giving a dark outline, a mid border and a light
       // fill.
-      g.FillRect((float) (x + 2 - 2), (float) (y + 2 - 2), (float) (GWidth - 5 + 5), (float) (GHeight - 5 + 5));
+      g.FillRect(x + 2 - 2, y + 2 - 2, GWidth - 5 + 5, GHeight - 5 + 5);
       g.SetColor(160, 177, 240);
-      g.FillRect((float) (x + 2 - 1), (float) (y + 2 - 1), (float) (GWidth - 5 + 2), (float) (GHeight - 5 + 2));
+      g.FillRect(x + 2 - 1, y + 2 - 1, GWidth - 5 + 2, GHeight - 5 + 2);
       g.SetColor(240, 242, 250);
-      g.FillRect((float) (x + 2), (float) (y + 2), (float) (GWidth - 5), (float) (GHeight - 5));
+      g.FillRect(x + 2, y + 2, GWidth - 5, GHeight - 5);
     }
     public static void DrawBox(Graphics g, int BoxX1, int BoxY1, int BoxX2, int BoxY2)
     {
       g.SetColor(byte.MaxValue, byte.MaxValue, byte.MaxValue);
-      g.FillRect((float) BoxX1, (float) BoxY1, (float) (BoxX2 - BoxX1), (float) (BoxY2 - BoxY1));
+      g.FillRect(BoxX1, BoxY1, BoxX2 - BoxX1, BoxY2 - BoxY1);
       g.SetColor(224, 199, 229);
-      g.DrawRect((float) (BoxX1 + 1), (float) (BoxY1 + 1), (float) (BoxX2 - BoxX1 - 3), (float) (BoxY2 - BoxY1 - 3));
+      g.DrawRect(BoxX1 + 1, BoxY1 + 1, BoxX2 - BoxX1 - 3, BoxY2 - BoxY1 - 3);
       g.SetColor(240, 242, 250);
       // Corner squares are first blanked with the background colour, then covered with 4x4
       // rounded-corner tiles from imgMain.
-      g.FillRect((float) BoxX1, (float) BoxY1, 4f, 4f);
-      g.FillRect((float) (BoxX2 - 4), (float) BoxY1, 4f, 4f);
-      g.FillRect((float) (BoxX2 - 4), (float) (BoxY2 - 4), 4f, 4f);
-      g.FillRect((float) BoxX1, (float) (BoxY2 - 4), 4f, 4f);
-      g.DrawImage(MyFormBase.imgMain, (float) BoxX1, (float) BoxY1, 8, 0, 4, 4);
-      g.DrawImage(MyFormBase.imgMain, (float) (BoxX2 - 4), (float) BoxY1, 12, 0, 4, 4);
-      g.DrawImage(MyFormBase.imgMain, (float) (BoxX2 - 4), (float) (BoxY2 - 4), 12, 4, 4, 4);
-      g.DrawImage(MyFormBase.imgMain, (float) BoxX1, (float) (BoxY2 - 4), 8, 4, 4, 4);
+      g.FillRect(BoxX1, BoxY1, 4f, 4f);
+      g.FillRect(BoxX2 - 4, BoxY1, 4f, 4f);
+      g.FillRect(BoxX2 - 4, BoxY2 - 4, 4f, 4f);
+      g.FillRect(BoxX1, BoxY2 - 4, 4f, 4f);
+      g.DrawImage(MyFormBase.imgMain, BoxX1, BoxY1, 8, 0, 4, 4);
+      g.DrawImage(MyFormBase.imgMain, BoxX2 - 4, BoxY1, 12, 0, 4, 4);
+      g.DrawImage(MyFormBase.imgMain, BoxX2 - 4, BoxY2 - 4, 12, 4, 4, 4);
+      g.DrawImage(MyFormBase.imgMain, BoxX1, BoxY2 - 4, 8, 4, 4, 4);
     }
     public static void OldDrawFuki2(Graphics g, int tx, int ty, int TFuki)
     {
@@ -422,8 +422,8 @@ namespace form
         width = font.StringWidth2(MyFormBase.fukidasiText[TFuki - 1]);
       // The balloon is built from the left and right halves of a 72 px wide strip. Each half is
       // about (width+14)/2 wide, so the two meet in the middle around the text.
-      g.DrawImage(MyFormBase.imgMain, (float) (tx - (width + 14) / 2), (float) ty, 0, 195, (width + 16) / 2 + 1, 18);
-      g.DrawImage(MyFormBase.imgMain, (float) (tx - (width + 14) / 2 + (width + 14) - (width + 14) / 2), (float) ty, 72 - (width + 14) / 2, 195, (width + 14) / 2, 18);
+      g.DrawImage(MyFormBase.imgMain, tx - (width + 14) / 2, ty, 0, 195, (width + 16) / 2 + 1, 18);
+      g.DrawImage(MyFormBase.imgMain, tx - (width + 14) / 2 + (width + 14) - (width + 14) / 2, ty, 72 - (width + 14) / 2, 195, (width + 14) / 2, 18);
       // The text is drawn twice: a grey copy 1 px lower acts as a shadow, then the coloured copy
       // on top.
       if (TFuki == 999)
@@ -444,7 +444,7 @@ namespace form
       font.SetSize(0, true);
       g.SetFont(font);
       // The 5x5 tail is drawn just under the balloon, centred on tx.
-      g.DrawImage(MyFormBase.imgMain, (float) (tx - 2), (float) (ty + 16), 72, 195, 5, 5);
+      g.DrawImage(MyFormBase.imgMain, tx - 2, ty + 16, 72, 195, 5, 5);
     }
     public static void DrawFuki2(Graphics g, int tx, int ty, int TFuki)
     {
@@ -485,12 +485,12 @@ namespace form
       string text = Language.LT(MyFormBase.fukidasiText[TFuki - 1], string.Empty).Trim();
       int ux = g.GetFont((Font) null).StringWidth2(text);
       int left = tx - (ux + 14) / 2;
-      g.DrawImage(MyFormBase.imgMain, (float) (tx - (ux + 14) / 2), (float) ty, 0, 195, (ux + 16) / 2 + 1, 18);
-      g.DrawImage(MyFormBase.imgMain, (float) (tx - (ux + 14) / 2 + (ux + 14) - (ux + 14) / 2), (float) ty, 72 - (ux + 14) / 2, 195, (ux + 14) / 2, 18);
+      g.DrawImage(MyFormBase.imgMain, tx - (ux + 14) / 2, ty, 0, 195, (ux + 16) / 2 + 1, 18);
+      g.DrawImage(MyFormBase.imgMain, tx - (ux + 14) / 2 + (ux + 14) - (ux + 14) / 2, ty, 72 - (ux + 14) / 2, 195, (ux + 14) / 2, 18);
       g.DrawString2(text, (float) (tx - (ux + 14) / 2 + 7), (float) (ty + 5), 1, Graphics.GetColorOfRGB(172, 172, 172));
       g.SetColor((byte) 12, (byte) 69, (byte) 251);
       g.DrawString2(text, (float) (tx - (ux + 14) / 2 + 7), (float) (ty + 4));
-      g.DrawImage(MyFormBase.imgMain, (float) (tx - 2), (float) (ty + 16), 72, 195, 5, 5);
+      g.DrawImage(MyFormBase.imgMain, tx - 2, ty + 16, 72, 195, 5, 5);
       int labelWidth = g.GetFont((Font) null).StringWidth2(MyFormBase.LT("\u4ECA\u9031"));
       int offset = labelWidth + g.GetFont((Font) null).StringWidth2("\u3000\u3000\u3000 ");
       // The figure's x is nudged per language so it lines up after the translated label.
@@ -600,17 +600,17 @@ namespace form
           srcW = 20;
         }
         if (TFire >= 0)
-          g.DrawImage(MyFormBase.imgFire, (float) (baseX - 2 - 6 - 1), (float) (baseY - 1 - 12 - 3 - TJump), 0 + 33 * (MyFormBase.KeyAnimeFire / 3 % 6), 50 * (TFire - 1), 33, 50);
+          g.DrawImage(MyFormBase.imgFire, baseX - 2 - 6 - 1, baseY - 1 - 12 - 3 - TJump, 0 + 33 * (MyFormBase.KeyAnimeFire / 3 % 6), 50 * (TFire - 1), 33, 50);
         if (TMode < 50)
         {
           // The shadow is skipped for the frames that are not standing poses (16, 26, 31). It is
           // drawn only when DebugVisKage is 1.
           if (TMode != 16 && TMode != 26 && (TMode != 31 && MyFormBase.DebugVisKage == 1))
-            g.DrawImage(MyFormBase.imgMain, (float) (baseX + 1), (float) (baseY + 28), 101, 6, 14, 2);
-          g.DrawImage(MyFormBase.imgHuman[TGraph], (float) x, (float) (y - TJump), srcX, srcY, srcW, srcH);
+            g.DrawImage(MyFormBase.imgMain, baseX + 1, baseY + 28, 101, 6, 14, 2);
+          g.DrawImage(MyFormBase.imgHuman[TGraph], x, y - TJump, srcX, srcY, srcW, srcH);
         }
         else
-          g.DrawImage(MyFormBase.imgHuman[TGraph], (float) x, (float) y, srcX, srcY, srcW, 30);
+          g.DrawImage(MyFormBase.imgHuman[TGraph], x, y, srcX, srcY, srcW, 30);
         // This table gives each pose the face offset and face type used by the smile and mask
         // overlays. Poses not listed get type 0, which means no overlay.
         int faceType = 0;
@@ -754,16 +754,16 @@ namespace form
         if (TGraph == 38)
           faceY += 2;
         if (faceType > 0 && TSmile > 0 && TGraph != 31)
-          g.DrawImage(MyFormBase.imgHuman[TGraph], (float) (x + faceX - 2 + 0 * (faceType - 1)), (float) (y + faceY - TJump), 128 + 10 * (faceType - 1), 99 + 4 * (TSmile - 1), 10, 4);
+          g.DrawImage(MyFormBase.imgHuman[TGraph], x + faceX - 2 + 0 * (faceType - 1), y + faceY - TJump, 128 + 10 * (faceType - 1), 99 + 4 * (TSmile - 1), 10, 4);
         if (faceType > 0 && TMask == 1)
-          g.DrawImage(MyFormBase.imgHuman[TGraph], (float) (x + faceX - 2 + 0 * (faceType - 1)), (float) (y + faceY + 2 - TJump), 128 + 10 * (faceType - 1), 115, 10, 5);
+          g.DrawImage(MyFormBase.imgHuman[TGraph], x + faceX - 2 + 0 * (faceType - 1), y + faceY + 2 - TJump, 128 + 10 * (faceType - 1), 115, 10, 5);
         // Debug mode prints the pose number under the figure.
         if (MyFormBase.DebugVisNumber != 1)
           return;
         MyFormBase.DrawYen(g, baseX + 10, baseY + 18 + 6, TMode, 0, -1);
       }
       else
-        g.DrawImage(MyFormBase.imgIrai, (float) x, (float) y, 20 * (-TGraph % 12), 28 * (-TGraph / 12), 20, 28);
+        g.DrawImage(MyFormBase.imgIrai, x, y, 20 * (-TGraph % 12), 28 * (-TGraph / 12), 20, 28);
     }
     public static void DrawScrollBarY(
       Graphics g,
@@ -779,7 +779,7 @@ namespace form
       if (THeight <= 1)
         THeight = 1;
       g.SetColor(216, 230, 255);
-      g.FillRect((float) TX, (float) TY, 3f, (float) THeight);
+      g.FillRect(TX, TY, 3f, THeight);
       // There are range+1 scroll positions. The thumb height is THeight/(range+1)+1 and its offset
       // is THeight*TFormY/(range+1). For example, a height of 99 with range 9 gives a 10 px thumb,
       // and TFormY 5 puts it 49 px down. A negative range is clamped to 0, giving a full-height
@@ -788,10 +788,10 @@ namespace form
       if (range < 0)
         range = 0;
       g.SetColor(221, 125, 166);
-      g.FillRect((float) TX, (float) (TY + THeight * TFormY / (range + 1)), 3f, (float) (THeight / (1 + range) + 1));
+      g.FillRect(TX, TY + THeight * TFormY / (range + 1), 3f, THeight / (1 + range) + 1);
       g.SetColor(214, 98, 148);
-      g.FillRect((float) (TX + 1), (float) (TY + THeight * TFormY / (range + 1)), 1f, (float) (THeight / (1 + range) + 1));
-      g.FillRect((float) TX, (float) (TY + THeight * TFormY / (range + 1) + 1), 3f, (float) (THeight / (1 + range) + 1 - 2));
+      g.FillRect(TX + 1, TY + THeight * TFormY / (range + 1), 1f, THeight / (1 + range) + 1);
+      g.FillRect(TX, TY + THeight * TFormY / (range + 1) + 1, 3f, THeight / (1 + range) + 1 - 2);
     }
     public static void DrawProcess(
       Graphics g,
@@ -808,49 +808,49 @@ namespace form
         return;
       if (TMode == 0)
       {
-        g.DrawImage(MyFormBase.imgProcess, (float) x, (float) y, 0, 0, TWidth, 5);
+        g.DrawImage(MyFormBase.imgProcess, x, y, 0, 0, TWidth, 5);
         // The 1 px column at x+TWidth closes the right end of the frame.
-        g.DrawImage(MyFormBase.imgProcess, (float) (x + TWidth), (float) y, 0, 0, 1, 5);
-        g.DrawImage(MyFormBase.imgProcess, (float) x, (float) y, 0, 5, TNow * TWidth / TMax, 5);
+        g.DrawImage(MyFormBase.imgProcess, x + TWidth, y, 0, 0, 1, 5);
+        g.DrawImage(MyFormBase.imgProcess, x, y, 0, 5, TNow * TWidth / TMax, 5);
       }
       else if (TMode == 1)
       {
-        g.DrawImage(MyFormBase.imgProcess, (float) x, (float) y, 0, 10, TWidth, 8);
-        g.DrawImage(MyFormBase.imgProcess, (float) (x + TWidth), (float) y, 0, 10, 1, 8);
-        g.DrawImage(MyFormBase.imgProcess, (float) x, (float) y, 0, 18, TNow * TWidth / TMax, 8);
+        g.DrawImage(MyFormBase.imgProcess, x, y, 0, 10, TWidth, 8);
+        g.DrawImage(MyFormBase.imgProcess, x + TWidth, y, 0, 10, 1, 8);
+        g.DrawImage(MyFormBase.imgProcess, x, y, 0, 18, TNow * TWidth / TMax, 8);
       }
       else if (TMode == 2)
       {
-        g.DrawImage(MyFormBase.imgProcess, (float) x, (float) y, 0, 26, TWidth, 4);
-        g.DrawImage(MyFormBase.imgProcess, (float) (x + TWidth), (float) y, 0, 26, 1, 4);
-        g.DrawImage(MyFormBase.imgProcess, (float) x, (float) y, 0, 30, TNow * TWidth / TMax, 4);
+        g.DrawImage(MyFormBase.imgProcess, x, y, 0, 26, TWidth, 4);
+        g.DrawImage(MyFormBase.imgProcess, x + TWidth, y, 0, 26, 1, 4);
+        g.DrawImage(MyFormBase.imgProcess, x, y, 0, 30, TNow * TWidth / TMax, 4);
       }
       else if (TMode == 3)
       {
-        g.DrawImage(MyFormBase.imgProcess, (float) x, (float) y, 0, 0, TWidth, 5);
-        g.DrawImage(MyFormBase.imgProcess, (float) (x + TWidth), (float) y, 0, 0, 1, 5);
-        g.DrawImage(MyFormBase.imgProcess, (float) x, (float) y, 0, 33, TNow * TWidth / TMax, 5);
+        g.DrawImage(MyFormBase.imgProcess, x, y, 0, 0, TWidth, 5);
+        g.DrawImage(MyFormBase.imgProcess, x + TWidth, y, 0, 0, 1, 5);
+        g.DrawImage(MyFormBase.imgProcess, x, y, 0, 33, TNow * TWidth / TMax, 5);
       }
       else if (TMode == 4)
       {
-        g.DrawImage(MyFormBase.imgProcess, (float) x, (float) y, 0, 0, TWidth, 5);
-        g.DrawImage(MyFormBase.imgProcess, (float) (x + TWidth), (float) y, 0, 0, 1, 5);
-        g.DrawImage(MyFormBase.imgProcess, (float) x, (float) y, 0, 37, TNow * TWidth / TMax, 5);
+        g.DrawImage(MyFormBase.imgProcess, x, y, 0, 0, TWidth, 5);
+        g.DrawImage(MyFormBase.imgProcess, x + TWidth, y, 0, 0, 1, 5);
+        g.DrawImage(MyFormBase.imgProcess, x, y, 0, 37, TNow * TWidth / TMax, 5);
       }
       else if (TMode == 5)
       {
-        g.DrawImage(MyFormBase.imgProcess, (float) x, (float) y, 0, 42, TWidth, 3);
-        g.DrawImage(MyFormBase.imgProcess, (float) (x + TWidth), (float) y, 0, 42, 1, 3);
+        g.DrawImage(MyFormBase.imgProcess, x, y, 0, 42, TWidth, 3);
+        g.DrawImage(MyFormBase.imgProcess, x + TWidth, y, 0, 42, 1, 3);
         // Mode 5 draws a 1 px fill line inside the 3 px frame.
-        g.DrawImage(MyFormBase.imgProcess, (float) x, (float) (y + 1), 0, 31, TNow * TWidth / TMax, 1);
+        g.DrawImage(MyFormBase.imgProcess, x, y + 1, 0, 31, TNow * TWidth / TMax, 1);
       }
       else
       {
         if (TMode != 6)
           return;
-        g.DrawImage(MyFormBase.imgProcess, (float) x, (float) y, 0, 46, TWidth, 8);
-        g.DrawImage(MyFormBase.imgProcess, (float) (x + TWidth), (float) y, 0, 46, 1, 8);
-        g.DrawImage(MyFormBase.imgProcess, (float) x, (float) y, 0, 54, TNow * TWidth / TMax, 8);
+        g.DrawImage(MyFormBase.imgProcess, x, y, 0, 46, TWidth, 8);
+        g.DrawImage(MyFormBase.imgProcess, x + TWidth, y, 0, 46, 1, 8);
+        g.DrawImage(MyFormBase.imgProcess, x, y, 0, 54, TNow * TWidth / TMax, 8);
       }
     }
     public int DrawMiniYen(Graphics g, int x, int y, int TYen, int TMode, int TColor)
@@ -879,7 +879,7 @@ namespace form
         int digit = JInteger.ParseInt(StringEx.SubstringJ(JISNum, StringEx.Length(JISNum) - index - 1, StringEx.Length(JISNum) - index));
         // Digits are read from the last one, so each is placed by its distance from the right
         // edge.
-        g.DrawImage(MyFormBase.imgNum, (float) (x + offsetX + (StringEx.Length(JISNum) * 5 + width) - index * 5 - 5), (float) y, srcX + 5 * digit, srcY, 5, 8);
+        g.DrawImage(MyFormBase.imgNum, x + offsetX + (StringEx.Length(JISNum) * 5 + width) - index * 5 - 5, y, srcX + 5 * digit, srcY, 5, 8);
       }
       width += StringEx.Length(JISNum) * 5;
       return width;
@@ -936,43 +936,43 @@ namespace form
         if (TKigou == 1 || TKigou == 3)
         {
           if (TColor == 1 && positive == 1)
-            g.DrawImage(MyFormBase.imgMain, (float) (x + markX + offsetX), (float) y, 131, 123, 9, 10);
+            g.DrawImage(MyFormBase.imgMain, x + markX + offsetX, y, 131, 123, 9, 10);
           else
-            g.DrawImage(MyFormBase.imgMain, (float) (x + markX + offsetX), (float) y, 131, 65 + 10 * (1 - positive), 9, 10);
+            g.DrawImage(MyFormBase.imgMain, x + markX + offsetX, y, 131, 65 + 10 * (1 - positive), 9, 10);
         }
         if (TKigou == 2 || TKigou == 3)
         {
           if (positive == 1)
-            g.DrawImage(MyFormBase.imgNum, (float) (x + offsetX), (float) y, 92, 34 + 10 * TColor, 8, 10);
+            g.DrawImage(MyFormBase.imgNum, x + offsetX, y, 92, 34 + 10 * TColor, 8, 10);
           else
-            g.DrawImage(MyFormBase.imgNum, (float) (x + offsetX), (float) y, 92, 44, 8, 10);
+            g.DrawImage(MyFormBase.imgNum, x + offsetX, y, 92, 44, 8, 10);
         }
         if (TKigou == 4)
-          g.DrawImage(MyFormBase.imgNum, (float) (x + offsetX - 12), (float) y, 100, 34 + 10 * TColor, 9, 10);
+          g.DrawImage(MyFormBase.imgNum, x + offsetX - 12, y, 100, 34 + 10 * TColor, 9, 10);
         if (TKigou == 5)
-          g.DrawImage(MyFormBase.imgNum, (float) (x + 2), (float) y, 130, 34 + 10 * TColor, 8, 10);
+          g.DrawImage(MyFormBase.imgNum, x + 2, y, 130, 34 + 10 * TColor, 8, 10);
         if (TKigou == 6)
         {
-          g.DrawImage(MyFormBase.imgNum, (float) (x + offsetX - 10), (float) y, 92, 34 + 10 * TColor, 8, 10);
-          g.DrawImage(MyFormBase.imgNum, (float) (x + 2), (float) y, 130, 34 + 10 * TColor, 8, 10);
+          g.DrawImage(MyFormBase.imgNum, x + offsetX - 10, y, 92, 34 + 10 * TColor, 8, 10);
+          g.DrawImage(MyFormBase.imgNum, x + 2, y, 130, 34 + 10 * TColor, 8, 10);
         }
         for (int index = 0; index < StringEx.Length(JISNum); ++index)
         {
           int digit = JInteger.ParseInt(StringEx.SubstringJ(JISNum, StringEx.Length(JISNum) - index - 1, StringEx.Length(JISNum) - index));
           if (positive == 1)
           {
-            g.DrawImage(MyFormBase.imgNum, (float) (x + offsetX + (StringEx.Length(JISNum) * 8 + width) - index * 8 - 8), (float) y, 9 + 8 * digit, 34 + 10 * TColor, 8, 10);
+            g.DrawImage(MyFormBase.imgNum, x + offsetX + (StringEx.Length(JISNum) * 8 + width) - index * 8 - 8, y, 9 + 8 * digit, 34 + 10 * TColor, 8, 10);
             // A separator is drawn after every third digit counted from the right, placed 6 px
             // into that digit's cell. For example, 1234567 gets separators before its digits 4 and
             // 1.
             if (index > 0 && index % 3 == 0)
-              g.DrawImage(MyFormBase.imgNum, (float) (x + offsetX + (StringEx.Length(JISNum) * 8 + width) - index * 8 - 8 + 6), (float) (y + 5), 89, 40 + 10 * TColor, 3, 4);
+              g.DrawImage(MyFormBase.imgNum, x + offsetX + (StringEx.Length(JISNum) * 8 + width) - index * 8 - 8 + 6, y + 5, 89, 40 + 10 * TColor, 3, 4);
           }
           else
           {
-            g.DrawImage(MyFormBase.imgNum, (float) (x + offsetX + (StringEx.Length(JISNum) * 8 + width) - index * 8 - 8), (float) y, 9 + 8 * digit, 44, 8, 10);
+            g.DrawImage(MyFormBase.imgNum, x + offsetX + (StringEx.Length(JISNum) * 8 + width) - index * 8 - 8, y, 9 + 8 * digit, 44, 8, 10);
             if (index > 0 && index % 3 == 0)
-              g.DrawImage(MyFormBase.imgNum, (float) (x + offsetX + (StringEx.Length(JISNum) * 8 + width) - index * 8 - 8 + 6), (float) (y + 5), 89, 50, 3, 4);
+              g.DrawImage(MyFormBase.imgNum, x + offsetX + (StringEx.Length(JISNum) * 8 + width) - index * 8 - 8 + 6, y + 5, 89, 50, 3, 4);
           }
         }
         // The return value is the reserved symbol width plus 8 px per digit, so callers can chain

@@ -88,7 +88,7 @@ namespace form
                 {
                     // (KeyAnimeT / 6) % 2 moves the cursor by one pixel every six ticks, between x
                     // 69 and 70.
-                    g.DrawImage(imgMain, (float)(iX + 1 + 40 + (KeyAnimeT / 6) % 2 + 0x18), (float)(iY + 7 + (0x1b * MenuSubY) + 3), 0x42, 0, 0x10, 10);
+                    g.DrawImage(imgMain, iX + 1 + 40 + (KeyAnimeT / 6) % 2 + 0x18, iY + 7 + (0x1b * MenuSubY) + 3, 0x42, 0, 0x10, 10);
                 }
                 // Smoothing comes back on only when saved setting 3 equals 1.
                 this.canvas_.SetLinearFilterEnable(this.apdat_.save_.ints[3] == 1);

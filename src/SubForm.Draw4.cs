@@ -35,24 +35,24 @@ namespace form
 						g.SetColor( 159 , 189 , 255 ) ;
                         if (Jp())
                         {
-                            g.FillRect((float)(x - 1), (float)(y - 1), (float)(w + 2), 14);
+                            g.FillRect(x - 1, y - 1, w + 2, 14);
                         }
                         else
                         {
-                            g.FillRect((float)(x - 1), (float)(y - 1), 56, 14);
+                            g.FillRect(x - 1, y - 1, 56, 14);
                         }
 				    }
 					int xTC = x + 30;
                     surface.GameView.AddTouch(g,6, -120, y - 6, 120 + xTC, 24, (0x20000 | (i)));
 
 					g.SetColor( 30 , 30 , 30 ) ;
-					g.DrawString( CONFIG_NAMES[ i ] , (float)x , (float)y  ) ;
+					g.DrawString( CONFIG_NAMES[ i ] , x , y  ) ;
                     int value = GetTouchValue(CONFIG_VALUES[i], 0);
                     if (CONFIG_VALUE_REVERSE[i]) value = (value + 1) % 2;
                     if (i == CONFIG_BGM || i == CONFIG_SE)
                     {
                         g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-                        g.DrawString(value, (float)(x2 - 12), (float)y, (int)(Graphics.RIGHT));
+                        g.DrawString(value, x2 - 12, y, (int)(Graphics.RIGHT));
                         surface.GameView.AddTouch(g,21, xTC, y - 6, x2 + 20 - xTC, 24, (0x20000 | (i)),TouchOption.Create().ExtendValues(0x10010));
                         surface.GameView.AddTouch(g,20, x3 - 20, y - 6, 240, 24, (0x20000 | (i)), TouchOption.Create().ExtendValues(0x10012));
                         surface.GameView.AddTouch(g,19, x2 + 25, y - 6, x3 - x2 - 50, 24, CONFIG_VALUES[i], TouchOption.Drag(g.GetOriginX() + x2 + 25, g.GetOriginY(), x3 - x2 - 50, 0, 6, 0).Flag(4).ExtendValues(0x20000 | (i)));
@@ -67,14 +67,14 @@ namespace form
                             if (toggle)
                             {
                                 g.SetColor(159, 189, 255);
-                                g.FillRect((float)(wOne[0] + (wOne[1] - wOne[0]) / 2 - 26 - 1), (float)(y - 1), 54, 14);
+                                g.FillRect(wOne[0] + (wOne[1] - wOne[0]) / 2 - 26 - 1, y - 1, 54, 14);
                             }
                             g.SetColor(30, 30, 30);
                             if (i ==CONFIG_SPEED && j == 0 && apdat_.sysSave_.ints[11] == 0)
                             {
                                 g.SetColor(128, 128, 128);
                             }
-                            g.DrawString(CONFIG_VALUE_NAMES[i][j], (float)(wOne[0] + (wOne[1] - wOne[0]) / 2), (float)y, (int)(Graphics.CENTER));
+                            g.DrawString(CONFIG_VALUE_NAMES[i][j], wOne[0] + (wOne[1] - wOne[0]) / 2, y, (int)(Graphics.CENTER));
                             int tutorVal = j;
                             if (CONFIG_VALUE_REVERSE[i]) tutorVal = (tutorVal + 1) % 2;
                             if (i == CONFIG_SPEED && j == 0 && apdat_.sysSave_.ints[11] == 0)
@@ -99,21 +99,21 @@ namespace form
                 if (select_ == CONFIG_QUALITY)
                 {
                     g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-                    g.DrawString(LT("速度優先にすると一部の演出や"), (float)(wBox[WNDRET_BOX_LEFT] + 15), (float)y, (int)(Graphics.LEFT | Graphics.TOP));
-                    g.DrawString(LT("表示が削除されます"), (float)(wBox[WNDRET_BOX_LEFT] + 15), (float)(y + 16), (int)(Graphics.LEFT | Graphics.TOP));
+                    g.DrawString(LT("速度優先にすると一部の演出や"), wBox[WNDRET_BOX_LEFT] + 15, y, (int)(Graphics.LEFT | Graphics.TOP));
+                    g.DrawString(LT("表示が削除されます"), wBox[WNDRET_BOX_LEFT] + 15, y + 16, (int)(Graphics.LEFT | Graphics.TOP));
                 }
                 else if (select_ == CONFIG_SPEED)
                 {
                     g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-                    g.DrawString(LT("ゲームの動作速度を変更します"), (float)(wBox[WNDRET_BOX_LEFT] + 15), (float)y, (int)(Graphics.LEFT | Graphics.TOP));
+                    g.DrawString(LT("ゲームの動作速度を変更します"), wBox[WNDRET_BOX_LEFT] + 15, y, (int)(Graphics.LEFT | Graphics.TOP));
                     g.SetColor(Graphics.GetColorOfRGB(200, 0, 0));
-                    g.DrawString(LT("ｹﾞｰﾑをｸﾘｱすると変更できます"), (float)(wBox[WNDRET_BOX_LEFT] + 15), (float)(y + 16));
+                    g.DrawString(LT("ｹﾞｰﾑをｸﾘｱすると変更できます"), wBox[WNDRET_BOX_LEFT] + 15, y + 16);
                 }
                 else if (select_ == CONFIG_BGM || select_ == CONFIG_SE)
                 {
                     g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-                    g.DrawString(LT("ゲーム中のボリュームを"), (float)(wBox[WNDRET_BOX_LEFT] + 15), (float)y, (int)(Graphics.LEFT | Graphics.TOP));
-                    g.DrawString(LT("設定します"), (float)(wBox[WNDRET_BOX_LEFT] + 15), (float)(y + 16), (int)(Graphics.LEFT | Graphics.TOP));
+                    g.DrawString(LT("ゲーム中のボリュームを"), wBox[WNDRET_BOX_LEFT] + 15, y, (int)(Graphics.LEFT | Graphics.TOP));
+                    g.DrawString(LT("設定します"), wBox[WNDRET_BOX_LEFT] + 15, y + 16, (int)(Graphics.LEFT | Graphics.TOP));
                 }
             }
             if (ModeForm == 10)
@@ -681,7 +681,7 @@ namespace form
 						}
 						g.SetColor(0,0,0);
                         surface.GameView.AddTouch(g,3, cai2, 155, 38, 14, (0xD0000 | (cai)));
-                        g.DrawString(LT((cai == 0) ? "はい" : "いいえ"), (float)(cai2 + 19), 156, (int)(Graphics.CENTER));
+                        g.DrawString(LT((cai == 0) ? "はい" : "いいえ"), cai2 + 19, 156, (int)(Graphics.CENTER));
 					}
 				}
             }

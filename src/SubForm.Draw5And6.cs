@@ -27,7 +27,7 @@ namespace form {
                 DrawHuman(g, 24, 65, (int)ZyuminGraph[ZyuminIndex], 3, (int)HumanFire[HumanIndex]);
                 DrawBox(g, 17, 85, 223, 195);
                 g.SetColor(180, 255, 180);
-                g.FillRect((float)((49 + (15 * StatusX)) - 2), 100.0f, 13.0f, 80.0f);
+                g.FillRect((49 + (15 * StatusX)) - 2, 100.0f, 13.0f, 80.0f);
                 g.SetColor(255, 196, 196);
                 g.FillRect(40.0f, 160.0f, 160.0f, 1.0f);
                 g.FillRect(40.0f, 140.0f, 160.0f, 1.0f);
@@ -40,9 +40,9 @@ namespace form {
                     g.SetFont(font);
                     g.SetColor(0, 0, 216);
                     if (i == 0) {
-                        g.DrawString(LT("", 1L), 203.0f, (float)(96 + (20 * i)));
+                        g.DrawString(LT("", 1L), 203.0f, 96 + (20 * i));
                     } else {
-                        g.DrawString((long)(25 * i), 203.0f, (float)(96 + (20 * i)));
+                        g.DrawString((long)(25 * i), 203.0f, 96 + (20 * i));
                     }
                     font.SetSize(12, true);
                     g.SetFont(font);
@@ -53,11 +53,11 @@ namespace form {
                     i3 = 25;
                 }
                 if ((HanbaiWeekly[0].Length - StatusX) - 1 == 0) {
-                    g.DrawString(LT("今週"), (float)i3, 198.0f);
+                    g.DrawString(LT("今週"), i3, 198.0f);
                 } else if ((HanbaiWeekly[0].Length - StatusX) - 1 == 1) {
-                    g.DrawString(LT("先週"), (float)i3, 198.0f);
+                    g.DrawString(LT("先週"), i3, 198.0f);
                 } else {
-                    g.DrawString(LT("<0>週前", (long)((HanbaiWeekly[0].Length - StatusX) - 1)), (float)i3, 198.0f);
+                    g.DrawString(LT("<0>週前", (long)((HanbaiWeekly[0].Length - StatusX) - 1)), i3, 198.0f);
                 }
                 if (En()) {
                     g.DrawString(LT("ﾁｬｰﾄ"), 145.0f, 198.0f);
@@ -77,14 +77,14 @@ namespace form {
                     for (int i5 = 0; i5 < HanbaiWeekly[0].Length; i5++) {
                         if (HanbaiWeekly[HumanHanbai[HumanIndex]][i5] > 0) {
                             int value = (80 * HanbaiWeekly[HumanHanbai[HumanIndex]][i5]) / max;
-                            g.DrawImage(imgMain, (float)(184 - (15 * i5)), (float)(180 - value), 226, 0, 8, value);
+                            g.DrawImage(imgMain, 184 - (15 * i5), 180 - value, 226, 0, 8, value);
                         }
                     }
                     for (int i6 = 0; i6 < HanbaiWeekly[0].Length; i6++) {
                         if (HanbaiChart[HumanHanbai[HumanIndex]][i6] > 0) {
                             int value2 = (80 * HanbaiChart[HumanHanbai[HumanIndex]][i6]) / 100;
                             g.SetColor(0, 0, 216);
-                            g.FillRect((float)((185 - (15 * i6)) + 1), (float)((100 + value2) - 1), 4.0f, 3.0f);
+                            g.FillRect((185 - (15 * i6)) + 1, (100 + value2) - 1, 4.0f, 3.0f);
                         }
                     }
                     for (int i7 = 0; i7 < HanbaiWeekly[0].Length; i7++) {
@@ -108,7 +108,7 @@ namespace form {
                         g.DrawString(LT("<0>位", (long)HanbaiChart[HumanHanbai[HumanIndex]][(HanbaiWeekly[0].Length - StatusX) - 1]), 212.0f, 198.0f, 4);
                     }
                 }
-                g.DrawImage(imgMain, (float)(49 + (15 * StatusX)), (float)(86 + ((KeyAnimeT / 6) % 2)), 131, 0, 10, 16);
+                g.DrawImage(imgMain, 49 + (15 * StatusX), 86 + ((KeyAnimeT / 6) % 2), 131, 0, 10, 16);
             }
             if (ModeForm == 21) {
                 DrawWindow(g, 220, 170, 11, LT("<0>さん 新曲完成", ZyuminName[ZyuminIndex]));
@@ -152,19 +152,19 @@ namespace form {
                 }
                 g.DrawString(LT("期待度"), 82.0f, 127.0f);
                 for (i = 0; i < 4; i++) {
-                    g.DrawImage(imgMain, (float)(81 + (68 * (i / 2))), (float)((156 + (16 * (i % 2))) - 13) - 3.0f + 8.0f, 12 * i, 115, 12, 14);
+                    g.DrawImage(imgMain, 81 + (68 * (i / 2)), (float)((156 + (16 * (i % 2))) - 13) - 3.0f + 8.0f, 12 * i, 115, 12, 14);
                     g.SetColor(60, 100, 200);
-                    g.DrawString(NewCDName[i], (float)(98 + (68 * (i / 2))), (float)((156 + (16 * (i % 2))) - 3) + 8.0f - 12.0f);
+                    g.DrawString(NewCDName[i], 98 + (68 * (i / 2)), (float)((156 + (16 * (i % 2))) - 3) + 8.0f - 12.0f);
                     DrawYen(g, (82 + (68 * (i / 2))) + 58, ((156 + (16 * (i % 2))) - 10) - 3 + 8, (int)HumanNewCDPara[HumanIndex][i], 0, 1);
                     if ((FormTime / 20) % 2 == 0 && KaishaNewCDMaxPara[i] < HumanNewCDPara[HumanIndex][i] && KaishaNewCDMaxPara[i] > 0) {
-                        g.DrawImage(imgMain, (float)(99 + (68 * (i / 2))), (float)(147 + (16 * (i % 2))), 82, 11, 41, 15);
+                        g.DrawImage(imgMain, 99 + (68 * (i / 2)), 147 + (16 * (i % 2)), 82, 11, 41, 15);
                     }
                 }
                 g.SetColor(255, 179, 207);
-                g.FillRect((float)((54 + (84 * StatusX)) - 6 - 2), 197.0f, 64.0f, 14.0f);
+                g.FillRect((54 + (84 * StatusX)) - 6 - 2, 197.0f, 64.0f, 14.0f);
                 surface.GameView.AddTouch(g, 3, 46, 197, 64, 14, 983040);
                 surface.GameView.AddTouch(g, 3, 130, 197, 64, 14, 983041);
-                g.DrawImage(imgMain, (float)((((54 + (84 * StatusX)) - 6) - 6) + 64 + ((KeyAnimeT / 6) % 2)), 200.0f, 66, 0, 16, 10);
+                g.DrawImage(imgMain, (((54 + (84 * StatusX)) - 6) - 6) + 64 + ((KeyAnimeT / 6) % 2), 200.0f, 66, 0, 16, 10);
                 g.SetColor(30, 30, 30);
                 g.DrawString(LT("ﾀｲﾄﾙ変更"), 78.0f, 198.0f, 2);
                 g.DrawString(LT("発売決定"), 162.0f, 198.0f, 2);
@@ -198,10 +198,10 @@ namespace form {
                 g.DrawString(ThemaName[teemaInd / 2], 140.0f, 147.0f);
                 g.DrawString(SyogoName[syogoInd / 15][syogoInd / 2 % 6], 140.0f, 165.0f);
                 g.SetColor(255, 179, 207);
-                g.FillRect((float)((54 + (84 * StatusX)) - 6 - 2), 197.0f, 64.0f, 14.0f);
+                g.FillRect((54 + (84 * StatusX)) - 6 - 2, 197.0f, 64.0f, 14.0f);
                 surface.GameView.AddTouch(g, 3, 46, 197, 64, 14, 983040);
                 surface.GameView.AddTouch(g, 3, 130, 197, 64, 14, 983041);
-                g.DrawImage(imgMain, (float)((((54 + (84 * StatusX)) - 6) - 6) + 64 + ((KeyAnimeT / 6) % 2)), 200.0f, 66, 0, 16, 10);
+                g.DrawImage(imgMain, (((54 + (84 * StatusX)) - 6) - 6) + 64 + ((KeyAnimeT / 6) % 2), 200.0f, 66, 0, 16, 10);
                 g.SetColor(30, 30, 30);
                 g.DrawString(LT("上下でﾃｰﾏ"), 78.0f, 198.0f, 2);
                 g.DrawString(LT("上下で称号"), 162.0f, 198.0f, 2);
@@ -234,10 +234,10 @@ namespace form {
                     g.SetColor(255, 179, 207);
                     if (StatusY == 0) {
                         g.FillRect(34.0f, 174 + humanX, 168.0f, 16.0f);
-                        g.DrawImage(imgMain, (float)(200 + ((KeyAnimeT / 6) % 2)), 176.0f, 66, 0, 16, 10);
+                        g.DrawImage(imgMain, 200 + ((KeyAnimeT / 6) % 2), 176.0f, 66, 0, 16, 10);
                     } else if (StatusY == 1) {
                         g.FillRect(52.0f, 197.0f, 136.0f, 14.0f);
-                        g.DrawImage(imgMain, (float)(186 + ((KeyAnimeT / 6) % 2)), 201.0f, 66, 0, 16, 10);
+                        g.DrawImage(imgMain, 186 + ((KeyAnimeT / 6) % 2), 201.0f, 66, 0, 16, 10);
                     }
                     surface.GameView.AddTouch(g, 3, 52, 197, 136, 14, 131073);
                     int liveTotalZenyoku = 0;
@@ -271,11 +271,11 @@ namespace form {
                     g.SetColor(30, 30, 30);
                     g.DrawString(LT("講演ﾌﾟﾛｸﾞﾗﾑ"), 216.0f, 70.0f, 4);
                     surface.GameView.AddTouch(g, 3, 24, 172 + humanX, 190, 20, 131072);
-                    g.DrawString(LiveHumanTypeMemo[List[FormX]], 120.0f, (float)(156 + humanX), 2);
+                    g.DrawString(LiveHumanTypeMemo[List[FormX]], 120.0f, 156 + humanX, 2);
                     if (ServiceCheck(ArtistIndex) == 0) {
-                        g.DrawString(LT("どのサービスを実施しますか"), 120.0f, (float)(176 + humanX), 2);
+                        g.DrawString(LT("どのサービスを実施しますか"), 120.0f, 176 + humanX, 2);
                     } else {
-                        g.DrawString(LT("サービスを<0>個実施します", (long)ServiceCheck(ArtistIndex)), 120.0f, (float)(176 + humanX), 2);
+                        g.DrawString(LT("サービスを<0>個実施します", (long)ServiceCheck(ArtistIndex)), 120.0f, 176 + humanX, 2);
                     }
                     if (En()) {
                         FontSize(g, 11);
@@ -324,13 +324,13 @@ namespace form {
                     DrawProcess(g, 174, 74, 35, bonusReached * 20, 100, 1);
                     apdat_.DrawNumImage(g, 24, String.Empty, bonusReached * 20, JString.ValueOf('>'), 193, 67, 0, 2);
                     for (int i10 = 0; i10 < LiveBonus[FormX].Length; i10++) {
-                        g.SetClip(2.0f, (float)(95 + (i10 * 18)), 240.0f, 16.0f);
+                        g.SetClip(2.0f, 95 + (i10 * 18), 240.0f, 16.0f);
                         if (LiveBonusClearYear[FormX][i10] != 0) {
                             DrawHuman(g, 170, 94 + (18 * i10), (int)ZyuminGraph[LiveBonusClearHuman[FormX][i10]], 6);
                             g.DrawString(LT("<0>年", (long)LiveBonusClearYear[FormX][i10]), 210.0f, 98.0f + (18 * i10), 4);
                         } else {
                             g.SetColor(150, 150, 150);
-                            g.DrawString(LT("－"), 200.0f, (float)(98 + (18 * i10)), 4);
+                            g.DrawString(LT("－"), 200.0f, 98 + (18 * i10), 4);
                         }
                         g.ClearClip();
                         if (En()) {
@@ -375,7 +375,7 @@ namespace form {
                     g.SetColor(60, 100, 255);
                     g.FillRect(((float)numberStrX) - 4f, ((float)numberStrY) - 12f - 1f, 32, 14);
                     g.SetColor(255, 255, 255);
-                    g.DrawString(LT("本人"), (float)numberStrX, (float)(numberStrY - 12));
+                    g.DrawString(LT("本人"), numberStrX, numberStrY - 12);
                     g.SetColor(30, 30, 30);
                     g.DrawString(LT("本人に任せると"), 148.0f, 118.0f, 2);
                     g.DrawString(LT("ﾌｧﾝが増加しやすい"), 148.0f, 134.0f, 2);
@@ -383,7 +383,7 @@ namespace form {
                     g.SetColor(255, 255, 255);
                     g.FillRect(((float)numberStrX) - 4f, ((float)numberStrY) - 12f - 1f, 32, 14);
                     g.SetColor(60, 100, 200);
-                    g.DrawString(LT("現役"), (float)numberStrX, (float)(numberStrY - 12));
+                    g.DrawString(LT("現役"), numberStrX, numberStrY - 12);
                     g.SetColor(30, 30, 30);
                     g.DrawString(LT("同じ事務所の歌手は"), 148.0f, 118.0f, 2);
                     g.DrawString(LT("話題になりやすい"), 148.0f, 134.0f, 2);
@@ -391,7 +391,7 @@ namespace form {
                     g.SetColor(255, 255, 255);
                     g.FillRect(((float)numberStrX) - 4f, ((float)numberStrY) - 12f - 1f, 32, 14);
                     g.SetColor(60, 100, 200);
-                    g.DrawString(LT("ﾊﾞﾝﾄﾞ"), (float)numberStrX, (float)(numberStrY - 12));
+                    g.DrawString(LT("ﾊﾞﾝﾄﾞ"), numberStrX, numberStrY - 12);
                     g.SetColor(30, 30, 30);
                     g.DrawString(LT("ﾊﾞﾝﾄﾞﾒﾝﾊﾞｰに頼むと"), 148.0f, 118.0f, 2);
                     g.DrawString(LT("ｺﾝｾﾌﾟﾄを底上げ"), 148.0f, 134.0f, 2);
@@ -399,7 +399,7 @@ namespace form {
                     g.SetColor(216, 30, 30);
                     g.FillRect(((float)numberStrX) - 4f, ((float)numberStrY) - 12f - 1f, 32, 14);
                     g.SetColor(255, 255, 255);
-                    g.DrawString(LT("引退"), (float)numberStrX, (float)(numberStrY - 12));
+                    g.DrawString(LT("引退"), numberStrX, numberStrY - 12);
                     g.SetColor(30, 30, 30);
                     g.DrawString(LT("昔からのﾌｧﾝが"), 148.0f, 118.0f, 2);
                     g.DrawString(LT("購入することも"), 148.0f, 134.0f, 2);
@@ -407,11 +407,11 @@ namespace form {
                     g.SetColor(255, 255, 255);
                     g.FillRect(((float)numberStrX) - 4f, ((float)numberStrY) - 12f - 1f, 32, 14);
                     g.SetColor(30, 30, 30);
-                    g.DrawString(LT("外部"), (float)numberStrX, (float)(numberStrY - 12));
+                    g.DrawString(LT("外部"), numberStrX, numberStrY - 12);
                 }
                 g.SetColor(255, 179, 207);
                 g.FillRect(102.0f, 155.0f, 86.0f, 14.0f);
-                g.DrawImage(imgMain, (float)(183 + ((KeyAnimeT / 6) % 2)), 158.0f, 66, 0, 16, 10);
+                g.DrawImage(imgMain, 183 + ((KeyAnimeT / 6) % 2), 158.0f, 66, 0, 16, 10);
                 g.SetColor(30, 30, 30);
                 g.DrawString(LT("依頼する"), 144.0f, 156.0f, 2);
                 surface.GameView.AddTouch(g, 3, 102, 155, 86, 14, 131072);
@@ -435,9 +435,9 @@ namespace form {
                     int drawIndex = 0;
                     for (int i15 = 0; i15 < ConceptName.Length; i15++) {
                         if (ZyuminConceptMoto[x2][i15] > 0) {
-                            g.DrawString(ConceptName[i15], 26.0f, (float)(194 + (16 * drawIndex) - 12));
-                            g.DrawImage(imgMain, 81.0f, (float)((194 + (16 * drawIndex)) - 10), 131, 186, 40, 10);
-                            g.DrawImage(imgMain, 81.0f, (float)((194 + (16 * drawIndex)) - 10), 131, 166, ZyuminConceptMoto[x2][i15] * 4, 10);
+                            g.DrawString(ConceptName[i15], 26.0f, 194 + (16 * drawIndex) - 12);
+                            g.DrawImage(imgMain, 81.0f, (194 + (16 * drawIndex)) - 10, 131, 186, 40, 10);
+                            g.DrawImage(imgMain, 81.0f, (194 + (16 * drawIndex)) - 10, 131, 166, ZyuminConceptMoto[x2][i15] * 4, 10);
                             drawIndex++;
                         }
                     }
@@ -571,7 +571,7 @@ namespace form {
                 }
                 g.SetClip(0.0f, 0.0f, 240.0f, 240.0f);
                 if (HumanNewCDTime[HumanIndex] == 2) {
-                    g.DrawImage(imgMain, 38.0f, (float)(153 + iy - m), 131, 196, 23, 10);
+                    g.DrawImage(imgMain, 38.0f, 153 + iy - m, 131, 196, 23, 10);
                 }
                 if (HumanNewCDTime[HumanIndex] == 3) {
                     g.DrawImage(imgMain, 41.0f, (139 + iz) - m, 201, 23, 15, 12);
@@ -594,14 +594,14 @@ namespace form {
                             i2 = yAry2[c];
                             DrawYen(g, (78 + OnpuMakeX[i16]) - 1, ((119 - (4 * (OnpuMakeY[i16] - 1))) + i2 + 5) + 8, OnpuMakeY[i16], 0, 0, OnpuMakeSyurui[i16] + 4);
                         } else {
-                            g.DrawImage(imgMain, (float)(78 + OnpuMakeX[i16]), (119 - (4 * (OnpuMakeY[i16] - 1))) + (OnpuMakeJump[i16] / 2) + 8, 12 * OnpuMakeSyurui[i16], 115, 12, 14);
+                            g.DrawImage(imgMain, 78 + OnpuMakeX[i16], (119 - (4 * (OnpuMakeY[i16] - 1))) + (OnpuMakeJump[i16] / 2) + 8, 12 * OnpuMakeSyurui[i16], 115, 12, 14);
                         }
                     }
                 }
                 for (i = 0; i < 4; i++) {
-                    g.DrawImage(imgMain, (float)(81 + (68 * (i / 2))), (float)((156 + (16 * (i % 2))) - 13) - 3.0f + 8.0f, 12 * i, 115, 12, 14);
+                    g.DrawImage(imgMain, 81 + (68 * (i / 2)), (float)((156 + (16 * (i % 2))) - 13) - 3.0f + 8.0f, 12 * i, 115, 12, 14);
                     g.SetColor(60, 100, 200);
-                    g.DrawString(NewCDName[i], (float)(98 + (68 * (i / 2))), (float)((156 + (16 * (i % 2))) - 3) + 8.0f - 12.0f);
+                    g.DrawString(NewCDName[i], 98 + (68 * (i / 2)), (float)((156 + (16 * (i % 2))) - 3) + 8.0f - 12.0f);
                     i2 = 0;
                     c = 0;
                     if (NewCDParaJump[i] > 0) {
@@ -614,7 +614,7 @@ namespace form {
                     }
                     DrawYen(g, (82 + (68 * (i / 2))) + 58, ((156 + (16 * (i % 2))) - 10) - 3 + i2 + 8, (int)HumanNewCDPara[HumanIndex][i], 0, 1);
                     if (NewCDParaJump[i] > 0 && NewCDParaJump[i] / 4 <= 4) {
-                        g.DrawImage(imgKirakira, (float)(81 + (68 * (i / 2)) + 28), (((float)((156 + (16 * (i % 2))) - 13)) - 3f) - 8f + 8f, 0, 26 * (NewCDParaJump[i] / 4), 44, 26);
+                        g.DrawImage(imgKirakira, 81 + (68 * (i / 2)) + 28, (((float)((156 + (16 * (i % 2))) - 13)) - 3f) - 8f + 8f, 0, 26 * (NewCDParaJump[i] / 4), 44, 26);
                     }
                 }
                 if (FormUnload == 1) {
@@ -696,9 +696,9 @@ namespace form {
                 g.SetColor(30, 70, 170);
                 for (i = 0; i < 3; i++) {
                     if (EventStringCenter == 0) {
-                        g.DrawString(KaiwaLine[KaiwaPage * 3 + i], (float)(120 - ix / 2), (float)(160 + 16 * i + iy));
+                        g.DrawString(KaiwaLine[KaiwaPage * 3 + i], 120 - ix / 2, 160 + 16 * i + iy);
                     } else {
-                        g.DrawString(KaiwaLine[KaiwaPage * 3 + i], 120.0f, (float)(160 + 16 * i + iy), 2);
+                        g.DrawString(KaiwaLine[KaiwaPage * 3 + i], 120.0f, 160 + 16 * i + iy, 2);
                     }
                 }
                 g.SetClip(0.0f, 0.0f, 240.0f, 240.0f);
@@ -707,11 +707,11 @@ namespace form {
                         ix = 65 + 72 * i;
                         if (EventYesNo == i) {
                             g.SetColor(255, 179, 207);
-                            g.FillRect((float)(ix - 6), 195.0f, 50.0f, 16.0f);
+                            g.FillRect(ix - 6, 195.0f, 50.0f, 16.0f);
                         }
                         g.SetColor(0, 0, 0);
                         surface.GameView.AddTouch(g, 3, ix, 196, 38, 14, 0xE0000 | i);
-                        g.DrawString(LT(i == 0 ? "はい" : "いいえ"), (float)(ix + 19), 197.0f, 2);
+                        g.DrawString(LT(i == 0 ? "はい" : "いいえ"), ix + 19, 197.0f, 2);
                     }
                 } else {
                     if (EventTextTime >= 17 && (KeyAnimeT / 6) % 2 == 0) {
@@ -753,9 +753,9 @@ namespace form {
                 g.DrawString(LT("現在の能力"), 88.0f, 138.0f);
                 g.DrawString(LT("審査費用"), 88.0f, 160.0f);
                 for (i = 0; i < 5; i++) {
-                    g.DrawImage(imgMain, (float)(150 + 14 * i), 95.0f, 180, 76, 11, 12);
+                    g.DrawImage(imgMain, 150 + 14 * i, 95.0f, 180, 76, 11, 12);
                     if (i < RecordMuzukasi[k]) {
-                        g.DrawImage(imgMain, (float)(150 + 14 * i), 95.0f, 192, 76, 11, 12);
+                        g.DrawImage(imgMain, 150 + 14 * i, 95.0f, 192, 76, 11, 12);
                     }
                 }
                 ix = 0;
@@ -771,7 +771,7 @@ namespace form {
                 g.DrawString(LT("<0>万円", Unit((long)RecordHiyou[k])), 212.0f, 160.0f, 4);
                 g.SetColor(255, 179, 207);
                 g.FillRect(52.0f, 197.0f, 136.0f, 14.0f);
-                g.DrawImage(imgMain, (float)(186 + ((KeyAnimeT / 6) % 2)), 201.0f, 66, 0, 16, 10);
+                g.DrawImage(imgMain, 186 + ((KeyAnimeT / 6) % 2), 201.0f, 66, 0, 16, 10);
                 g.SetColor(30, 30, 30);
                 g.DrawString(LT("オーディションを受ける"), 120.0f, 198.0f, 2);
                 surface.GameView.AddTouch(g, 3, 52, 197, 136, 14, 0x20000);
@@ -788,8 +788,8 @@ namespace form {
                 }
                 surface.GameView.AddTouch(g, 12, 220, 86, 3, 107, 0x40000, bririlin.unity.surface.TouchOption.Create(ListMax, 5, 0x20000).Flag(4));
                 g.SetColor(255, 179, 207);
-                g.FillRect(24.0f, (float)(106 + 16 * StatusY - 13), 190.0f, 14.0f);
-                g.DrawImage(imgMain, (float)(212 + ((KeyAnimeT / 6) % 2)), (float)(106 + 16 * StatusY - 10), 66, 0, 16, 10);
+                g.FillRect(24.0f, 106 + 16 * StatusY - 13, 190.0f, 14.0f);
+                g.DrawImage(imgMain, 212 + ((KeyAnimeT / 6) % 2), 106 + 16 * StatusY - 10, 66, 0, 16, 10);
                 for (i = 0; i < 5; i++) {
                     if (FormY + i < ListMax) {
                         k = List[FormY + i];
@@ -798,13 +798,13 @@ namespace form {
                         if (ZyuminSyogoIndex[ZyuminIndex] == k) {
                             g.SetColor(30, 30, 255);
                         }
-                        g.DrawString(LT("<0>への道", SyogoName[k][5]), 28.0f, (float)(106 + 16 * i - 12));
+                        g.DrawString(LT("<0>への道", SyogoName[k][5]), 28.0f, 106 + 16 * i - 12);
                         if (c == 0) {
-                            g.DrawString(LT("未挑戦"), 208.0f, (float)(106 + 16 * i - 12), 4);
+                            g.DrawString(LT("未挑戦"), 208.0f, 106 + 16 * i - 12, 4);
                         } else if (c > 5) {
-                            g.DrawString(LT("極"), 208.0f, (float)(106 + 16 * i - 12), 4);
+                            g.DrawString(LT("極"), 208.0f, 106 + 16 * i - 12, 4);
                         } else {
-                            g.DrawString(LT("Lv.<0>", (long)c), 208.0f, (float)(106 + 16 * i - 12), 4);
+                            g.DrawString(LT("Lv.<0>", (long)c), 208.0f, 106 + 16 * i - 12, 4);
                         }
                         surface.GameView.AddTouch(g, 11, 24, 106 + 16 * i - 13 - 1, 190, 16, 0x20000 | (scrollValue_ + i), bririlin.unity.surface.TouchOption.Create(16).Margin(20, 20, 0, 0));
                     } else {
@@ -839,9 +839,9 @@ namespace form {
                     m = hako.Length - 1;
                 }
                 g.SetClip(0.0f, 104.0f, 240.0f, 20.0f);
-                g.DrawImage(imgMain, 84.0f, (float)(106 + hako[m]), 80, 68, 16, 16);
+                g.DrawImage(imgMain, 84.0f, 106 + hako[m], 80, 68, 16, 16);
                 g.SetColor(30, 30, 30);
-                g.DrawString(LT("ｺﾝｾﾌﾟﾄを <0>ﾎﾟｲﾝﾄ発見!!", (long)ConceptPointUp), 154.0f, (float)(108 + hako[m]), 2);
+                g.DrawString(LT("ｺﾝｾﾌﾟﾄを <0>ﾎﾟｲﾝﾄ発見!!", (long)ConceptPointUp), 154.0f, 108 + hako[m], 2);
                 g.SetClip(0.0f, 0.0f, 240.0f, 240.0f);
                 if (FormTime >= 30) {
                     iy = ZyuminParaNow[ZyuminIndex][6] + ConceptPointUp;
@@ -931,10 +931,10 @@ namespace form {
                         iy = 98 + 22 * i;
                         if (StatusX == 0 && i == 3) {
                             g.SetColor(128, 128, 128);
-                            g.FillRect(36.0f, (float)(iy - 4), 176.0f, 1.0f);
+                            g.FillRect(36.0f, iy - 4, 176.0f, 1.0f);
                         }
                         g.SetColor(60, 100, 200);
-                        g.DrawString(resultName[i], 40.0f, (float)iy);
+                        g.DrawString(resultName[i], 40.0f, iy);
                         g.SetColor(30, 30, 30);
                         if (StatusX == 0) {
                             if (resultVal[i] < 0) {
@@ -942,15 +942,15 @@ namespace form {
                             } else if (i == 3) {
                                 g.SetColor(30, 30, 255);
                             }
-                            g.DrawString(LT("<0>万円", Unit((long)resultVal[i])), 212.0f, (float)iy, 4);
+                            g.DrawString(LT("<0>万円", Unit((long)resultVal[i])), 212.0f, iy, 4);
                         } else if (i == 0) {
-                            g.DrawString(LT("<0>人", Unit((long)resultVal[i])), 172.0f, (float)iy, 4);
+                            g.DrawString(LT("<0>人", Unit((long)resultVal[i])), 172.0f, iy, 4);
                             if (HumanLiveMax[HumanIndex][LiveIndex] < LiveInHumanMax) {
                                 g.SetColor(255, 30, 30);
-                                g.DrawString(LT("新記録"), 216.0f, (float)iy, 4);
+                                g.DrawString(LT("新記録"), 216.0f, iy, 4);
                             }
                         } else {
-                            g.DrawString(LT(i == 1 ? "<0>" : (i == 2 ? "<0>個" : "<0>人"), Unit((long)resultVal[i])), 212.0f, (float)iy, 4);
+                            g.DrawString(LT(i == 1 ? "<0>" : (i == 2 ? "<0>個" : "<0>人"), Unit((long)resultVal[i])), 212.0f, iy, 4);
                         }
                     }
                 }
@@ -970,13 +970,13 @@ namespace form {
                     iy = 96 + 18 * i;
                     if (LiveBonusClearYear[LiveIndex][i] == 0) {
                         g.SetColor(150, 150, 150);
-                        g.DrawString(LT("－"), 212.0f, (float)iy, 4);
+                        g.DrawString(LT("－"), 212.0f, iy, 4);
                     } else if (BeforeClearYear[i] == 0) {
                         g.SetColor(255, 30, 30);
-                        g.DrawString(LT("達成!!"), 212.0f, (float)iy, 4);
+                        g.DrawString(LT("達成!!"), 212.0f, iy, 4);
                     } else {
                         g.SetColor(30, 30, 255);
-                        g.DrawString(LT("達成済"), 212.0f, (float)iy, 4);
+                        g.DrawString(LT("達成済"), 212.0f, iy, 4);
                     }
                     TextLayoutSet(170, 16, 11, 6, 30, 30, 30, BonusTextSet(g, i, 0));
                     textLay_.Draw(g, 28.0f, (float)iy);
@@ -1032,7 +1032,7 @@ namespace form {
                     } else {
                         g.SetColor(230, 230, 230);
                     }
-                    g.FillRect((float)(64 + 11 * i), 178.0f, 9.0f, 12.0f);
+                    g.FillRect(64 + 11 * i, 178.0f, 9.0f, 12.0f);
                 }
                 g.SetColor(255, 30, 30);
                 g.FillRect(173.0f, 175.0f, 1.0f, 18.0f);
@@ -1066,19 +1066,19 @@ namespace form {
                         iy = 96 + 19 * i;
                         if (i == 4) {
                             g.SetColor(128, 128, 128);
-                            g.FillRect(28.0f, (float)(iy - 4), 184.0f, 1.0f);
+                            g.FillRect(28.0f, iy - 4, 184.0f, 1.0f);
                         }
                         g.SetColor(60, 100, 200);
-                        g.DrawString(royalName[i], 28.0f, (float)iy);
+                        g.DrawString(royalName[i], 28.0f, iy);
                         g.SetColor(30, 30, 30);
                         if (i == 0) {
-                            g.DrawString(LT("<0>枚", Unit((long)royalVal[i])), 172.0f, (float)iy, 4);
+                            g.DrawString(LT("<0>枚", Unit((long)royalVal[i])), 172.0f, iy, 4);
                         } else {
-                            g.DrawString(LT("<0>万円", Unit((long)royalVal[i])), 172.0f, (float)iy, 4);
+                            g.DrawString(LT("<0>万円", Unit((long)royalVal[i])), 172.0f, iy, 4);
                         }
                         if (royalVal[i] > royalRecord[i]) {
                             g.SetColor(255, 30, 30);
-                            g.DrawString(LT("新記録"), 216.0f, (float)iy, 4);
+                            g.DrawString(LT("新記録"), 216.0f, iy, 4);
                         }
                     }
                 }
@@ -1105,7 +1105,7 @@ namespace form {
                             ix = OnpuLevelKyori[i] - OnpuLevelSpeed[i] * FormTime / 3;
                             if (ix > 0) {
                                 iy = (OnpuLevelDegree[i] + 6 * FormTime + 360) * 2 / 3 % 240;
-                                g.DrawImage(imgMain, (float)(HumanDexX[0] + 2 + sintbl[iy] * ix / 100), (float)(HumanDexY[0] + 8 + costbl[iy] * ix / 200), 12 * (i % 4), 115, 12, 14);
+                                g.DrawImage(imgMain, HumanDexX[0] + 2 + sintbl[iy] * ix / 100, HumanDexY[0] + 8 + costbl[iy] * ix / 200, 12 * (i % 4), 115, 12, 14);
                             }
                         }
                     }
@@ -1113,9 +1113,9 @@ namespace form {
                     g.SetClip(0.0f, 0.0f, 240.0f, 240.0f);
                     if (FormX == 1) {
                         for (i = 0; i < 5; i++) {
-                            g.DrawImage(imgMain, (float)(100 + 14 * i), 104.0f, 180, 76, 11, 12);
+                            g.DrawImage(imgMain, 100 + 14 * i, 104.0f, 180, 76, 11, 12);
                             if (i < c) {
-                                g.DrawImage(imgMain, (float)(100 + 14 * i), 104.0f, 192, 76, 11, 12);
+                                g.DrawImage(imgMain, 100 + 14 * i, 104.0f, 192, 76, 11, 12);
                             }
                         }
                         if (c > 5) {
@@ -1138,12 +1138,12 @@ namespace form {
                         for (i = 0; i < 8; i++) {
                             iy = 112 + 18 * (i % 4);
                             g.SetColor(60, 100, 200);
-                            g.DrawString(ConceptName[i], (float)(76 + 72 * (i / 4)), (float)iy);
+                            g.DrawString(ConceptName[i], 76 + 72 * (i / 4), iy);
                             g.SetColor(30, 30, 30);
                             if (ZyuminConceptAllNow[ZyuminIndex][i] < SyogoConcepPoint[k][c - 1][i]) {
                                 g.SetColor(255, 30, 30);
                             }
-                            g.DrawString(ZyuminConceptAllNow[ZyuminIndex][i] + "/" + SyogoConcepPoint[k][c - 1][i], (float)(144 + 72 * (i / 4)), (float)iy, 4);
+                            g.DrawString(ZyuminConceptAllNow[ZyuminIndex][i] + "/" + SyogoConcepPoint[k][c - 1][i], 144 + 72 * (i / 4), iy, 4);
                         }
                     } else {
                         g.SetColor(30, 30, 30);

@@ -35,10 +35,10 @@ namespace form
 					(int)MyFormBase.HumanFire[MyFormBase.HumanIndex], blink);
 				MyFormBase.DrawBox(g, 17, 85, 223, 195);
 				g.SetColor(255, 179, 207);
-				g.FillRect(24f, (float)(106 + 16 * MyFormBase.StatusY - 13), 192f, 14f);
+				g.FillRect(24f, 106 + 16 * MyFormBase.StatusY - 13, 192f, 14f);
 				g.DrawImage(MyFormBase.imgMain,
-					(float)(212 + MyFormBase.KeyAnimeT / 6 % 2),
-					(float)(106 + 16 * MyFormBase.StatusY - 10), 66, 0, 16, 10);
+					212 + MyFormBase.KeyAnimeT / 6 % 2,
+					106 + 16 * MyFormBase.StatusY - 10, 66, 0, 16, 10);
 				g.SetColor(60, 100, 200);
 				g.DrawString(MyFormBase.LT("ﾚﾍﾞﾙ   人気   制作費 "), 214f, 70f, 4);
 				if (MyFormBase.FormX * 6 + MyFormBase.StatusY < MyFormBase.ListMax)
@@ -81,25 +81,25 @@ namespace form
 					{
 						g.SetColor(30, 30, 30);
 						g.DrawString(MyFormBase.ThemaName[MyFormBase.List[MyFormBase.FormX * 6 + i]], 28f,
-							(float)(106 + 16 * i - 12));
+							106 + 16 * i - 12);
 						if (MyFormBase.ThemaLevel[MyFormBase.List[MyFormBase.FormX * 6 + i]] < 10)
 						{
 							g.SetColor(255, 30, 30);
-							g.DrawString(MyFormBase.LT("初"), 105f, (float)(106 + 16 * i - 12), 4);
+							g.DrawString(MyFormBase.LT("初"), 105f, 106 + 16 * i - 12, 4);
 						}
 						else
 						{
-							g.DrawImage(MyFormBase.imgNum, 92f, (float)(106 + 16 * i - 11), 118, 34, 12, 10);
+							g.DrawImage(MyFormBase.imgNum, 92f, 106 + 16 * i - 11, 118, 34, 12, 10);
 							MyFormBase.DrawYen(g, 105, 106 + 16 * i - 11,
 								MyFormBase.ThemaLevel[MyFormBase.List[MyFormBase.FormX * 6 + i]] / 10, 0, 0);
 						}
-						g.DrawImage(MyFormBase.imgMain, 132f, (float)(106 + 16 * i - 10), 131, 186, 20, 10);
-						g.DrawImage(MyFormBase.imgMain, 132f, (float)(106 + 16 * i - 10), 131, 176,
+						g.DrawImage(MyFormBase.imgMain, 132f, 106 + 16 * i - 10, 131, 186, 20, 10);
+						g.DrawImage(MyFormBase.imgMain, 132f, 106 + 16 * i - 10, 131, 176,
 							4 * (MyFormBase.ThemaNinki[MyFormBase.List[MyFormBase.FormX * 6 + i]] / 10), 10);
 						g.SetColor(30, 30, 30);
 						g.DrawString(MyFormBase.LT("<0>万円",
 							MyFormBase.Unit((long)MyFormBase.ThemaHiyou[MyFormBase.List[MyFormBase.FormX * 6 + i]])),
-							214f, (float)(106 + 16 * i - 12), 4);
+							214f, 106 + 16 * i - 12, 4);
 						GameView.AddTouch(g, 11, 24, 106 + 16 * i - 13 - 1, 192, 16, 131072 | i,
 							TouchOption.Create(16).Margin(20,20,0,0));
 					}
@@ -128,9 +128,9 @@ namespace form
 				g.FillRect(18f, 84f, 204f, 1f);
 				g.FillRect(18f, 128f, 204f, 1f);
 				g.SetColor(255, 179, 207);
-				g.FillRect((float)(210 - 6 * MyFormBase.StatusX - 1), 62f, 7f, 88f);
-				g.DrawImage(MyFormBase.imgMain, (float)(210 - 6 * MyFormBase.StatusX - 1),
-					(float)(60 + MyFormBase.KeyAnimeT / 6 % 2), 131, 0, 10, 16);
+				g.FillRect(210 - 6 * MyFormBase.StatusX - 1, 62f, 7f, 88f);
+				g.DrawImage(MyFormBase.imgMain, 210 - 6 * MyFormBase.StatusX - 1,
+					60 + MyFormBase.KeyAnimeT / 6 % 2, 131, 0, 10, 16);
 				int maxSales = 1;
 				for (int j = 0; j < MyFormBase.ListMax; j++)
 				{
@@ -141,10 +141,10 @@ namespace form
 				}
 				for (int k = 0; k < MyFormBase.ListMax; k++)
 				{
-					g.DrawImage(MyFormBase.imgMain, (float)(210 - 6 * k),
-						(float)(150 - MyFormBase.HumanCDUriage[MyFormBase.HumanIndex][MyFormBase.List[k]] * 70 / maxSales), 217, 0, 5,
+					g.DrawImage(MyFormBase.imgMain, 210 - 6 * k,
+						150 - MyFormBase.HumanCDUriage[MyFormBase.HumanIndex][MyFormBase.List[k]] * 70 / maxSales, 217, 0, 5,
 						MyFormBase.HumanCDUriage[MyFormBase.HumanIndex][MyFormBase.List[k]] * 70 / maxSales);
-					g.DrawImage(MyFormBase.imgMain, (float)(210 - 6 * k), 150f, 217, 0, 5, 1);
+					g.DrawImage(MyFormBase.imgMain, 210 - 6 * k, 150f, 217, 0, 5, 1);
 				}
 				for (int l = 0; l < PARA_TEXT_LIMIT_WIDTH; l++)
 				{
@@ -268,13 +268,13 @@ namespace form
 				for (int m = 0; m < 7; m++)
 				{
 					g.SetColor(248, 234, 218);
-					g.FillRect(26f, (float)(90 + 15 * m + 11), 185f, 1f);
+					g.FillRect(26f, 90 + 15 * m + 11, 185f, 1f);
 					g.SetColor(30, 30, 230);
 					g.DrawString(MyFormBase.LT("<0>万", MyFormBase.Unit((long)MyFormBase.SyusiList[m][0][MyFormBase.StatusX])),
-						148f, (float)(101 + 15 * m - 12), 4);
+						148f, 101 + 15 * m - 12, 4);
 					g.SetColor(230, 30, 30);
 					g.DrawString(MyFormBase.LT("<0>万", MyFormBase.Unit((long)MyFormBase.SyusiList[m][1][MyFormBase.StatusX])),
-						211f, (float)(101 + 15 * m - 12), 4);
+						211f, 101 + 15 * m - 12, 4);
 				}
 				g.SetColor(60, 100, 200);
 				g.DrawString(MyFormBase.LT("ﾚｯｽﾝ"), 28f, 89f);
@@ -342,11 +342,11 @@ namespace form
 					main.AppData.DrawString(g, MyFormBase.LT("<0>万円", (long)MyFormBase.GoodsUriage[goods][1]),
 						(float)(graphX + 109), 151f, main.AppData.DEF_COLOR_BLACK, 4, 9);
 					g.SetColor(230, 240, 255);
-					g.FillRect((float)graphX, (float)graphY, 109f, 30f);
+					g.FillRect(graphX, graphY, 109f, 30f);
 					g.SetColor(64, 64, 64);
-					g.FillRect((float)graphX, (float)graphY, 109f, 1f);
-					g.FillRect((float)graphX, (float)(graphY + 15 - 1), 109f, 1f);
-					g.FillRect((float)graphX, (float)(graphY + 30 - 1), 109f, 1f);
+					g.FillRect(graphX, graphY, 109f, 1f);
+					g.FillRect(graphX, graphY + 15 - 1, 109f, 1f);
+					g.FillRect(graphX, graphY + 30 - 1, 109f, 1f);
 					int maxMonthly = 1;
 					for (int month = 0; month < 12; month++)
 					{
@@ -365,10 +365,10 @@ namespace form
 						int barHeight = MyFormBase.GoodsMonthHanbaiSave[goods * 12 + column] * 30 / maxMonthly;
 						if (barHeight > 0)
 						{
-							g.DrawImage(MyFormBase.imgMain, (float)(graphX + 1 + 9 * column),
-								(float)(graphY + 30 - barHeight), 226, 100 - barHeight, 8, barHeight);
-							g.DrawImage(MyFormBase.imgMain, (float)(graphX + 1 + 9 * column),
-								(float)(graphY + 30 - barHeight), 226, 99, 8, 1);
+							g.DrawImage(MyFormBase.imgMain, graphX + 1 + 9 * column,
+								graphY + 30 - barHeight, 226, 100 - barHeight, 8, barHeight);
+							g.DrawImage(MyFormBase.imgMain, graphX + 1 + 9 * column,
+								graphY + 30 - barHeight, 226, 99, 8, 1);
 						}
 					}
 					if (MyFormBase.GoodsExp[goods] >= MyFormBase.nextExpTable_[MyFormBase.GoodsLevel[goods]])
@@ -404,7 +404,7 @@ namespace form
 					g.SetColor(255, 179, 207);
 					g.FillRect(60f, 203f, 120f, 14f);
 					g.DrawImage(MyFormBase.imgMain,
-						(float)(173 + MyFormBase.KeyAnimeT / 6 % 2), 206f, 66, 0, 16, 10);
+						173 + MyFormBase.KeyAnimeT / 6 % 2, 206f, 66, 0, 16, 10);
 					if (MyFormBase.GoodsLevel[goods] < 10)
 					{
 						if (MyFormBase.GoodsExp[goods] < MyFormBase.nextExpTable_[MyFormBase.GoodsLevel[goods]])
@@ -480,9 +480,9 @@ namespace form
 				g.SetColor(30, 30, 30);
 				g.DrawString(MyFormBase.ItemName[MyFormBase.List[MyFormBase.StatusX]], 120f, 86f, 2);
 				MyFormBase.DrawBox(g, 23, 101, 215, 179);
-				g.DrawImage(MyFormBase.imgMain, (float)(30 - MyFormBase.KeyAnimeT / 8 % 3 + 5), 66f,
+				g.DrawImage(MyFormBase.imgMain, 30 - MyFormBase.KeyAnimeT / 8 % 3 + 5, 66f,
 					20, 0, 4, 8);
-				g.DrawImage(MyFormBase.imgMain, (float)(206 + MyFormBase.KeyAnimeT / 8 % 3 - 5), 66f,
+				g.DrawImage(MyFormBase.imgMain, 206 + MyFormBase.KeyAnimeT / 8 % 3 - 5, 66f,
 					16, 0, 4, 8);
 				g.SetColor(241, 248, 240);
 				MyFormBase.EventGChange(2, 5);
@@ -494,7 +494,7 @@ namespace form
 					if (MyFormBase.CallItemData(MyFormBase.List[MyFormBase.StatusX]) > 0)
 					{
 						g.DrawImage(MyFormBase.imgMain,
-							(float)(30 - MyFormBase.KeyAnimeT / 4 % 3 + 5), 66f, 20, 0, 4, 8);
+							30 - MyFormBase.KeyAnimeT / 4 % 3 + 5, 66f, 20, 0, 4, 8);
 						g.SetColor(30, 30, 30);
 						g.DrawString(MyFormBase.LT("消費データ "), 119f, 158f);
 						if (MyFormBase.KaishaData < MyFormBase.CallItemData(MyFormBase.List[MyFormBase.StatusX]))
@@ -545,7 +545,7 @@ namespace form
 				g.SetColor(255, 179, 207);
 				g.FillRect(94f, 181f, 52f, 14f);
 				g.DrawImage(MyFormBase.imgMain,
-					(float)(144 + MyFormBase.KeyAnimeT / 6 % 2), 184f, 66, 0, 16, 10);
+					144 + MyFormBase.KeyAnimeT / 6 % 2, 184f, 66, 0, 16, 10);
 				g.SetColor(30, 30, 30);
 				if (MyFormBase.FormPageNow == 0)
 				{
@@ -586,7 +586,7 @@ namespace form
 					{
 						MyFormBase.FontSize(g, 11);
 						textX = 99;
-						g.DrawString(MyFormBase.LT(" 次Lvまでｺﾝｾﾌﾟﾄ"), (float)textX, 150f);
+						g.DrawString(MyFormBase.LT(" 次Lvまでｺﾝｾﾌﾟﾄ"), textX, 150f);
 						if (MyFormBase.En())
 						{
 							MyFormBase.BackFontSize(g);
@@ -595,9 +595,9 @@ namespace form
 					else
 					{
 						textX = 96;
-						g.DrawString(MyFormBase.LT(" 次Lvまでｺﾝｾﾌﾟﾄ"), (float)textX, 150f);
+						g.DrawString(MyFormBase.LT(" 次Lvまでｺﾝｾﾌﾟﾄ"), textX, 150f);
 					}
-					g.DrawImage(MyFormBase.imgMain, (float)(textX - 18), 148f, 80, 68, 16, 16);
+					g.DrawImage(MyFormBase.imgMain, textX - 18, 148f, 80, 68, 16, 16);
 					MyFormBase.DrawYen(g, 208, 151,
 						MyFormBase.LevelUp[MyFormBase.CallZyuminParaNow(MyFormBase.BandZyumin[MyFormBase.StatusX], 8)], 0,
 						1);
@@ -609,8 +609,8 @@ namespace form
 				for (int para = 4; para < 6; para++)
 				{
 					g.SetColor(60, 100, 200);
-					g.DrawString(MyFormBase.ParaName[para] + string.Empty, (float)(30 + 64 * (para / 2)),
-						(float)(106 + 16 * (1 + para % 2) - 12));
+					g.DrawString(MyFormBase.ParaName[para] + string.Empty, 30 + 64 * (para / 2),
+						106 + 16 * (1 + para % 2) - 12);
 					MyFormBase.DrawYen(g, 30 + 64 * (para / 2) + 50, 106 + 16 * (1 + para % 2) - 10,
 						MyFormBase.CallZyuminParaNow(MyFormBase.BandZyumin[MyFormBase.StatusX], para), 0,
 						1);
@@ -620,18 +620,18 @@ namespace form
 				{
 					if (MyFormBase.ZyuminConceptMoto[MyFormBase.BandZyumin[MyFormBase.StatusX]][concept] > 0)
 					{
-						g.DrawString(MyFormBase.ConceptName[concept], 26f, (float)(194 + 16 * row - 12));
-						g.DrawImage(MyFormBase.imgMain, 81f, (float)(194 + 16 * row - 10), 131, 186, 40, 10);
-						g.DrawImage(MyFormBase.imgMain, 81f, (float)(194 + 16 * row - 10), 131, 166,
+						g.DrawString(MyFormBase.ConceptName[concept], 26f, 194 + 16 * row - 12);
+						g.DrawImage(MyFormBase.imgMain, 81f, 194 + 16 * row - 10, 131, 186, 40, 10);
+						g.DrawImage(MyFormBase.imgMain, 81f, 194 + 16 * row - 10, 131, 166,
 							4 * MyFormBase.ZyuminConceptMoto[MyFormBase.BandZyumin[MyFormBase.StatusX]][concept],
 							10);
 						row++;
 					}
 				}
 				g.SetColor(255, 179, 207);
-				g.FillRect(134f, (float)(181 + MyFormBase.StatusY * 16), 72f, 14f);
-				g.DrawImage(MyFormBase.imgMain, (float)(203 + MyFormBase.KeyAnimeT / 6 % 2),
-					(float)(184 + MyFormBase.StatusY * 16), 66, 0, 16, 10);
+				g.FillRect(134f, 181 + MyFormBase.StatusY * 16, 72f, 14f);
+				g.DrawImage(MyFormBase.imgMain, 203 + MyFormBase.KeyAnimeT / 6 % 2,
+					184 + MyFormBase.StatusY * 16, 66, 0, 16, 10);
 				GameView.AddTouch(g, 3, 134, 180, 72, 16, 131072);
 				GameView.AddTouch(g, 3, 134, 196, 72, 16, 131073);
 				g.SetColor(30, 30, 30);
@@ -744,9 +744,9 @@ namespace form
 					}
 				}
 				g.SetColor(255, 179, 207);
-				g.FillRect(24f, (float)(106 + 16 * MyFormBase.StatusY - 13), 189f, 14f);
-				g.DrawImage(MyFormBase.imgMain, (float)(212 + MyFormBase.KeyAnimeT / 6 % 2), 
-					(float)(106 + 16 * MyFormBase.StatusY - 10), 66, 0, 16, 10);
+				g.FillRect(24f, 106 + 16 * MyFormBase.StatusY - 13, 189f, 14f);
+				g.DrawImage(MyFormBase.imgMain, 212 + MyFormBase.KeyAnimeT / 6 % 2, 
+					106 + 16 * MyFormBase.StatusY - 10, 66, 0, 16, 10);
 				for (int row = 0; row < 6; row++)
 				{
 					if (MyFormBase.FormY + row < MyFormBase.ZyuminListMax)
@@ -759,22 +759,22 @@ namespace form
 						{
 							g.SetColor(30, 30, 30);
 							g.DrawString(MyFormBase.ZyuminName[MyFormBase.ZyuminList[MyFormBase.FormY + row]],
-								48f, (float)(106 + 16 * row - 12));
-							g.DrawImage(MyFormBase.imgMain, 132f, (float)(106 + 16 * row - 10), 73, 84, 12, 10);
-							g.DrawImage(MyFormBase.imgNum, 148f, (float)(106 + 16 * row - 11),
+								48f, 106 + 16 * row - 12);
+							g.DrawImage(MyFormBase.imgMain, 132f, 106 + 16 * row - 10, 73, 84, 12, 10);
+							g.DrawImage(MyFormBase.imgNum, 148f, 106 + 16 * row - 11,
 								0 + 10 * (MyFormBase.CallZyuminParaNow(MyFormBase.ZyuminList[MyFormBase.FormY + row], 8) % 10), 0, 10,
 								11);
 							g.SetColor(30, 30, 30);
 							if (MyFormBase.ZyuminEnabled[MyFormBase.ZyuminList[MyFormBase.FormY + row]] == 4)
 							{
 								g.DrawString(MyFormBase.LT("契約中"), 210f,
-									(float)(106 + 16 * row - 12), 4);
+									106 + 16 * row - 12, 4);
 							}
 							else
 							{
 								g.DrawString(MyFormBase.LT("<0>万",
 									(long)MyFormBase.ZyuminKeiyaku[MyFormBase.ZyuminList[MyFormBase.FormY + row]]), 210f,
-									(float)(106 + 16 * row - 12), 4);
+									106 + 16 * row - 12, 4);
 							}
 						}
 						else if (MyFormBase.StatusX == 1)
@@ -805,9 +805,9 @@ namespace form
 					if (MyFormBase.ZyuminConceptMoto[MyFormBase.ZyuminList[MyFormBase.FormY + MyFormBase.StatusY]][concept] > 0)
 					{
 						g.SetColor(30, 30, 30);
-						g.DrawString(MyFormBase.ConceptName[concept], (float)(24 + 98 * shown), 198f);
-						g.DrawImage(MyFormBase.imgMain, (float)(75 + 98 * shown), 200f, 131, 186, 40, 10);
-						g.DrawImage(MyFormBase.imgMain, (float)(75 + 98 * shown), 200f, 131, 166,
+						g.DrawString(MyFormBase.ConceptName[concept], 24 + 98 * shown, 198f);
+						g.DrawImage(MyFormBase.imgMain, 75 + 98 * shown, 200f, 131, 186, 40, 10);
+						g.DrawImage(MyFormBase.imgMain, 75 + 98 * shown, 200f, 131, 166,
 						            4 * MyFormBase.ZyuminConceptMoto[MyFormBase.ZyuminList[MyFormBase.FormY + MyFormBase.StatusY]][concept],
 						            10);
 						shown++;
@@ -827,10 +827,10 @@ namespace form
 				GameView.AddTouch(g, 12, 220, 86, 3, 107, 262144,
 					TouchOption.Create(new int[3] { MyFormBase.ListMax, 5, 131072 }).Flag(4));
 				g.SetColor(255, 179, 207);
-				g.FillRect(44f, (float)(94 + 19 * MyFormBase.StatusY - 1), 168f, 18f);
+				g.FillRect(44f, 94 + 19 * MyFormBase.StatusY - 1, 168f, 18f);
 				g.SetColor(255, 179, 207);
-				g.DrawImage(MyFormBase.imgMain, (float)(212 + MyFormBase.KeyAnimeT / 6 % 2), 
-					(float)(108 + 19 * MyFormBase.StatusY - 10), 66, 0, 16, 10);
+				g.DrawImage(MyFormBase.imgMain, 212 + MyFormBase.KeyAnimeT / 6 % 2, 
+					108 + 19 * MyFormBase.StatusY - 10, 66, 0, 16, 10);
 				g.SetColor(60, 100, 200);
 				g.DrawString(MyFormBase.LT("販売価格"), 156f, 70f, 4);
 				g.DrawString(MyFormBase.LT("制作費"), 210f, 70f, 4);
@@ -847,17 +847,17 @@ namespace form
 						40);
 					g.SetColor(30, 30, 30);
 					g.DrawString(MyFormBase.GoodsName[MyFormBase.List[MyFormBase.FormY + row]] + string.Empty,
-						52f, (float)(107 + 19 * row - 12));
+						52f, 107 + 19 * row - 12);
 					g.SetColor(30, 30, 30);
 					g.DrawString(
 						MyFormBase.LT("<0>万",
 							(long)MyFormBase.GoodsRieki[MyFormBase.List[MyFormBase.FormY + row]]), 156f,
-						(float)(107 + 19 * row - 12), 4);
+						107 + 19 * row - 12, 4);
 					g.DrawString(
 						MyFormBase.LT("<0>万",
 							MyFormBase.Unit((long)MyFormBase.CallGoodsKaihatu(
 								MyFormBase.List[MyFormBase.FormY + row]))), 210f,
-						(float)(107 + 19 * row - 12), 4);
+						107 + 19 * row - 12, 4);
 						GameView.AddTouch(g, 11, 24, 106 + 19 * row - 13 - 1, 189, 20, 131072 | scrollValue_ + 
 							row, TouchOption.Create(16).Margin(20,20,0,0));
 				}
@@ -903,9 +903,9 @@ namespace form
 				MyFormBase.DrawWindow(g, 220, 154, 11, MyFormBase.LT("グッズの詳細 <0>/<1>",
 					MyFormBase.StatusX + 1 + "\t" + MyFormBase.ListMax));
 				MyFormBase.DrawBox(g, 17, 93, 223, 185);
-				g.DrawImage(MyFormBase.imgMain, (float)(30 - MyFormBase.KeyAnimeT / 8 % 3 + 10), 57f, 20, 0,
+				g.DrawImage(MyFormBase.imgMain, 30 - MyFormBase.KeyAnimeT / 8 % 3 + 10, 57f, 20, 0,
 					4, 8);
-				g.DrawImage(MyFormBase.imgMain, (float)(206 + MyFormBase.KeyAnimeT / 8 % 3 - 10), 57f, 16, 0,
+				g.DrawImage(MyFormBase.imgMain, 206 + MyFormBase.KeyAnimeT / 8 % 3 - 10, 57f, 16, 0,
 					4, 8);
 				g.SetColor(216, 216, 255);
 				g.FillRect(54f, 114f, 18f, 18f);
@@ -944,7 +944,7 @@ namespace form
 				}
 				g.SetColor(255, 179, 207);
 				g.FillRect(82f, 189f, 76f, 14f);
-				g.DrawImage(MyFormBase.imgMain, (float)(156 + MyFormBase.KeyAnimeT / 6 % 2), 192f, 66, 0, 16, 10);
+				g.DrawImage(MyFormBase.imgMain, 156 + MyFormBase.KeyAnimeT / 6 % 2, 192f, 66, 0, 16, 10);
 				g.SetColor(30, 30, 30);
 				if (MyFormBase.GoodsEnabled[MyFormBase.GoodsIndex] == 4)
 				{

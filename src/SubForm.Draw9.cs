@@ -33,24 +33,24 @@ namespace form
                 }
                 else if (En())
                 {
-                    g.DrawImage(imgMain, 24f, (float)(112 - posion1 / 2), 0, 214, 52, posion1);
+                    g.DrawImage(imgMain, 24f, 112 - posion1 / 2, 0, 214, 52, posion1);
                 }
                 else
                 {
-                    g.DrawImage(imgMain, 22f, (float)(112 - posion1 / 2), 0, 214, 52, posion1);
+                    g.DrawImage(imgMain, 22f, 112 - posion1 / 2, 0, 214, 52, posion1);
                 }
                 g.SetColor(30, 30, 30);
                 g.DrawString(LT("どの能力を伸ばしますか"), 120f, 70f, 2);
                 if (StatusY < 4)
                 {
                     g.SetColor(255, 179, 207);
-                    g.FillRect(132f, (float)(((92 + 22 * (1 + StatusY)) - 8) - 12), 33f, 14f);
+                    g.FillRect(132f, ((92 + 22 * (1 + StatusY)) - 8) - 12, 33f, 14f);
                 }
                 else
                 {
                     g.SetColor(255, 179, 207);
                     g.FillRect(88f, 197f, 64f, 14f);
-                    g.DrawImage(imgMain, (float)(148 + KeyAnimeT / 6 % 2), 200f, 66, 0, 16, 10);
+                    g.DrawImage(imgMain, 148 + KeyAnimeT / 6 % 2, 200f, 66, 0, 16, 10);
                 }
                 surface.GameView.AddTouch(g, 3, 88, 197, 64, 14, 131076);
                 g.SetColor(60, 100, 200);
@@ -97,7 +97,7 @@ namespace form
                     {
                         position = 2;
                     }
-                    g.DrawString(ParaName[a] + "", 92f, (float)(((92 + 22 * (a - 4 + 3)) - 8) - 12));
+                    g.DrawString(ParaName[a] + "", 92f, ((92 + 22 * (a - 4 + 3)) - 8) - 12);
                     DrawYen(g, 157, 92 + 22 * (a - 4 + 3) - 8 - 10, CallZyuminParaNow(ZyuminIndex, a) + BandUpParaNow[a - 4 + 2], 0, 1, position);
                     DrawYen(g, 203, 92 + 22 * (a - 4 + 3) - 8 - 10, BandUpParaNow[a - 4 + 2], 2, 1, position);
                 }
@@ -128,7 +128,7 @@ namespace form
                         DrawHuman(g, 40, 130, (int)ZyuminGraph[ZyuminIndex], 3, 0, position, 0, posion2);
                         if (lvupFlag == 0)
                         {
-                            g.DrawImage(imgMain, 38f, (float)(145 - posion2), 131, 196, 23, 10);
+                            g.DrawImage(imgMain, 38f, 145 - posion2, 131, 196, 23, 10);
                         }
                     }
                     else
@@ -136,7 +136,7 @@ namespace form
                         DrawHuman(g, 40, 130, (int)ZyuminGraph[ZyuminIndex], 28, 0, position, 0, posion2);
                         if (lvupFlag == 0)
                         {
-                            g.DrawImage(imgMain, 38f, (float)(146 - posion2), 131, 206, 23, 10);
+                            g.DrawImage(imgMain, 38f, 146 - posion2, 131, 206, 23, 10);
                         }
                     }
                 }
@@ -155,7 +155,7 @@ namespace form
                         DrawHuman(g, 40, 130, (int)ZyuminGraph[ZyuminIndex], 3, 0, position, 0, posion2);
                         if (lvupFlag == 0)
                         {
-                            g.DrawImage(imgMain, 38f, (float)(145 - posion2), 131, 216, 23, 10);
+                            g.DrawImage(imgMain, 38f, 145 - posion2, 131, 216, 23, 10);
                         }
                     }
                     else
@@ -163,7 +163,7 @@ namespace form
                         DrawHuman(g, 40, 130, (int)ZyuminGraph[ZyuminIndex], 28, 0, position, 0, posion2);
                         if (lvupFlag == 0)
                         {
-                            g.DrawImage(imgMain, 38f, (float)(146 - posion2), 131, 226, 23, 10);
+                            g.DrawImage(imgMain, 38f, 146 - posion2, 131, 226, 23, 10);
                         }
                     }
                 }
@@ -191,16 +191,16 @@ namespace form
                 g.DrawString(LT("費用"), 200f, 70f, 4);
                 g.DrawString(LT("事務所の知名度やファン数が上昇"), 120f, 198f, 2);
                 g.SetColor(255, 179, 207);
-                g.FillRect(24f, (float)(((106 + 16 * StatusY) - 13)), 189f, 14f);
-                g.DrawImage(imgMain, (float)(212 + KeyAnimeT / 6 % 2), (float)(((106 + 16 * StatusY) - 10)), 66, 0, 16, 10);
+                g.FillRect(24f, ((106 + 16 * StatusY) - 13), 189f, 14f);
+                g.DrawImage(imgMain, 212 + KeyAnimeT / 6 % 2, ((106 + 16 * StatusY) - 10), 66, 0, 16, 10);
                 a = 0;
                 for (; a < 6; a++)
                 {
                     if (FormY + a < ListMax)
                     {
                         g.SetColor(30, 30, 30);
-                        g.DrawString(SendenName[List[FormY + a]], 28f, (float)(((106 + 16 * a) - 12)));
-                        g.DrawString(LT("<0>万", Unit(SendenHiyou[List[FormY + a]])), 212f, (float)(((106 + 16 * a) - 12)), 4);
+                        g.DrawString(SendenName[List[FormY + a]], 28f, ((106 + 16 * a) - 12));
+                        g.DrawString(LT("<0>万", Unit(SendenHiyou[List[FormY + a]])), 212f, ((106 + 16 * a) - 12), 4);
                     }
                 }
             }
@@ -229,13 +229,13 @@ namespace form
                 g.DrawString(LT("演奏 度胸 作詞 作曲"), 100f, 142f);
             }
                         g.SetColor(255, 179, 207);
-                        g.FillRect(24f, (float)(((106 + 16 * (4 + StatusY)) - 13)), 192f, 14f);
-                        g.DrawImage(imgMain, (float)(215 + KeyAnimeT / 6 % 2), (float)(((106 + 16 * (4 + StatusY)) - 10)), 66, 0, 16, 10);
+                        g.FillRect(24f, ((106 + 16 * (4 + StatusY)) - 13), 192f, 14f);
+                        g.DrawImage(imgMain, 215 + KeyAnimeT / 6 % 2, ((106 + 16 * (4 + StatusY)) - 10), 66, 0, 16, 10);
                         g.SetColor(30, 30, 30);
                         a = 0;
                         for (; a < 3; a++)
                         {
-                            g.DrawString(ZyuminName[BandZyumin[a]] + "", 28f, (float)(((106 + 16 * (4 + a)) - 12)));
+                            g.DrawString(ZyuminName[BandZyumin[a]] + "", 28f, ((106 + 16 * (4 + a)) - 12));
                             b = 0;
                             for (; b < 4; b++)
                             {
@@ -291,10 +291,10 @@ namespace form
                 DrawBox(g, 17, 69 + p2, 17 + 207, 69 + p2 + 142);
                         g.SetClip(19f, 71 + p2, 203f, 81f);
                         EventGChange(1, 3);
-                        g.DrawImage(imgEvent, 0f, (float)(66 + p2), 0, 75, 240, 100);
+                        g.DrawImage(imgEvent, 0f, 66 + p2, 0, 75, 240, 100);
                         g.SetClip(0f, 0f, 240f, 240f);
                         g.SetColor(60, 100, 200);
-                        g.DrawString(LT("ユニット全体のステータス"), 120f, (float)(158 + p2), 2);
+                        g.DrawString(LT("ユニット全体のステータス"), 120f, 158 + p2, 2);
                         g.SetColor(60, 100, 200);
                         a = 0;
                         for (; a < 4; a++)
@@ -309,7 +309,7 @@ namespace form
                                 up += CallZyuminParaNow(UnitZyumin[HumanIndex][j], a);
                             }
                             up += CallZyuminParaNow(ZyuminIndex, a);
-                            g.DrawString(ParaName[a] + "", 45 + 88 * (a / 2), (float)(174 + 16 * (a % 2)));
+                            g.DrawString(ParaName[a] + "", 45 + 88 * (a / 2), 174 + 16 * (a % 2));
                             DrawYen(g, 107 + 88 * (a / 2), 176 + 16 * (a % 2), up, 0, 1);
                         }
                         uaa = 35;
@@ -329,7 +329,7 @@ namespace form
                                 }
                                 else if (UnitZyumin[HumanIndex][i < 2 ? i : i - 1] == -1 || i == 2 && HumanZyumin[0] == -1)
                                 {
-                                    g.DrawImage(imgMain, uaa + up * i, (float)(apos2[i] + p2 + 28), 101, 6, 14, 2);
+                                    g.DrawImage(imgMain, uaa + up * i, apos2[i] + p2 + 28, 101, 6, 14, 2);
                                 }
                                 else if (i == 0 || i == 4)
                                 {
@@ -348,7 +348,7 @@ namespace form
                                 }
                                 else if (UnitZyumin[HumanIndex][i < 2 ? i : i - 1] == -1 || i == 2 && HumanZyumin[0] == -1)
                                 {
-                                    g.DrawImage(imgMain, uaa + up * i, (float)(apos2[i] + p2 + 28), 101, 6, 14, 2);
+                                    g.DrawImage(imgMain, uaa + up * i, apos2[i] + p2 + 28, 101, 6, 14, 2);
                                 }
                                 else if (i == 0 || i == 4)
                                 {
@@ -364,7 +364,7 @@ namespace form
                                 surface.GameView.AddTouch(g, 2 * 1 + 1, 28 + 38 * i, 78 + p2, up - 8, 70, 131072 | (i < 2 ? i : i - 1));
                             }
                         }
-                        g.DrawImage(imgMain, (UnitStatusX < 2 ? 0 : 38) + 52 + UnitStatusX * up + KeyAnimeT / 6 % 2, (float)(apos2[UnitStatusX + (UnitStatusX < 2 ? 0 : 1)] + 15), 66, 0, 16, 10);
+                        g.DrawImage(imgMain, (UnitStatusX < 2 ? 0 : 38) + 52 + UnitStatusX * up + KeyAnimeT / 6 % 2, apos2[UnitStatusX + (UnitStatusX < 2 ? 0 : 1)] + 15, 66, 0, 16, 10);
             }
             if (ModeForm == 76)
             {
@@ -393,7 +393,7 @@ namespace form
                 g.SetFont(f);
                 g.SetColor(255, 179, 207);
                 g.FillRect(44f, 88 + 18 * StatusY - 1, 174f, 16f);
-                g.DrawImage(imgMain, (float)(215 + KeyAnimeT / 6 % 2), (float)(88 + 18 * StatusY + 3), 66, 0, 16, 10);
+                g.DrawImage(imgMain, 215 + KeyAnimeT / 6 % 2, 88 + 18 * StatusY + 3, 66, 0, 16, 10);
                 int[] aposion1 = new int[]
             {
                 0, 1, 2, 3
@@ -406,7 +406,7 @@ namespace form
                         int posion2 = List[FormX * 6 + a];
                         if (UnitCheck(posion2) != -1)
                         {
-                            g.DrawImage(imgMain, 19f, (float)(97 + 18 * a - 2 - 5), 192, 76, 11, 12);
+                            g.DrawImage(imgMain, 19f, 97 + 18 * a - 2 - 5, 192, 76, 11, 12);
                         }
                         g.SetClip(2f, 80 + a * 18, 240f, 23f);
                         int posion1 = 0;
@@ -423,11 +423,11 @@ namespace form
                         uaa = 26;
                         up = 94 + 18 * a + 3;
                         g.SetColor(30, 30, 30);
-                        g.DrawString(ZyuminName[posion2], 48f, (float)(88 + 18 * a + 2));
+                        g.DrawString(ZyuminName[posion2], 48f, 88 + 18 * a + 2);
                         b = 0;
                         for (; b < 4; b++)
                         {
-                            g.DrawString(string.Empty + CallZyuminParaNow(posion2, aposion1[b]), (float)(138 + 25 * b), (float)(18 + 18 * (4 + a)), 4);
+                            g.DrawString(string.Empty + CallZyuminParaNow(posion2, aposion1[b]), 138 + 25 * b, 18 + 18 * (4 + a), 4);
                         }
                     }
                     surface.GameView.AddTouch(g, 3, 24, 96 + 18 * (4 + a) - 81, 192, 16, 131072 | a);
@@ -443,16 +443,16 @@ namespace form
                 g.DrawString(LT("費用"), 200f, 70f, 4);
                 g.DrawString(LT("事務所の知名度やファン数が上昇"), 120f, 198f, 2);
                 g.SetColor(255, 179, 207);
-                g.FillRect(24f, (float)(((106 + 16 * StatusY) - 13)), 189f, 14f);
-                g.DrawImage(imgMain, (float)(212 + KeyAnimeT / 6 % 2), (float)(((106 + 16 * StatusY) - 10)), 66, 0, 16, 10);
+                g.FillRect(24f, ((106 + 16 * StatusY) - 13), 189f, 14f);
+                g.DrawImage(imgMain, 212 + KeyAnimeT / 6 % 2, ((106 + 16 * StatusY) - 10), 66, 0, 16, 10);
                 a = 0;
                 for (; a < 6; a++)
                 {
                     if (FormY + a < ListMax)
                     {
                         g.SetColor(30, 30, 30);
-                        g.DrawString(SendenName[List[FormY + a]], 28f, (float)(((106 + 16 * a) - 12)));
-                        g.DrawString(LT("<0>万", Unit(SendenHiyou[List[FormY + a]])), 212f, (float)(((106 + 16 * a) - 12)), 4);
+                        g.DrawString(SendenName[List[FormY + a]], 28f, ((106 + 16 * a) - 12));
+                        g.DrawString(LT("<0>万", Unit(SendenHiyou[List[FormY + a]])), 212f, ((106 + 16 * a) - 12), 4);
                     }
                 }
             }
@@ -476,7 +476,7 @@ namespace form
                 g.DrawString(LT("仮実装のものです!!"), 120f, 142f, 2);
                 g.SetColor(159, 189, 255);
                 g.FillRect(136f, 197f, 76f, 14f);
-                g.DrawImage(imgMain, (float)(210 + KeyAnimeT / 6 % 2), 199f, 66, 0, 16, 10);
+                g.DrawImage(imgMain, 210 + KeyAnimeT / 6 % 2, 199f, 66, 0, 16, 10);
                 g.SetColor(30, 30, 30);
                 g.DrawString(LT("おつかれさま"), 138f, 198f);
                 g.SetClip(0f, 0f, 240f, 240f);
@@ -499,7 +499,7 @@ namespace form
                 {
                     g.SetColor(159, 189, 255);
                     g.FillRect(70 + 60 * StatusX, 190f, 40f, 14f);
-                    g.DrawImage(imgMain, (float)(108 + 60 * StatusX - 1 + KeyAnimeT / 6 % 2), 193f, 66, 0, 16, 10);
+                    g.DrawImage(imgMain, 108 + 60 * StatusX - 1 + KeyAnimeT / 6 % 2, 193f, 66, 0, 16, 10);
                     g.SetColor(30, 30, 30);
                     g.DrawString(LT(" はい \u3000\u3000いいえ"), 120f, 191f, 2);
                 }
@@ -528,13 +528,13 @@ namespace form
                     g.SetColor(30, 30, 30);
                     if (ChosenData / 100 % 100 > 0)
                     {
-                        g.DrawString(ChosenData / 100 % 10 + string.Empty, (float)d, (float)(e - 12));
+                        g.DrawString(ChosenData / 100 % 10 + string.Empty, d, e - 12);
                     }
                     if (ChosenData / 10 % 100 > 0)
                     {
-                        g.DrawString(ChosenData / 10 % 10 + string.Empty, (float)(d + 10), (float)(e - 12));
+                        g.DrawString(ChosenData / 10 % 10 + string.Empty, d + 10, e - 12);
                     }
-                    g.DrawString(ChosenData / 1 % 10 + string.Empty, (float)(d + 20), (float)(e - 12));
+                    g.DrawString(ChosenData / 1 % 10 + string.Empty, d + 20, e - 12);
                     g.SetColor(30, 30, 30);
                     g.DrawString(LT("決定で挑戦スタート"), 120f, 191f, 2);
                 }
@@ -919,12 +919,12 @@ namespace form
                 if (KeyAnimeT / 15 % 2 == 0)
                 {
                     DrawHuman(g, a, e, 23, 3);
-                    g.DrawImage(imgMain, a - 2, (float)(e + 16 - 1), 131, 216, 23, 10);
+                    g.DrawImage(imgMain, a - 2, e + 16 - 1, 131, 216, 23, 10);
                 }
                 else
                 {
                     DrawHuman(g, a, e, 23, 28);
-                    g.DrawImage(imgMain, a - 2, (float)(e + 16), 131, 226, 23, 10);
+                    g.DrawImage(imgMain, a - 2, e + 16, 131, 226, 23, 10);
                 }
                 a = 142;
                 e = 136;

@@ -446,10 +446,10 @@ namespace form
                     g.SetColor(30, 30, 30);
                     if (En())
                     {
-                        g.DrawString(LiveBonus[FormX][i], 25f, (float) (0x60 + (i * 0x12) + y));
+                        g.DrawString(LiveBonus[FormX][i], 25f, 0x60 + (i * 0x12) + y);
                         break;
                     }
-                    g.DrawString(LiveBonus[FormX][i], 28f, (float) (0x60 + (i * 0x12) + y));
+                    g.DrawString(LiveBonus[FormX][i], 28f, 0x60 + (i * 0x12) + y);
                     break;
 
                 case 4:
