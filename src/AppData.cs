@@ -187,7 +187,7 @@ namespace main
 
 		public void DrawNumImage(Graphics g, int id, string head, long num, string tail, int x, int y, int space, int anchor)
 		{
-			Image img = (Image)this.resNum_.img[id];
+			Image img = this.resNum_.img[id];
 			string str = head + num + tail;
 			int w = img.GetWidth() / NUM_CHARS.Length;
 			int h = img.GetHeight();
@@ -452,7 +452,7 @@ namespace main
 			{
 				return MyFormBase.LT("サーバーに接続できませんでした。通信環境を確認してください。");
 			}
-			return MyFormBase.LT("通信エラーが発生しました(<0>)", (long)code);
+			return MyFormBase.LT("通信エラーが発生しました(<0>)", code);
 		}
 
 		/*

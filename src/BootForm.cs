@@ -162,7 +162,7 @@ namespace form
 
             this.resLoad_=new ResourceManager(null, null, null, null, null, null, null);
 			this.resLoad_.Load (Storage.Read (3, false, "load.dat"), 3);
-			imgBririlin = (Image)this.resLoad_.img[0];
+			imgBririlin = this.resLoad_.img[0];
             
 			
 			Graphics.SetAutoTextLayout(true);
@@ -270,7 +270,7 @@ namespace form
 				Graphics ui=g;
 
 				ui.SetColor(34, 185, 255);
-				ui.FillRect(0f, 0f, (float)this.view_.GetGameWidth (), (float)this.view_.GetGameHeight ());
+				ui.FillRect(0f, 0f, this.view_.GetGameWidth (), this.view_.GetGameHeight ());
 
 				// 座標移動
 				ui.SetOrigin ((this.view_.GetGameWidth () - 240) / 2, (this.view_.GetGameHeight () - 240) / 2);
@@ -282,7 +282,7 @@ namespace form
 				// プログレスバー描画											
 				//--------------------------------------------
 				ui.SetColor(34, 185, 255);
-				ui.FillRect(0f, 0f, (float)240, (float)240);
+				ui.FillRect(0f, 0f, 240, 240);
 				ui.DrawImage(imgBririlin, 44f, 94f, 0, 0, 151, 52);
 
 				width = 19;
@@ -325,15 +325,15 @@ namespace form
 				{
 					//ロード画面画像ロード時には ゲージを表示しない
 					ui.SetColor(64, 40, 50);
-					ui.FillRect(88f, 130f, (float)(this.loadCnt_ * 60 / this.loadMax_), 4f);
+					ui.FillRect(88f, 130f, this.loadCnt_ * 60 / this.loadMax_, 4f);
 					ui.SetColor(234, 63, 60);
-					ui.FillRect(88f, 129f, (float)(this.loadCnt_ * 60 / this.loadMax_), 1f);
+					ui.FillRect(88f, 129f, this.loadCnt_ * 60 / this.loadMax_, 1f);
 					ui.SetColor(235, 82, 80);
-					ui.FillRect(88f, 130f, (float)(this.loadCnt_ * 60 / this.loadMax_), 1f);
+					ui.FillRect(88f, 130f, this.loadCnt_ * 60 / this.loadMax_, 1f);
 					ui.SetColor(235, 110, 107);
-					ui.FillRect(88f, 131f, (float)(this.loadCnt_ * 60 / this.loadMax_), 1f);
+					ui.FillRect(88f, 131f, this.loadCnt_ * 60 / this.loadMax_, 1f);
 					ui.SetColor(237, 139, 138);
-					ui.FillRect(88f, 132f, (float)(this.loadCnt_ * 60 / this.loadMax_), 1f);
+					ui.FillRect(88f, 132f, this.loadCnt_ * 60 / this.loadMax_, 1f);
 				}
 				
 				// テキスト
@@ -639,8 +639,8 @@ namespace form
 				this.apdat_.resCom_.Dispose();
 			this.apdat_.resCom_=new ResourceManager(null, null, null, null, null, null, null);
 			this.apdat_.resCom_.Load (Storage.Read (3, false, "com.dat"), 3);
-			imgMain=(Image)this.apdat_.resCom_.img[88];
-			imgCursorNo=(Image)this.apdat_.resCom_.img[89];
+			imgMain=this.apdat_.resCom_.img[88];
+			imgCursorNo=this.apdat_.resCom_.img[89];
 			this.loadCnt_++;
 
 			//コンタッチ
@@ -648,7 +648,7 @@ namespace form
 				this.apdat_.resComTouch_.Dispose();
 			this.apdat_.resComTouch_=new ResourceManager(null, null, null, null, null, null, null);
 			this.apdat_.resComTouch_.Load (Storage.Read (3, false, "comtouch.dat"), 3);
-			GameForm.imgComTouch_=(Image)this.apdat_.resComTouch_.img[61];
+			GameForm.imgComTouch_=this.apdat_.resComTouch_.img[61];
 			this.loadCnt_++;
 
 			if(this.apdat_.resNum_!=null)
@@ -674,7 +674,7 @@ namespace form
 				this.apdat_.resFloor_.Dispose();
 			this.apdat_.resFloor_=new ResourceManager(null, null, null, null, null, null, null);
 			this.apdat_.resFloor_.Load (Storage.Read (3, false, "floor.dat"), 3);
-			imgBar=(Image)this.apdat_.resFloor_.img[3];
+			imgBar=this.apdat_.resFloor_.img[3];
 			this.loadCnt_++;
 
 			// ホール
@@ -682,10 +682,10 @@ namespace form
 				this.apdat_.resHall_.Dispose();
 			this.apdat_.resHall_=new ResourceManager(null, null, null, null, null, null, null);
 			this.apdat_.resHall_.Load (Storage.Read (3, false, "hall.dat"), 3);
-			imgPushButton=(Image)this.apdat_.resHall_.img[20];
+			imgPushButton=this.apdat_.resHall_.img[20];
 			this.loadCnt_++;
 			
-			imgVoltage = (Image)this.apdat_.resHall_.img[21];
+			imgVoltage = this.apdat_.resHall_.img[21];
 			this.loadCnt_++;
 			imgOff = new Image();
 			
@@ -699,7 +699,7 @@ namespace form
 			this.apdat_.resHuman_.Load (Storage.Read (3, false, "human.dat"), 3);
             for (i = 0; i < MyFormBase.DDHumanMax; i++)
 				{
-					MyFormBase.imgHuman[i]=(Image)this.apdat_.resHuman_.img[i];
+					MyFormBase.imgHuman[i]=this.apdat_.resHuman_.img[i];
 					this.loadCnt_++;
 				}
 
@@ -710,7 +710,7 @@ namespace form
 			this.apdat_.resInside_.Load (Storage.Read (3, false, "inside.dat"), 3);
 			for(i=0; i<23; i++)
 			{
-				imgSukauto[i]=(Image)this.apdat_.resInside_.img[i];
+				imgSukauto[i]=this.apdat_.resInside_.img[i];
 				this.loadCnt_++;
 			}
 
@@ -729,7 +729,7 @@ namespace form
 			this.apdat_.resLiveHuman_.Load (Storage.Read (3, false, "livehuman.dat"), 3);
 			for(i=0; i<MyFormBase.DDLiveHumanMax; i++)
 			{
-				imgLiveHuman[i]=(Image)this.apdat_.resLiveHuman_.img[i];
+				imgLiveHuman[i]=this.apdat_.resLiveHuman_.img[i];
 				this.loadCnt_++;
 			}
 
@@ -738,35 +738,35 @@ namespace form
 				this.apdat_.resOther_.Dispose();
 			this.apdat_.resOther_=new ResourceManager(null, null, null, null, null, null, null);
 			this.apdat_.resOther_.Load (Storage.Read (3, false, "other.dat"), 3);
-			imgFire=(Image)this.apdat_.resOther_.img[1];this.loadCnt_++;
-			imgFuki=(Image)this.apdat_.resOther_.img[2];this.loadCnt_++;
-			imgGauge=(Image)this.apdat_.resOther_.img[3];this.loadCnt_++;
-			imgGoodsGraph=(Image)this.apdat_.resOther_.img[4];this.loadCnt_++;
-			imgGoodsIcon=(Image)this.apdat_.resOther_.img[5];this.loadCnt_++;
-			imgInfomode=(Image)this.apdat_.resOther_.img[6];this.loadCnt_++;
-			imgInterface=(Image)this.apdat_.resOther_.img[7];this.loadCnt_++;
-			imgIrai=(Image)this.apdat_.resOther_.img[8];this.loadCnt_++;
-			imgKirakira=(Image)this.apdat_.resOther_.img[9];this.loadCnt_++;
-			imgSpot=(Image)this.apdat_.resOther_.img[10];this.loadCnt_++;
-			imgNum=(Image)this.apdat_.resOther_.img[11];this.loadCnt_++;
-			imgProcess=(Image)this.apdat_.resOther_.img[12];this.loadCnt_++;
-			imgToro=(Image)this.apdat_.resOther_.img[13];this.loadCnt_++;
-			imgYorokobi=(Image)this.apdat_.resOther_.img[14];this.loadCnt_++;
-			imgMotiBar=(Image)this.apdat_.resOther_.img[16];this.loadCnt_++;
-			imgMotiIcon=(Image)this.apdat_.resOther_.img[17];this.loadCnt_++;
-			imgMax=(Image)this.apdat_.resOther_.img[18];this.loadCnt_++;
-			imgGoodsStall=(Image)this.apdat_.resOther_.img[19];this.loadCnt_++;
-			imgSignStall=(Image)this.apdat_.resOther_.img[20];this.loadCnt_++;
-			imgSign=(Image)this.apdat_.resOther_.img[21];this.loadCnt_++;
-			imgHeli=(Image)this.apdat_.resOther_.img[22];this.loadCnt_++;
-			imgPilot=(Image)this.apdat_.resOther_.img[23];this.loadCnt_++;
-			imgHeart=(Image)this.apdat_.resOther_.img[24];this.loadCnt_++;
-			imgPaul=(Image)this.apdat_.resOther_.img[25];this.loadCnt_++;
-			imgCheckBox[0]=(Image)this.apdat_.resOther_.img[26];this.loadCnt_++;
-			imgCheckBox[1]=(Image)this.apdat_.resOther_.img[27];this.loadCnt_++;
-			imgScout=(Image)this.apdat_.resOther_.img[28];this.loadCnt_++;
-			imgButton=(Image)this.apdat_.resOther_.img[29];this.loadCnt_++;
-			imgTab=(Image)this.apdat_.resOther_.img[30];this.loadCnt_++;
+			imgFire=this.apdat_.resOther_.img[1];this.loadCnt_++;
+			imgFuki=this.apdat_.resOther_.img[2];this.loadCnt_++;
+			imgGauge=this.apdat_.resOther_.img[3];this.loadCnt_++;
+			imgGoodsGraph=this.apdat_.resOther_.img[4];this.loadCnt_++;
+			imgGoodsIcon=this.apdat_.resOther_.img[5];this.loadCnt_++;
+			imgInfomode=this.apdat_.resOther_.img[6];this.loadCnt_++;
+			imgInterface=this.apdat_.resOther_.img[7];this.loadCnt_++;
+			imgIrai=this.apdat_.resOther_.img[8];this.loadCnt_++;
+			imgKirakira=this.apdat_.resOther_.img[9];this.loadCnt_++;
+			imgSpot=this.apdat_.resOther_.img[10];this.loadCnt_++;
+			imgNum=this.apdat_.resOther_.img[11];this.loadCnt_++;
+			imgProcess=this.apdat_.resOther_.img[12];this.loadCnt_++;
+			imgToro=this.apdat_.resOther_.img[13];this.loadCnt_++;
+			imgYorokobi=this.apdat_.resOther_.img[14];this.loadCnt_++;
+			imgMotiBar=this.apdat_.resOther_.img[16];this.loadCnt_++;
+			imgMotiIcon=this.apdat_.resOther_.img[17];this.loadCnt_++;
+			imgMax=this.apdat_.resOther_.img[18];this.loadCnt_++;
+			imgGoodsStall=this.apdat_.resOther_.img[19];this.loadCnt_++;
+			imgSignStall=this.apdat_.resOther_.img[20];this.loadCnt_++;
+			imgSign=this.apdat_.resOther_.img[21];this.loadCnt_++;
+			imgHeli=this.apdat_.resOther_.img[22];this.loadCnt_++;
+			imgPilot=this.apdat_.resOther_.img[23];this.loadCnt_++;
+			imgHeart=this.apdat_.resOther_.img[24];this.loadCnt_++;
+			imgPaul=this.apdat_.resOther_.img[25];this.loadCnt_++;
+			imgCheckBox[0]=this.apdat_.resOther_.img[26];this.loadCnt_++;
+			imgCheckBox[1]=this.apdat_.resOther_.img[27];this.loadCnt_++;
+			imgScout=this.apdat_.resOther_.img[28];this.loadCnt_++;
+			imgButton=this.apdat_.resOther_.img[29];this.loadCnt_++;
+			imgTab=this.apdat_.resOther_.img[30];this.loadCnt_++;
 			
 			
 			// レコード
@@ -782,7 +782,7 @@ namespace form
 			this.apdat_.resTitle_.Load (Storage.Read (3, false, "title.dat"), 3);
 			for(i=0; i<imgTitle.Length; i++)
 			{
-				imgTitle[i]=(Image)this.apdat_.resTitle_.img[i];this.loadCnt_++;
+				imgTitle[i]=this.apdat_.resTitle_.img[i];this.loadCnt_++;
 			}
 
 			this.loadCnt_++;

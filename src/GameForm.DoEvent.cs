@@ -113,9 +113,9 @@ namespace form
 							AddKaiwa (event_str, 0);
 						} else {
 							if (BosyuSyurui [ArtistBosyuIndex [ArtistIndex]] == 0) {
-								event_str += LT ("/なんと<0>人の新人を発見してきました!!", (long)ZyuminListMax);
+								event_str += LT ("/なんと<0>人の新人を発見してきました!!", ZyuminListMax);
 							} else {
-								event_str += LT ("/なんと<0>人が書類審査を合格しました!!", (long)ZyuminListMax);
+								event_str += LT ("/なんと<0>人が書類審査を合格しました!!", ZyuminListMax);
 							}
 							event_str += LT ("誰を選びましょう。");
 							AddKaiwa (event_str, 43);

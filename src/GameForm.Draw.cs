@@ -20,14 +20,14 @@ namespace form {
             // ButtonCount cycles through 0..37 and wraps to 0.
             ButtonCount=(ButtonCount+1)%38;
 
-            int viewW=(int)((view_.GetGameWidth()*100)/60);
-            int viewH=(int)((view_.GetGameHeight()*100)/60);
-            DisplayX=(int)GetGameWidth();
-            DisplayY=(int)GetGameHeight();
+            int viewW=(view_.GetGameWidth()*100)/60;
+            int viewH=(view_.GetGameHeight()*100)/60;
+            DisplayX=GetGameWidth();
+            DisplayY=GetGameHeight();
 
             // Centres the 240x240 play area in the view. A 320-wide view gives an x origin of
             // (320-240)/2 = 40.
-            g.SetOrigin((int)((view_.GetGameWidth()-240)/2), (int)((view_.GetGameHeight()-240)/2));
+            g.SetOrigin((view_.GetGameWidth()-240)/2, (view_.GetGameHeight()-240)/2);
 
             if(MainMode==3){
                 //ライブ
@@ -86,22 +86,22 @@ namespace form {
                 // The year is drawn as digits from imgNum. When a hundreds digit exists, aniL
                 // pushes all digits right by 4 px. Leading zeros are skipped, so year 7 shows only
                 // its ones digit.
-                if((((int)(TimeDay/48))+1)/100%10>0){
+                if((TimeDay/48+1)/100%10>0){
                     aniL=4;
-                    g.DrawImage(imgNum, 16+aniL,5,  0+8*((((int)(TimeDay/48))+1)/100%10),122, 8,12);
+                    g.DrawImage(imgNum, 16+aniL,5,  0+8*((TimeDay/48+1)/100%10),122, 8,12);
                 }
-                if((((int)(TimeDay/48))+1)/10%10>0){
-                    g.DrawImage(imgNum, 24+aniL,5,  0+8*((((int)(TimeDay/48))+1)/10%10),122, 8,12);
+                if((TimeDay/48+1)/10%10>0){
+                    g.DrawImage(imgNum, 24+aniL,5,  0+8*((TimeDay/48+1)/10%10),122, 8,12);
                 }
-                g.DrawImage(imgNum, 32+aniL,5,  0+8*((((int)(TimeDay/48))+1)%10),122, 8,12);
+                g.DrawImage(imgNum, 32+aniL,5,  0+8*((TimeDay/48+1)%10),122, 8,12);
                 g.DrawImage(imgNum, 44,9,  80,123, 11,11);
                 aniL=0;
                 // Months 10 to 12 need two digits, which shifts the ones digit 4 px to the right.
-                if((((int)(TimeDay/4))%12+1)/10>0){
+                if((TimeDay/4%12+1)/10>0){
                     aniL=4;
-                    g.DrawImage(imgNum, 52+aniL,5,  0+8*((((int)(TimeDay/4))%12+1)/10),122, 8,12);
+                    g.DrawImage(imgNum, 52+aniL,5,  0+8*((TimeDay/4%12+1)/10),122, 8,12);
                 }
-                g.DrawImage(imgNum, 59+aniL,5,  0+8*((((int)(TimeDay/4))%12+1)%10),122, 8,12);
+                g.DrawImage(imgNum, 59+aniL,5,  0+8*((TimeDay/4%12+1)%10),122, 8,12);
                 g.DrawImage(imgNum, 71,9,  91,123, 11,11);
                 // The week digit is always 1..4, so it always uses a single glyph.
                 g.DrawImage(imgNum, 84,5,  0+8*((TimeDay%4)+1),122, 8,12);
@@ -145,7 +145,7 @@ namespace form {
                     if(ObjecEnabled[ObjecUpDown[i]]==1&&ObjecVisible[ObjecUpDown[i]]==1&&ObjecX[ObjecUpDown[i]]+ObjecWX[ObjecUpDown[i]]>=0&&ObjecX[ObjecUpDown[i]]<240&&ObjecY[ObjecUpDown[i]]+ObjecWY[ObjecUpDown[i]]>=0&&ObjecY[ObjecUpDown[i]]<240&&ObjecSyurui[ObjecUpDown[i]]==0){
                         tmpx=ObjecHuman[ObjecUpDown[i]];
                         tmpy=HumanZyumin[tmpx];
-                        DrawHuman(g, ObjecX[ObjecUpDown[i]],ObjecY[ObjecUpDown[i]], (int)ZyuminGraph[tmpy],HumanAnime[tmpx],HumanFire[tmpx]);
+                        DrawHuman(g, ObjecX[ObjecUpDown[i]],ObjecY[ObjecUpDown[i]], ZyuminGraph[tmpy],HumanAnime[tmpx],HumanFire[tmpx]);
                         // The pointer marker shows above the selected object only while
                         // PointerTime is positive.
                         if(PointerObjec==ObjecUpDown[i]&&PointerTime>0){
@@ -183,7 +183,7 @@ namespace form {
                                 j=14;
                                 if(ObjecFukidasiPlus[ObjecUpDown[i]]>=1||ObjecFukidasiPlus[ObjecUpDown[i]]<0){
                                     j+=10;
-                                    buf=JInteger.ToString((int)ObjecFukidasiPlus[ObjecUpDown[i]]);
+                                    buf=JInteger.ToString(ObjecFukidasiPlus[ObjecUpDown[i]]);
                                     j+=StringEx.Length(buf)*8;
                                     // The plus glyph is used for zero and above, the minus glyph
                                     // for negatives.
@@ -521,9 +521,9 @@ namespace form {
                                         // Passers-by walk in from the left. Direction 1 starts at
                                         // x=232 and walks leftward with the other frame set.
                                         j=3+WalkAnime[ArtistBosyuMobAnime[tmp0][mob]/4%4];
-                                        tmpx0=-100+(int)ArtistBosyuMobTime[tmp0][mob]*1;
+                                        tmpx0=-100+ArtistBosyuMobTime[tmp0][mob]*1;
                                         if(ArtistBosyuMobDirec[tmp0][mob]==1){
-                                            tmpx0=232-(int)ArtistBosyuMobTime[tmp0][mob]*1;
+                                            tmpx0=232-ArtistBosyuMobTime[tmp0][mob]*1;
                                             j=6+WalkAnime[ArtistBosyuMobAnime[tmp0][mob]/4%4];
                                         }
                                         tmpy0=ptr_y+13+mob/2;
@@ -532,11 +532,11 @@ namespace form {
                                     if(tmpy>=1){
                                         // Scout progress maps to 0..60 px of travel.
                                         // ArtistBosyuMax must not be 0.
-                                        tmp=(int)((ArtistBosyuNow[tmp0]*60)/ArtistBosyuMax[tmp0]);
+                                        tmp=(ArtistBosyuNow[tmp0]*60)/ArtistBosyuMax[tmp0];
 
                                         // 11 poses, each held for 20 ticks of FormTime3. Phases 0,
                                         // 5 and 6 reuse the first pose.
-                                        j=(int)(FormTime3 / 20)%11;
+                                        j=FormTime3 / 20%11;
                                         if(j==0||j==5||j==6){
                                             g.DrawImage(imgYorokobi, 14+tmp,ptr_y+18+FormTime3/8%2,  0,0, 17,30);
                                         }
@@ -582,12 +582,12 @@ namespace form {
                                 // changed it.
                                 g.SetClip(1, 194, 238, 44);
 
-                                tmp=(int)(4);
+                                tmp=4;
                                 g.SetColor(60,100,200);//水色
-                                g.DrawString(LT("グッズの販売"), 10, ptr_y+15-12+(int)tmp);
-                                g.DrawString(LT("売上額"), 120, ptr_y+15-12+(int)tmp);
-                                g.DrawString(LT("今年"), 120, ptr_y+15+16-12+(int)tmp);
-                                g.DrawString(LT("今月"), 10, ptr_y+15+16-12+(int)tmp);
+                                g.DrawString(LT("グッズの販売"), 10, ptr_y+15-12+tmp);
+                                g.DrawString(LT("売上額"), 120, ptr_y+15-12+tmp);
+                                g.DrawString(LT("今年"), 120, ptr_y+15+16-12+tmp);
+                                g.DrawString(LT("今月"), 10, ptr_y+15+16-12+tmp);
                                 g.SetColor(30,30,30);//濃い灰色
                                 g.DrawString(LT("<0>万円", Unit(GoodsMatomeKingaku[2])), 222,ptr_y+15-12+tmp, 4);
                                 g.DrawString(LT("<0>個", GoodsMatomeHanbai[1]), 108,ptr_y+15+16-12+tmp, 4);
@@ -620,7 +620,7 @@ namespace form {
                 g.DrawImage(imgEvent, 0,j, 0,75, 240,225);
 
                 g.DrawImage(imgInterface, 0,0+j-25, 0,63, 240,25);
-                DrawHuman(g, 112,j-50+80-8-FormTime2/5%2, (int)ZyuminGraph[BandZyumin[1]],3);
+                DrawHuman(g, 112,j-50+80-8-FormTime2/5%2, ZyuminGraph[BandZyumin[1]],3);
                 g.DrawImage(imgMain, 98,j+30, 197,101+27*(FormTime2/5%2),  43,27);
                 // Side players sway through a 26-step cycle, 4 ticks per step. The right player
                 // mirrors the left.
@@ -630,19 +630,19 @@ namespace form {
                 tmpy=55-bbBbb[FormTime2/4%aaAaa.Length];
                 // Pose and instrument frame flip every 15 ticks.
                 if(FormTime2/15%2==0){
-                    DrawHuman(g, i,tmpy, (int)ZyuminGraph[BandZyumin[0]],3);
+                    DrawHuman(g, i,tmpy, ZyuminGraph[BandZyumin[0]],3);
                     g.DrawImage(imgMain, i-2,tmpy+16-1, 131,196,  23,10);
                 }else{
-                    DrawHuman(g, i,tmpy, (int)ZyuminGraph[BandZyumin[0]],28);
+                    DrawHuman(g, i,tmpy, ZyuminGraph[BandZyumin[0]],28);
                     g.DrawImage(imgMain, i-2,tmpy+16, 131,206,  23,10);
                 }
                 i=192-(aaAaa[FormTime2/4%aaAaa.Length]);
                 tmpy=55-(bbBbb[FormTime2/4%aaAaa.Length]);
                 if(FormTime2/15%2==0){
-                    DrawHuman(g, i,tmpy, (int)ZyuminGraph[BandZyumin[2]],3);
+                    DrawHuman(g, i,tmpy, ZyuminGraph[BandZyumin[2]],3);
                     g.DrawImage(imgMain, i-2,tmpy+16-1, 131,216,  23,10);
                 }else{
-                    DrawHuman(g, i,tmpy, (int)ZyuminGraph[BandZyumin[2]],28);
+                    DrawHuman(g, i,tmpy, ZyuminGraph[BandZyumin[2]],28);
                     g.DrawImage(imgMain, i-2,tmpy+16, 131,226,  23,10);
                 }
                 j=25;
@@ -676,7 +676,7 @@ namespace form {
                     if(HumanFire[ZyuminHuman[LiveHumanZyumin[0]]]!=0 && i==0){
                         LiHuFire=HumanFire[ZyuminHuman[LiveHumanZyumin[i]]];
                     }
-                    DrawHuman(g, LiveHumanX[i],LiveHumanY[i]+0,    (int)ZyuminGraph[LiveHumanZyumin[i]],LiveHumanAnime[i],LiHuFire,0,0,LiveHumanJump[i]);
+                    DrawHuman(g, LiveHumanX[i],LiveHumanY[i]+0, ZyuminGraph[LiveHumanZyumin[i]],LiveHumanAnime[i],LiHuFire,0,0,LiveHumanJump[i]);
                     g.SetFlipMode(0);
                     int fukiIndex=LiveHumanFukiIndex[i];
                     if(fukiIndex>=0 && LiveHumanFukiTime[i]>0){
@@ -723,10 +723,10 @@ namespace form {
                 for(i=0; i<HumanDexMax; i++){
                     liveHumanDraw(g,i,tmpx,tmpy,j,aaAa3,0);
                 }
-                DrawHuman(g,210,188+10, (int)ZyuminGraph[0], 6);
+                DrawHuman(g,210,188+10, ZyuminGraph[0], 6);
                 g.DrawScaledImage(imgGoodsStall, 170,180, 70,55,  0,0,70,55);
                 if(ZyuminService[ArtistIndex][2]==0){
-                    DrawHuman(g,145,188+10, (int)ZyuminGraph[0], 6);
+                    DrawHuman(g,145,188+10, ZyuminGraph[0], 6);
                     g.DrawScaledImage(imgSignStall, 100,180, 70,55,  0,0,70,55);
                 }
 
@@ -846,7 +846,7 @@ namespace form {
                     // ZyuminGraph, and nominees use ZyusyoKouhoGraph.
                     if(LiveHumanY[i]!=0){
                         if(LiveHumanZisya[i]==1){
-                            DrawHuman(g, LiveHumanX[i],LiveHumanY[i]+0, (int)ZyuminGraph[LiveHumanZyumin[i]],LiveHumanAnime[i],0,LiveHumanSmile[i]);
+                            DrawHuman(g, LiveHumanX[i],LiveHumanY[i]+0, ZyuminGraph[LiveHumanZyumin[i]],LiveHumanAnime[i],0,LiveHumanSmile[i]);
                         }else{
                             DrawHuman(g, LiveHumanX[i],LiveHumanY[i]+0, ZyusyoKouhoGraph[LiveHumanZyumin[i]],LiveHumanAnime[i],0,LiveHumanSmile[i]);
                         }
@@ -901,9 +901,9 @@ namespace form {
                 // Index 0 has no title. Record types 10 and 11 omit the award suffix.
                 if(DexIndex==0){
                 }else if(RecordPoint[RecordIndex]==10||RecordPoint[RecordIndex]==11){
-                    g.DrawString(LT("第 <0>回 <1>", ((int)(TimeDay/48)+1)+"\t"+RecordName[RecordIndex]), 120,33, 2);
+                    g.DrawString(LT("第 <0>回 <1>", (TimeDay/48+1)+"\t"+RecordName[RecordIndex]), 120,33, 2);
                 }else{
-                    g.DrawString(LT("第 <0>回 <1>音楽賞", ((int)(TimeDay/48)+1)+"\t"+RecordName[RecordIndex]), 120,33, 2);
+                    g.DrawString(LT("第 <0>回 <1>音楽賞", (TimeDay/48+1)+"\t"+RecordName[RecordIndex]), 120,33, 2);
                 }
 
                 tmp=0;

@@ -461,7 +461,7 @@ namespace form
 							}
 							if (HardHappyouMode == 14)
 							{
-								HardHappyouMemo = LT ("更に副賞としてｺﾝｾﾌﾟﾄ <0>ﾎﾟｲﾝﾄも!!", (long)RecordZyusyoConcept [RecordIndex]);
+								HardHappyouMemo = LT ("更に副賞としてｺﾝｾﾌﾟﾄ <0>ﾎﾟｲﾝﾄも!!", RecordZyusyoConcept [RecordIndex]);
 							}
 							if (HardHappyouMode == 15)
 							{

@@ -1160,7 +1160,7 @@ namespace form
 					ZyuminConceptMoto[ZyuminIndex][i] = (short)(ZyuminConceptMoto[ZyuminIndex][i] + (short)(1 + Rndm(2)));
 					if (ZyuminConceptMoto[ZyuminIndex][i] > 10)
 					{
-						ZyuminConceptMoto[ZyuminIndex][i] = (short)10;
+						ZyuminConceptMoto[ZyuminIndex][i] = 10;
 					}
 					d += LT(ConceptName[i]);
 					if (iz == 0)

@@ -84,7 +84,7 @@ namespace form
                     str=OfficeName;
                     break;
                 case 1:
-                    str=OfficeName+"\t"+ZyuminName[(int)HumanZyumin[HumanIndex]]+"\t"+ThemaName[(int)HumanNewCDThemaIndex[HumanIndex]]; 
+                    str=OfficeName+"\t"+ZyuminName[HumanZyumin[HumanIndex]]+"\t"+ThemaName[HumanNewCDThemaIndex[HumanIndex]]; 
                     break;
                 case 5:
                     str=OfficeName+"\t"+newsGoods+"\t"+SyogoName[ZyuminSyogoIndex[ZyuminIndex]][5]+"\t"+ZyuminName[ZyuminIndex]; 

@@ -23,7 +23,7 @@ namespace form
                 tFFlag -= 40;
             }
             tInNeed += tFFlag;
-            LogD(LT("", (long) tFFlag));
+            LogD(LT("", tFFlag));
             if (tInNeed > 180)
             {
                 tInNeed = 180;
@@ -39,14 +39,14 @@ namespace form
                     tNinki += (ZyuminCDMax[ZyuminIndex]*3);
                 }
             tInNeed += tNinki;
-            LogD(LT("", (long) tNinki));
+            LogD(LT("", tNinki));
             int tPara = 0;
-            tPara += (CallZyuminParaNow(((int) (ZyuminIndex)), 0)/NEWS_SIGNNAGE);
-            tPara += (CallZyuminParaNow(((int) (ZyuminIndex)), 1)/NEWS_SIGNKAI);
-            tPara += (CallZyuminParaNow(((int) (ZyuminIndex)), 2)/NEWS_FAN2);
-            tPara += (CallZyuminParaNow(((int) (ZyuminIndex)), 3)/NEWS_500MAN);
+            tPara += (CallZyuminParaNow(ZyuminIndex, 0)/NEWS_SIGNNAGE);
+            tPara += (CallZyuminParaNow(ZyuminIndex, 1)/NEWS_SIGNKAI);
+            tPara += (CallZyuminParaNow(ZyuminIndex, 2)/NEWS_FAN2);
+            tPara += (CallZyuminParaNow(ZyuminIndex, 3)/NEWS_500MAN);
             tInNeed += tPara;
-            LogD(LT("", (long) tPara));
+            LogD(LT("", tPara));
             int tRecord = 0;
             a = 0;
             for (; a < RecordMax; a++)
@@ -65,7 +65,7 @@ namespace form
                 tRecord -= NEWS_SERVICE;
             }
             tInNeed += tRecord;
-            LogD(LT("", (long) tRecord));
+            LogD(LT("", tRecord));
             if (((TimeDay - HumanZenkaiLive[HumanIndex]) <= 2))
             {
                 tInNeed = (tInNeed*30/100);
@@ -126,17 +126,17 @@ namespace form
             }
             LiveNinkiLong = tTarget;
             LiveNinkiPoint = tInNeed;
-            ELiveNinkiLong = (long) tTarget;
+            ELiveNinkiLong = tTarget;
             ELiveNinkiPoint = ((long) (tInNeed)/6);
             LogD((("tlong=" + tTarget) + " tkihon=" + tInNeed));
             LiveManzoku = 25;
             if (LivePoint[LiveIndex] <= 3)
             {
-                LiveManzoku = (LIVE_MANZOKU_2 + ((int) (CallZyuminParaNow(((int) (ZyuminIndex)), 2)/5)) + Rndm(10));
+                LiveManzoku = (LIVE_MANZOKU_2 + CallZyuminParaNow(ZyuminIndex, 2)/5 + Rndm(10));
             }
             else
             {
-                LiveManzoku = (30 + ((int) (CallZyuminParaNow(((int) (ZyuminIndex)), 2)/6)) + Rndm(10));
+                LiveManzoku = (30 + CallZyuminParaNow(ZyuminIndex, 2)/6 + Rndm(10));
             }
             if (LiveManzoku > 80)
             {
@@ -345,7 +345,7 @@ namespace form
                             {
                                 if (tFlag[b] == 0)
                                 {
-                                    for (c = 0; c < ((LiveHumanMaxY - ((int) (b/NEWS_100MAN)))*6); c++)
+                                    for (c = 0; c < ((LiveHumanMaxY - b /NEWS_100MAN)*6); c++)
                                     {
                                         TList[TListMax++] = b;
                                     }
@@ -438,12 +438,12 @@ namespace form
             HumanZenkaiLive[HumanIndex] = TimeDay;
             if (ZyuminService[ArtistIndex][5] == 0)
             {
-                HumanKiryokuNow[HumanIndex] = (((int) (HumanKiryokuMax[HumanIndex])*NEWS_SERVICE/100) + 50);
+                HumanKiryokuNow[HumanIndex] = ((HumanKiryokuMax[HumanIndex]*NEWS_SERVICE/100) + 50);
             }
             else
                 if (((ZyuminService[ArtistIndex][0] == 0) && (serviceType == 3)))
                 {
-                    HumanKiryokuNow[HumanIndex] = (((int) (HumanKiryokuMax[HumanIndex])*NEWS_SERVICE/100) + (serviceVal*10));
+                    HumanKiryokuNow[HumanIndex] = ((HumanKiryokuMax[HumanIndex]*NEWS_SERVICE/100) + (serviceVal*10));
                 }
                 else
                 {
@@ -600,7 +600,7 @@ namespace form
             {
                 string tLog = (ConceptName[a] + "\t" + ZyuminConceptAllNow[ZyuminIndex][a]);
                 ZyuminConceptAllNow[ZyuminIndex][a] += HumanNewCDConcept[HumanIndex][a];
-                tLog += LT("→\t<0>", (long) ZyuminConceptAllNow[ZyuminIndex][a]);
+                tLog += LT("→\t<0>", ZyuminConceptAllNow[ZyuminIndex][a]);
                 LogD(tLog);
             }
             a = 0;
@@ -756,7 +756,7 @@ namespace form
             HanbaiNinkiMax[HanbaiIndex] = tTNinki;
             LogD(("HanbaiNinkiMax=" + HanbaiNinkiMax[HanbaiIndex]));
             int tLong = 50;
-            LogD(LT("", (long) tLong));
+            LogD(LT("", tLong));
             c = 0;
             b = ZyuminSyozokuMonth[ZyuminIndex];
             if (b <= 40)
@@ -772,7 +772,7 @@ namespace form
                 {
                     c = 10;
                 }
-            LogD(LT("", (long) c));
+            LogD(LT("", c));
             tLong += c;
             c = 0;
             if (tTNinki >= 1000)
@@ -783,14 +783,14 @@ namespace form
             {
                 c = ((tTNinki*30)/1000);
             }
-            LogD(LT("", (long) c));
+            LogD(LT("", c));
             tLong += c;
             if (tLong >= 100)
             {
                 tLong = 100;
             }
             HanbaiLong[HanbaiIndex] = (TimeWeekHanbai*tLong/10 - 1);
-            LogD(LT("販売期間=<0>", (long) HanbaiLong[HanbaiIndex]));
+            LogD(LT("販売期間=<0>", HanbaiLong[HanbaiIndex]));
             HanbaiBonus[HanbaiIndex] = (HanbaiLong[HanbaiIndex]*7/10);
             HanbaiNinkiLong[HanbaiIndex] = (HanbaiLong[HanbaiIndex] - 30);
             if (HanbaiNinkiLong[HanbaiIndex] < 0)
@@ -842,7 +842,7 @@ namespace form
             a = 0;
             for (; a < 6; a++)
             {
-                tAP += ((CallZyuminParaNow(((int) (HumanZyumin[HumanIndex])), a)*tFireP)/100);
+                tAP += ((CallZyuminParaNow(HumanZyumin[HumanIndex], a)*tFireP)/100);
             }
             tPara = 0;
             if (tAP >= RecordGokakuPara[RecordIndex])
@@ -860,9 +860,9 @@ namespace form
             a = 0;
             for (; a < 6; a++)
             {
-                if (tMinPara > ((CallZyuminParaNow(((int) (HumanZyumin[HumanIndex])), a)*tFireP)/100))
+                if (tMinPara > ((CallZyuminParaNow(HumanZyumin[HumanIndex], a)*tFireP)/100))
                 {
-                    tMinPara = ((CallZyuminParaNow(((int) (HumanZyumin[HumanIndex])), a)*tFireP)/100);
+                    tMinPara = ((CallZyuminParaNow(HumanZyumin[HumanIndex], a)*tFireP)/100);
                 }
             }
             tPara = ((tMinPara*4)/RecordGokakuMin[RecordIndex]);
@@ -872,12 +872,12 @@ namespace form
             a = 0;
             for (; a < RecordMax; a++)
             {
-                if (ZyuminToroRecord[((int) (HumanZyumin[HumanIndex]))][a] > 0)
+                if (ZyuminToroRecord[HumanZyumin[HumanIndex]][a] > 0)
                 {
                     tRcnt++;
                 }
             }
-            LogD(LT("", (long) tRcnt));
+            LogD(LT("", tRcnt));
             if (AudiPointMax >= NEWS_FAN1)
             {
                 AudiPointMax = NEWS_50MAN;
@@ -930,7 +930,7 @@ namespace form
             EventGChange(2, 6);
             Calcu(-RecordHiyou[RecordIndex], 6);
             AddKaiwa(LT("緊張しますが日頃のレッスンを思い出して頑張って参ります!!"), 0, 1, NEWS_100MAN, 4, ZyuminName[ZyuminIndex],
-                (int) (ZyuminGraph[ZyuminIndex]));
+                 ZyuminGraph[ZyuminIndex]);
             KaiwaNextAction = 5;
         }
 

@@ -412,7 +412,7 @@ namespace form
         if (TFuki != 999)
           return;
       }
-      bririlin.unity.ui.Font font = g.GetFont((bririlin.unity.ui.Font) null);
+      bririlin.unity.ui.Font font = g.GetFont(null);
       font.SetSize(10, true);
       g.SetFont(font);
       int width = 0;
@@ -427,19 +427,19 @@ namespace form
       // The text is drawn twice: a grey copy 1 px lower acts as a shadow, then the coloured copy
       // on top.
       if (TFuki == 999)
-        g.DrawString2(MyFormBase.HumanCDName[MyFormBase.HumanIndex][MyFormBase.LiveSelectSong[MyFormBase.ArtistIndex]], (float) (tx - (width + 14) / 2 + 7), (float) (ty + 5), 1, Graphics.GetColorOfRGB(172, 172, 172));
+        g.DrawString2(MyFormBase.HumanCDName[MyFormBase.HumanIndex][MyFormBase.LiveSelectSong[MyFormBase.ArtistIndex]], tx - (width + 14) / 2 + 7, ty + 5, 1, Graphics.GetColorOfRGB(172, 172, 172));
       else
-        g.DrawString2(MyFormBase.fukidasiText[TFuki - 1], (float) (tx - (width + 14) / 2 + 7), (float) (ty + 5), 1, Graphics.GetColorOfRGB(172, 172, 172));
+        g.DrawString2(MyFormBase.fukidasiText[TFuki - 1], tx - (width + 14) / 2 + 7, ty + 5, 1, Graphics.GetColorOfRGB(172, 172, 172));
       // Balloons 2, 28, 29 and 73 use a red text colour, and all others use blue. DrawFuki2
       // applies the same rule.
       if (TFuki == 2 || TFuki == 28 || (TFuki == 29 || TFuki == 73))
-        g.SetColor(byte.MaxValue, (byte) 56, (byte) 56);
+        g.SetColor(byte.MaxValue, 56, 56);
       else
-        g.SetColor((byte) 12, (byte) 69, (byte) 251);
+        g.SetColor(12, 69, 251);
       if (TFuki == 999)
-        g.DrawString2(MyFormBase.HumanCDName[MyFormBase.HumanIndex][MyFormBase.LiveSelectSong[MyFormBase.ArtistIndex]], (float) (tx - (width + 14) / 2 + 7), (float) (ty + 4));
+        g.DrawString2(MyFormBase.HumanCDName[MyFormBase.HumanIndex][MyFormBase.LiveSelectSong[MyFormBase.ArtistIndex]], tx - (width + 14) / 2 + 7, ty + 4);
       else
-        g.DrawString2(MyFormBase.fukidasiText[TFuki - 1], (float) (tx - (width + 14) / 2 + 7), (float) (ty + 4));
+        g.DrawString2(MyFormBase.fukidasiText[TFuki - 1], tx - (width + 14) / 2 + 7, ty + 4);
       // The font size is reset so later drawing is not left at size 10.
       font.SetSize(0, true);
       g.SetFont(font);
@@ -465,7 +465,7 @@ namespace form
         // Balloon 63 reserves 8 px per digit of FukiRank plus 10 px, so the rank can be drawn with
         // DrawYen to the right of the text. For example, a rank of 1234 has 4 digits and reserves
         // 42 px.
-        int digits = (int) System.Math.Log10((double) System.Math.Max(1, System.Math.Abs(MyFormBase.FukiRank))) + 1;
+        int digits = (int) System.Math.Log10(System.Math.Max(1, System.Math.Abs(MyFormBase.FukiRank))) + 1;
         balloon.SetSpace(0, 10 + 8 * digits, 0, 0, new Balloon.BalloonRender((gra, fy, left, right) =>
         {
           int tx1 = (int) right.left + 4;
@@ -476,23 +476,23 @@ namespace form
       }
       if (TFuki == 2 || TFuki == 28 || (TFuki == 29 || TFuki == 73))
         balloon.TextColor = -51144;
-      balloon.Draw(g, (float) tx, (float) (ty + 20));
+      balloon.Draw(g, tx, ty + 20);
     }
     public static void DrawFuki2_(Graphics g, int tx, int ty, int TFuki)
     {
       g.PushFont(9);
       // TFuki is used without a range check here, unlike DrawFuki2.
       string text = Language.LT(MyFormBase.fukidasiText[TFuki - 1], string.Empty).Trim();
-      int ux = g.GetFont((Font) null).StringWidth2(text);
+      int ux = g.GetFont(null).StringWidth2(text);
       int left = tx - (ux + 14) / 2;
       g.DrawImage(MyFormBase.imgMain, tx - (ux + 14) / 2, ty, 0, 195, (ux + 16) / 2 + 1, 18);
       g.DrawImage(MyFormBase.imgMain, tx - (ux + 14) / 2 + (ux + 14) - (ux + 14) / 2, ty, 72 - (ux + 14) / 2, 195, (ux + 14) / 2, 18);
-      g.DrawString2(text, (float) (tx - (ux + 14) / 2 + 7), (float) (ty + 5), 1, Graphics.GetColorOfRGB(172, 172, 172));
-      g.SetColor((byte) 12, (byte) 69, (byte) 251);
-      g.DrawString2(text, (float) (tx - (ux + 14) / 2 + 7), (float) (ty + 4));
+      g.DrawString2(text, tx - (ux + 14) / 2 + 7, ty + 5, 1, Graphics.GetColorOfRGB(172, 172, 172));
+      g.SetColor(12, 69, 251);
+      g.DrawString2(text, tx - (ux + 14) / 2 + 7, ty + 4);
       g.DrawImage(MyFormBase.imgMain, tx - 2, ty + 16, 72, 195, 5, 5);
-      int labelWidth = g.GetFont((Font) null).StringWidth2(MyFormBase.LT("\u4ECA\u9031"));
-      int offset = labelWidth + g.GetFont((Font) null).StringWidth2("\u3000\u3000\u3000 ");
+      int labelWidth = g.GetFont(null).StringWidth2(MyFormBase.LT("\u4ECA\u9031"));
+      int offset = labelWidth + g.GetFont(null).StringWidth2("\u3000\u3000\u3000 ");
       // The figure's x is nudged per language so it lines up after the translated label.
       if (Language.GetLanguageCode() == "zh-CN" || Language.GetLanguageCode() == "zh")
         left += 11;

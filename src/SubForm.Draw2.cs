@@ -81,7 +81,7 @@ namespace form
                     }
                     str = T_Menu[num6];
                     g.SetColor(0x17, 0x28, 0x5b);
-                    g.DrawText(str, (float)((iX + 1) + 32), (float)((iY + 10) + (0x1b * num6)), 35f, 0);
+                    g.DrawText(str, (iX + 1) + 32, (iY + 10) + (0x1b * num6), 35f, 0);
                     num6++;
                 }
                 if (ModeForm == 0)

@@ -28,7 +28,7 @@ namespace form
                 {
                     if (ArtistHuman[a] >= 0)
                     {
-                        artist_array_[a] = ZyuminName[(int) HumanZyumin[ArtistHuman[a]]];
+                        artist_array_[a] = ZyuminName[HumanZyumin[ArtistHuman[a]]];
                     }
                     else
                     {
@@ -100,7 +100,7 @@ namespace form
                     syogo_ += ZyuminNinki[HumanZyumin[HumanIndex]][a%4][a/4];
                 }
                 g.SetColor(60, 100, 200);
-                g.DrawString(LT("<0> <1>歳", (string) (ZyuminName[ZyuminIndex] + "\t" + ZyuminAge[ZyuminIndex])), 28, 67);
+                g.DrawString(LT("<0> <1>歳", ZyuminName[ZyuminIndex] + "\t" + ZyuminAge[ZyuminIndex]), 28, 67);
                 g.DrawImage(imgMotiIcon, (154), (62), 0, 0, 17, 19);
                 g.DrawImage(imgMotiBar, (168), (66), 0, 0, 49, 15);
                 g.DrawImage(imgMotiBar, (168), (66), 0, 15, HumanYarukiNow[HumanIndex]/10*10*49/100, 15);
@@ -128,7 +128,7 @@ namespace form
                     DrawFuki2(g, 48, (106), 2);
                     gX_ = 25;
                 }
-                DrawHuman(g, 40, (130), (int) ZyuminGraph[ZyuminIndex], gX_, (int) HumanFire[HumanIndex], walk_anim_);
+                DrawHuman(g, 40, (130), ZyuminGraph[ZyuminIndex], gX_, HumanFire[HumanIndex], walk_anim_);
                 //コマンド
 
                 a_ = 0;
@@ -302,7 +302,7 @@ namespace form
                     DrawFuki2(g, 48, (106 + x_), 2);
                     gX_ = 25;
                 }
-                DrawHuman(g, 40, (130 + x_), (int) ZyuminGraph[ZyuminIndex], gX_, (int) HumanFire[HumanIndex], walk_anim_);
+                DrawHuman(g, 40, (130 + x_), ZyuminGraph[ZyuminIndex], gX_, HumanFire[HumanIndex], walk_anim_);
                 //コマンド
 
                 a_ = 0;
@@ -597,7 +597,7 @@ namespace form
                 }
                 else
                 {
-                    g.DrawString(LT("合計 <0>万円で実施します", (long) ServiceHiyouSum), 120, (230 + b2_), 2);
+                    g.DrawString(LT("合計 <0>万円で実施します", ServiceHiyouSum), 120, (230 + b2_), 2);
                 }
                 surface.GameView.AddTouch(g, 2, 41, 222 + b2_, 160, 22);
             }
@@ -811,7 +811,7 @@ namespace form
                             }
                             //現在数の調整
                             g.DrawString(GoodsZaiko[gss_] + (string.Empty), (168), (88 + 18*j + 2), 4);
-                            g.DrawString(LT("<0>万", (long) GoodsUriage[gss_][1]), (216), (88 + 18*j + 2), 4);
+                            g.DrawString(LT("<0>万", GoodsUriage[gss_][1]), (216), (88 + 18*j + 2), 4);
                         }
                         surface.GameView.AddTouch(g, 11, 24, (88 + 18*j), (192), (18), 131072 + j, TouchOption.Create(16).Margin(20, 20, 0, 0));
                     }
@@ -1030,7 +1030,7 @@ namespace form
             {
                 DrawWindow(g, 220, 153, 11, LT("メッセージ"));
                 g.SetColor(60, 100, 200);
-                g.DrawString(LT("<0> <1>歳", (string) (ZyuminName[ZyuminIndex] + "\t" + ZyuminAge[ZyuminIndex])), 28, 78);
+                g.DrawString(LT("<0> <1>歳", ZyuminName[ZyuminIndex] + "\t" + ZyuminAge[ZyuminIndex]), 28, 78);
                 g.DrawImage(imgMain, ((190)), (80), 73, 84, 12, 10);
                 g.DrawImage(imgNum, (206), 79, (0 + 10* (CallZyuminParaNow(ZyuminRetirement[FormX], 8)%10)), 0, 10, 11);
 
@@ -1045,7 +1045,7 @@ namespace form
                 {
                     walk_anim_ = 3;
                 }
-                DrawHuman(g, 41, (134), (int) ZyuminGraph[ZyuminIndex], (gX_), (int) HumanFire[HumanIndex], walk_anim_);
+                DrawHuman(g, 41, (134), ZyuminGraph[ZyuminIndex], (gX_), HumanFire[HumanIndex], walk_anim_);
 
                 index = List[FormX*6 + GoodsIndex];
                 unitLvUpCost = LevelUp[CallZyuminParaNow(ZyuminIndex, 8)];
@@ -1107,7 +1107,7 @@ namespace form
                 {
                     walk_anim_ = 3;
                 }
-                DrawHuman(g, 40, (138), (int) ZyuminGraph[ZyuminIndex], (gX_), (int) HumanFire[HumanIndex], walk_anim_);
+                DrawHuman(g, 40, (138), ZyuminGraph[ZyuminIndex], (gX_), HumanFire[HumanIndex], walk_anim_);
                 g.SetColor(30, 30, 30);
                 if (ZyuminCDMax[ZyuminIndex] == 0)
                 {
@@ -1115,7 +1115,7 @@ namespace form
                 }
                 else
                 {
-                    g.DrawString(LT("<0>作目の新曲を制作します", (long) (ZyuminCDMax[ZyuminIndex] + 1)), 120, 74, 2);
+                    g.DrawString(LT("<0>作目の新曲を制作します", ZyuminCDMax[ZyuminIndex] + 1), 120, 74, 2);
                 }
                 if (StatusX == 0)
                 {
@@ -1166,7 +1166,7 @@ namespace form
                     else
                     {
                         g.SetColor(30, 30, 30);
-                        g.DrawString(ThemaName[(int) HumanNewCDThemaIndex[HumanIndex]], (162), (126), 2);
+                        g.DrawString(ThemaName[HumanNewCDThemaIndex[HumanIndex]], (162), (126), 2);
                         if (HumanNewCDThemaLevel[HumanIndex] < 10)
                         {
                             g.SetColor(255, 30, 30);
@@ -1190,10 +1190,10 @@ namespace form
                     for (j = 0; j < 2; j++)
                     {
                         g.SetClip(108, 150 + 20*j - 17 + 8, 16, 18);
-                        DrawHuman(g, 110, (150 + 20*j - 18) + 8, (int) ZyuminGraph[(int) HumanNewCDZyumin[HumanIndex][j]], 3);
+                        DrawHuman(g, 110, (150 + 20*j - 18) + 8, ZyuminGraph[HumanNewCDZyumin[HumanIndex][j]], 3);
                         g.SetClip(0, 0, 240, 240);
                         g.SetColor(30, 30, 30);
-                        g.DrawString(ZyuminName[(int) HumanNewCDZyumin[HumanIndex][j]] + string.Empty, (138), (150 + 20*j + 8 - 12));
+                        g.DrawString(ZyuminName[HumanNewCDZyumin[HumanIndex][j]] + string.Empty, (138), (150 + 20*j + 8 - 12));
                     }
                 }
                 g.SetColor(30, 30, 30);
@@ -1208,12 +1208,12 @@ namespace form
                 {
                     gX_ = 3;
                 }
-                DrawHuman(g, 28, 29, (int) ZyuminGraph[ZyuminIndex], 3, 0, gX_);
+                DrawHuman(g, 28, 29, ZyuminGraph[ZyuminIndex], 3, 0, gX_);
                 DrawBox(g, (17), (49), (224), (209));
                 g.SetColor(216, 255, 216);
                 g.FillRect(140, 33, 76, 14);
                 g.SetColor(30, 30, 30);
-                g.DrawString(ThemaName[(int) HumanNewCDThemaIndex[HumanIndex]], (178), (34), 2);
+                g.DrawString(ThemaName[HumanNewCDThemaIndex[HumanIndex]], (178), (34), 2);
                 g.SetColor(60, 100, 200);
                 g.DrawString(LT("歌のテーマ"), (70), (34));
                 g.DrawImage(imgMain, 29, 188, 80, 68, 16, 16);

@@ -52,7 +52,7 @@ namespace form
                     if (i == CONFIG_BGM || i == CONFIG_SE)
                     {
                         g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-                        g.DrawString(value, x2 - 12, y, (int)(Graphics.RIGHT));
+                        g.DrawString(value, x2 - 12, y, Graphics.RIGHT);
                         surface.GameView.AddTouch(g,21, xTC, y - 6, x2 + 20 - xTC, 24, (0x20000 | (i)),TouchOption.Create().ExtendValues(0x10010));
                         surface.GameView.AddTouch(g,20, x3 - 20, y - 6, 240, 24, (0x20000 | (i)), TouchOption.Create().ExtendValues(0x10012));
                         surface.GameView.AddTouch(g,19, x2 + 25, y - 6, x3 - x2 - 50, 24, CONFIG_VALUES[i], TouchOption.Drag(g.GetOriginX() + x2 + 25, g.GetOriginY(), x3 - x2 - 50, 0, 6, 0).Flag(4).ExtendValues(0x20000 | (i)));
@@ -74,7 +74,7 @@ namespace form
                             {
                                 g.SetColor(128, 128, 128);
                             }
-                            g.DrawString(CONFIG_VALUE_NAMES[i][j], wOne[0] + (wOne[1] - wOne[0]) / 2, y, (int)(Graphics.CENTER));
+                            g.DrawString(CONFIG_VALUE_NAMES[i][j], wOne[0] + (wOne[1] - wOne[0]) / 2, y, Graphics.CENTER);
                             int tutorVal = j;
                             if (CONFIG_VALUE_REVERSE[i]) tutorVal = (tutorVal + 1) % 2;
                             if (i == CONFIG_SPEED && j == 0 && apdat_.sysSave_.ints[11] == 0)
@@ -90,8 +90,8 @@ namespace form
                                 surface.GameView.AddTouch(g,6, wOne[0] - 2, y - 6, 240, 24, Tv(CONFIG_VALUES[i], tutorVal), TouchOption.Create().ExtendValues(0x20000 | (i)));
                             }
                         }
-                        apdat_.resCom_.DrawSeb(g, (float)(x2 - 7 - (loopCounter_ % 20) / 5), (float)(y + 4), 0, 3);
-                        apdat_.resCom_.DrawSeb(g, (float)(x3 + (loopCounter_ % 20) / 5), (float)(y + 4), 0, 1);
+                        apdat_.resCom_.DrawSeb(g, x2 - 7 - (loopCounter_ % 20) / 5, y + 4, 0, 3);
+                        apdat_.resCom_.DrawSeb(g, x3 + (loopCounter_ % 20) / 5, y + 4, 0, 1);
                     }
 					y = y + 24;
                 }
@@ -99,21 +99,21 @@ namespace form
                 if (select_ == CONFIG_QUALITY)
                 {
                     g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-                    g.DrawString(LT("速度優先にすると一部の演出や"), wBox[WNDRET_BOX_LEFT] + 15, y, (int)(Graphics.LEFT | Graphics.TOP));
-                    g.DrawString(LT("表示が削除されます"), wBox[WNDRET_BOX_LEFT] + 15, y + 16, (int)(Graphics.LEFT | Graphics.TOP));
+                    g.DrawString(LT("速度優先にすると一部の演出や"), wBox[WNDRET_BOX_LEFT] + 15, y, Graphics.LEFT | Graphics.TOP);
+                    g.DrawString(LT("表示が削除されます"), wBox[WNDRET_BOX_LEFT] + 15, y + 16, Graphics.LEFT | Graphics.TOP);
                 }
                 else if (select_ == CONFIG_SPEED)
                 {
                     g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-                    g.DrawString(LT("ゲームの動作速度を変更します"), wBox[WNDRET_BOX_LEFT] + 15, y, (int)(Graphics.LEFT | Graphics.TOP));
+                    g.DrawString(LT("ゲームの動作速度を変更します"), wBox[WNDRET_BOX_LEFT] + 15, y, Graphics.LEFT | Graphics.TOP);
                     g.SetColor(Graphics.GetColorOfRGB(200, 0, 0));
                     g.DrawString(LT("ｹﾞｰﾑをｸﾘｱすると変更できます"), wBox[WNDRET_BOX_LEFT] + 15, y + 16);
                 }
                 else if (select_ == CONFIG_BGM || select_ == CONFIG_SE)
                 {
                     g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-                    g.DrawString(LT("ゲーム中のボリュームを"), wBox[WNDRET_BOX_LEFT] + 15, y, (int)(Graphics.LEFT | Graphics.TOP));
-                    g.DrawString(LT("設定します"), wBox[WNDRET_BOX_LEFT] + 15, y + 16, (int)(Graphics.LEFT | Graphics.TOP));
+                    g.DrawString(LT("ゲーム中のボリュームを"), wBox[WNDRET_BOX_LEFT] + 15, y, Graphics.LEFT | Graphics.TOP);
+                    g.DrawString(LT("設定します"), wBox[WNDRET_BOX_LEFT] + 15, y + 16, Graphics.LEFT | Graphics.TOP);
                 }
             }
             if (ModeForm == 10)
@@ -142,14 +142,14 @@ namespace form
                     DrawFuki2(g, 48, 106, 2);
                     pic = 25;
                 }
-                DrawHuman(g, 40, 130, (int)(ZyuminGraph[ZyuminIndex]), pic, (int)(HumanFire[HumanIndex]), mabuta);
+                DrawHuman(g, 40, 130, ZyuminGraph[ZyuminIndex], pic, HumanFire[HumanIndex], mabuta);
                 DrawProcess(g, PARA_TEXT_LIMIT_WIDTH, 145 + 28, 30, HumanKiryokuNow[HumanIndex], HumanKiryokuMax[HumanIndex], 0);
 
                 g.SetColor(255,179,207);
                 g.FillRect(76, 106 + 16 * StatusY - 13, 138, 14);		
                 g.SetColor(60,100,200); if(En()){g.DrawString(LT("気力"),65,67);}else{g.DrawString(LT("気力"),78,67);}
                 g.SetColor(30,30,30);g.DrawString(HumanKiryokuNow[HumanIndex] / 10 + string.Empty,108,67);
-                g.SetColor(60,100,200);g.DrawString(LT("費用"),206,67, (int)(Graphics.RIGHT));
+                g.SetColor(60,100,200);g.DrawString(LT("費用"),206,67, Graphics.RIGHT);
                 if(FormX * 5 + StatusY < ListMax)
                 {
                     g.SetColor(255,30,30);g.DrawString("-" + LessonKiryoku[List[FormX * 5 + StatusY]] / 10,126,67);
@@ -157,7 +157,7 @@ namespace form
                 for (i = 0; i < 6; i++)
                 {
                     g.SetColor(60,100,200);
-                    g.DrawText(ParaName[i] + string.Empty, (float)(30 + 64 * (i / 2)), (float)(197 + 16 * (i % 2) - 12), (float)(32), 0);
+                    g.DrawText(ParaName[i] + string.Empty, 30 + 64 * (i / 2), 197 + 16 * (i % 2) - 12, 32, 0);
                     DrawYen(g, 30 + 64 * (i / 2) + 50, 197 + 16 * (i % 2) - 10, CallZyuminParaNow(ZyuminIndex, i), 0, 0);
                 }
                 if(FormX * 5 + StatusY < ListMax)
@@ -177,7 +177,7 @@ namespace form
                 {
                     if(FormX * 5 + i < ListMax)
                     {
-                        g.SetColor(30,30,30);if(En()){FontSize(g,11);}g.DrawString(LessonName[(List[FormX * 5 + i])] + string.Empty,78,106 + 16 * i - 12);g.DrawString(LT("<0>万", Unit(LessonHiyou[(List[FormX * 5 + i])])), 212,106 + 16 * i - 12, (int)(Graphics.RIGHT));if(En()){BackFontSize(g);}surface.GameView.AddTouch(g, 11, 76,106 + 16 * i - 13 - 1, 138, 16, (0x20000 | (i)), TouchOption.Create(16).Margin(20, 20, 0, 0));
+                        g.SetColor(30,30,30);if(En()){FontSize(g,11);}g.DrawString(LessonName[(List[FormX * 5 + i])] + string.Empty,78,106 + 16 * i - 12);g.DrawString(LT("<0>万", Unit(LessonHiyou[(List[FormX * 5 + i])])), 212,106 + 16 * i - 12, Graphics.RIGHT);if(En()){BackFontSize(g);}surface.GameView.AddTouch(g, 11, 76,106 + 16 * i - 13 - 1, 138, 16, (0x20000 | (i)), TouchOption.Create(16).Margin(20, 20, 0, 0));
                     }else
                     {
                         surface.GameView.AddTouch(g, 11, 136,106 + 16 * i - 13 - 1, 138, 16, (0x20000 | (i)));
@@ -216,10 +216,10 @@ namespace form
 	            g.FillRect(76, 106 + 16 * StatusY - 13 + 8, 138, 14);
                 g.DrawImage(imgMain, 212 + KeyAnimeT / 6 % 2, 90 + 16 * (1 + StatusY) - 10+8, 66, 0, 16, 10);
                 g.SetColor(60, 100, 200); if (FormX == 0) { g.DrawString(LT("町でｽｶｳﾄを行います"), 28, 78); } else { g.DrawString(LT("ｵｰﾃﾞｨｼｮﾝで幅広く探す"), 28, 78); }
-                g.SetColor(60, 100, 200); g.DrawString(LT("費用"), 206, 78, (int)(Graphics.RIGHT));
+                g.SetColor(60, 100, 200); g.DrawString(LT("費用"), 206, 78, Graphics.RIGHT);
                 if (FormY + StatusY < ListMax)
                 {
-                    g.DrawString(BosyuMemo[List[FormY + StatusY]], 120, 190, (int)(Graphics.CENTER));
+                    g.DrawString(BosyuMemo[List[FormY + StatusY]], 120, 190, Graphics.CENTER);
                 }
 
                 if (FormX == 0)
@@ -277,7 +277,7 @@ namespace form
                         {
                             g.SetColor(255, 30, 30);
                         }
-                        g.DrawString(LT("<0>万", Unit(BosyuHiyou[(List[FormY + i])])), 212, 106 + 16 * i + 8 - 12, (int)(Graphics.RIGHT));
+                        g.DrawString(LT("<0>万", Unit(BosyuHiyou[(List[FormY + i])])), 212, 106 + 16 * i + 8 - 12, Graphics.RIGHT);
 
                         surface.GameView.AddTouch(g, 11, 76, 106 + 16 * i - 13 + 8 - 1, 138, 16, (0x20000 | (scrollValue_ + i)), TouchOption.Create(16).Margin(20, 20, 0, 0));
                     }
@@ -305,14 +305,14 @@ namespace form
                     {
                         if (ArtistHuman[i] >= 0)
                         {
-                            DrawHuman(g, 24 + 19 * cnt, 56, (int)(ZyuminGraph[(int)(HumanZyumin[ArtistHuman[i]])]), 3);
+                            DrawHuman(g, 24 + 19 * cnt, 56, ZyuminGraph[HumanZyumin[ArtistHuman[i]]], 3);
                             cnt++;
                         }
                     }
 
                     DrawBox(g, 17, 75, 219, 205);
                     g.SetColor(60, 100, 200);
-                    g.DrawString(OfficeName + string.Empty, 120, 60, (int)(Graphics.CENTER));
+                    g.DrawString(OfficeName + string.Empty, 120, 60, Graphics.CENTER);
                     g.DrawString(LT("規模"), 34, 96);
                     g.DrawString(LT("所属歌手"), 28, 115);
                     g.DrawString(LT("過去累計"), 118, 115);
@@ -320,7 +320,7 @@ namespace form
                     g.DrawString(LT("発売"), 28, 134);
                     g.DrawString(LT("最高売上"), 28, 153);
                     g.SetColor(30, 30, 30);
-                    g.DrawString(StarName[KaishaStar - 1], 180, 96, (int)(Graphics.CENTER));
+                    g.DrawString(StarName[KaishaStar - 1], 180, 96, Graphics.CENTER);
 
                     cnt = 0;
                     int cnt2 = 0;
@@ -341,10 +341,10 @@ namespace form
                             }
                         }
                     }
-                    g.DrawString(LT("<0>人", cnt2), 112, 115, (int)(Graphics.RIGHT));
-                    g.DrawString(LT("<0>人", cnt), 212, 115, (int)(Graphics.RIGHT));
+                    g.DrawString(LT("<0>人", cnt2), 112, 115, Graphics.RIGHT);
+                    g.DrawString(LT("<0>人", cnt), 212, 115, Graphics.RIGHT);
 
-                    g.DrawString(LT("<0>作", KaishaProjectMax), 112, 134, (int)(Graphics.RIGHT));
+                    g.DrawString(LT("<0>作", KaishaProjectMax), 112, 134, Graphics.RIGHT);
                     int[] sort22=new int[10];
                     for (i = 0; i < BestListMax; i++)
                     {
@@ -366,7 +366,7 @@ namespace form
                             }
                         }
                     }
-                    g.DrawString(LT("<0>枚", Unit(KaishaBestHonsu[sort22[0]])), 212, 172, (int)(Graphics.RIGHT));
+                    g.DrawString(LT("<0>枚", Unit(KaishaBestHonsu[sort22[0]])), 212, 172, Graphics.RIGHT);
                     if (KaishaBestHonsu[sort22[0]] > 0)
                     {
                         g.DrawString(LT("<0>さん", KaishaBestZyuminName[sort22[0]]), 82, 153);
@@ -381,9 +381,9 @@ namespace form
                             cnt++;
                         }
                     }
-                    g.DrawString(LT("<0>個", cnt), 212, 134, (int)(Graphics.RIGHT));
+                    g.DrawString(LT("<0>個", cnt), 212, 134, Graphics.RIGHT);
 
-                    g.DrawString(StarName[KaishaStar - 1], 180, 96, (int)(Graphics.CENTER));
+                    g.DrawString(StarName[KaishaStar - 1], 180, 96, Graphics.CENTER);
                     for(n = 0;n < 5;n++)
                     {
                         g.DrawImage(imgMain, 76 + 13 * n, 96, 180, 76, 11, 12);
@@ -397,7 +397,7 @@ namespace form
                 else if (FormY == 1)
                 {
                     g.SetColor(60, 100, 200);
-                    g.DrawString(LT("歴代売上トップ10"), 120, 60, (int)(Graphics.CENTER));
+                    g.DrawString(LT("歴代売上トップ10"), 120, 60, Graphics.CENTER);
 
                     DrawBox(g, 17, 75, 219, 217);
                     int[] sortX = new int[10];
@@ -432,7 +432,7 @@ namespace form
                     for (i = 0; i < 10; i++)
                     {
                         g.SetColor(60, 100, 200);
-                        g.DrawString(LT("<0>位", (i + 1)), 48, (yy + 13 * i), (int)(Graphics.RIGHT));
+                        g.DrawString(LT("<0>位", (i + 1)), 48, (yy + 13 * i), Graphics.RIGHT);
                         if (i < BestListMax)
                         {
                             g.SetColor(220, 220, 255);
@@ -441,7 +441,7 @@ namespace form
                             g.DrawString(KaishaBestCDName[sortX[i]] + string.Empty, 54, (yy + 13 * i));
                             if (KaishaBestHonsu[sortX[i]] > 0)
                             {
-                                g.DrawString(LT("<0>枚", Unit(KaishaBestHonsu[sortX[i]])), 212, (yy + 13 * i), (int)(Graphics.RIGHT));
+                                g.DrawString(LT("<0>枚", Unit(KaishaBestHonsu[sortX[i]])), 212, (yy + 13 * i), Graphics.RIGHT);
                             }
                         }
                     }
@@ -517,7 +517,7 @@ namespace form
 			    {
 					g.DrawImage(imgMain,197,149,60,0,6,3*(KeyAnimeT/8%2));
 				}
-				g.SetColor(60,100,200);g.DrawString(KaiwaName,104,166, (int)(Graphics.CENTER));
+				g.SetColor(60,100,200);g.DrawString(KaiwaName,104,166, Graphics.CENTER);
                 surface.GameView.AddTouch(2);
             }
             if (ModeForm == 15)
@@ -527,27 +527,27 @@ namespace form
                 g.SetColor(30, 30, 30);
 
 			    if (ModeCaption == 1) {
-                    g.DrawString(LT("このデータは既に"), 120, 105, (int)(Graphics.CENTER));
-                    g.DrawString(LT("登録されています"), 120, 121, (int)(Graphics.CENTER));
+                    g.DrawString(LT("このデータは既に"), 120, 105, Graphics.CENTER);
+                    g.DrawString(LT("登録されています"), 120, 121, Graphics.CENTER);
 			    }
 			    if (ModeCaption == 2) {
-                    g.DrawString(LT("ランキングに登録を"), 120, 105, (int)(Graphics.CENTER));
-                    g.DrawString(LT("先に行って下さい"), 120, 121, (int)(Graphics.CENTER));
+                    g.DrawString(LT("ランキングに登録を"), 120, 105, Graphics.CENTER);
+                    g.DrawString(LT("先に行って下さい"), 120, 121, Graphics.CENTER);
 			    }
 			    if (ModeCaption == 3) {
-                    g.DrawString(LT("通信を許可し電波状況"), 120, 105, (int)(Graphics.CENTER));
-                    g.DrawString(LT("を確認して下さい"), 120, 121, (int)(Graphics.CENTER));
+                    g.DrawString(LT("通信を許可し電波状況"), 120, 105, Graphics.CENTER);
+                    g.DrawString(LT("を確認して下さい"), 120, 121, Graphics.CENTER);
 			    }
 			    if (ModeCaption == 4) {
-                    g.DrawString(LT("ロードできるデータ"), 120, 105, (int)(Graphics.CENTER));
-                    g.DrawString(LT("がありません"), 120, 121, (int)(Graphics.CENTER));
+                    g.DrawString(LT("ロードできるデータ"), 120, 105, Graphics.CENTER);
+                    g.DrawString(LT("がありません"), 120, 121, Graphics.CENTER);
 			    }
 			    if (ModeCaption == 5) {
 				    if (NewsType[EventSuzi] != 0 + 1) {
-                        g.DrawString(LT("ミュージック通信最新号"), 120, 105, (int)(Graphics.CENTER));
-                        g.DrawString(LT("が発行されました"), 120, 121, (int)(Graphics.CENTER));
+                        g.DrawString(LT("ミュージック通信最新号"), 120, 105, Graphics.CENTER);
+                        g.DrawString(LT("が発行されました"), 120, 121, Graphics.CENTER);
 				    } else {
-                        g.DrawString(LT("ファンレターが届きました"), 120, 113, (int)(Graphics.CENTER));
+                        g.DrawString(LT("ファンレターが届きました"), 120, 113, Graphics.CENTER);
 				    }
                     if (textLay_ == null)
                     {
@@ -570,27 +570,27 @@ namespace form
                     }
 			    }
 			    if (ModeCaption == 50) {
-                    g.DrawString(LT("ゲームセーブ中"), 120, 113, (int)(Graphics.CENTER));
+                    g.DrawString(LT("ゲームセーブ中"), 120, 113, Graphics.CENTER);
 			    }
 			    if (ModeCaption == 51) {
-                    g.DrawString(LT("ゲームセーブ完了"), 120, 113, (int)(Graphics.CENTER));
+                    g.DrawString(LT("ゲームセーブ完了"), 120, 113, Graphics.CENTER);
 			    }
 			    if (ModeCaption == 52) {
-                    g.DrawString(LT("資金が足りません"), 120, 113, (int)(Graphics.CENTER));
+                    g.DrawString(LT("資金が足りません"), 120, 113, Graphics.CENTER);
 			    }
 			    if (ModeCaption == 58) {
-                    g.DrawString(LT("0枚は登録できません"), 120, 113, (int)(Graphics.CENTER));
+                    g.DrawString(LT("0枚は登録できません"), 120, 113, Graphics.CENTER);
 			    }
 			    if (ModeCaption == 59) {
-                    g.DrawString(LT("0万円は登録できません"), 120, 113, (int)(Graphics.CENTER));
+                    g.DrawString(LT("0万円は登録できません"), 120, 113, Graphics.CENTER);
 			    }
 			    if (ModeCaption == 100) {
-                    g.DrawString(LT("グッズ『<0>』", GoodsName[GoodsIndex]), 120, 105, (int)(Graphics.CENTER));
-                    g.DrawString(LT("の販売を停止しました"), 120, 123, (int)(Graphics.CENTER));
+                    g.DrawString(LT("グッズ『<0>』", GoodsName[GoodsIndex]), 120, 105, Graphics.CENTER);
+                    g.DrawString(LT("の販売を停止しました"), 120, 123, Graphics.CENTER);
 			    }
 			    if (ModeCaption == 101) {
-                    g.DrawString(LT("グッズ『<0>』", GoodsName[GoodsIndex]), 120, 105, (int)(Graphics.CENTER));
-                    g.DrawString(LT("を販売再開しました"), 120, 123, (int)(Graphics.CENTER));
+                    g.DrawString(LT("グッズ『<0>』", GoodsName[GoodsIndex]), 120, 105, Graphics.CENTER);
+                    g.DrawString(LT("を販売再開しました"), 120, 123, Graphics.CENTER);
 			    }
 			    if (ModeCaption == 150) {
                     if (GameDefines.B_NeedCallSDKQuit)
@@ -599,35 +599,35 @@ namespace form
                     }
                     else
                     {
-                        g.DrawString(LT("ゲームを終了します"), 120, 114, (int)(Graphics.CENTER));
+                        g.DrawString(LT("ゲームを終了します"), 120, 114, Graphics.CENTER);
                     }
 			    }
 			    if (ModeCaption == 151) {
-                    g.DrawString(LT("ゲームを終了して"), 120, 105, (int)(Graphics.CENTER));
-                    g.DrawString(LT("カイロパークへ接続します"), 120, 123, (int)(Graphics.CENTER));
+                    g.DrawString(LT("ゲームを終了して"), 120, 105, Graphics.CENTER);
+                    g.DrawString(LT("カイロパークへ接続します"), 120, 123, Graphics.CENTER);
 			    }
 			    if (ModeCaption == 200) {
-                    g.DrawString(LT("新人発掘を中止します"), 120, 114, (int)(Graphics.CENTER));
+                    g.DrawString(LT("新人発掘を中止します"), 120, 114, Graphics.CENTER);
 			    }
 			    if (ModeCaption == 201) {
-                    g.DrawString(LT("まだﾎﾟｲﾝﾄが余ってますが"), 120, 105, (int)(Graphics.CENTER));
-                    g.DrawString(LT("割り振りを終了します"), 120, 123, (int)(Graphics.CENTER));
+                    g.DrawString(LT("まだﾎﾟｲﾝﾄが余ってますが"), 120, 105, Graphics.CENTER);
+                    g.DrawString(LT("割り振りを終了します"), 120, 123, Graphics.CENTER);
 			    }
 			    if (ModeCaption == 250) {
-                    g.DrawString(LT("<0>さんを", ZyuminName[ZyuminIndex]), 120, 105, (int)(Graphics.CENTER));
-                    g.DrawString(LT("本当に引退させますか"), 120, 123, (int)(Graphics.CENTER));
+                    g.DrawString(LT("<0>さんを", ZyuminName[ZyuminIndex]), 120, 105, Graphics.CENTER);
+                    g.DrawString(LT("本当に引退させますか"), 120, 123, Graphics.CENTER);
 			    }
 			    if (ModeCaption == 251) {
-                    g.DrawString(LT("<0>で", LiveName[LiveIndex]), 120, 105, (int)(Graphics.CENTER));
-                    g.DrawString(LT("ライブを開催します"), 120, 123, (int)(Graphics.CENTER));
+                    g.DrawString(LT("<0>で", LiveName[LiveIndex]), 120, 105, Graphics.CENTER);
+                    g.DrawString(LT("ライブを開催します"), 120, 123, Graphics.CENTER);
 			    }
 			    if (ModeCaption == 252) {
-                    g.DrawString(LT("新グッズ『<0>』を", GoodsName[GoodsIndex]), 120, 105, (int)(Graphics.CENTER));
-                    g.DrawString(LT("<0>万円で開発します", Unit(CallGoodsKaihatu(GoodsIndex))), 120, 123, (int)(Graphics.CENTER));
+                    g.DrawString(LT("新グッズ『<0>』を", GoodsName[GoodsIndex]), 120, 105, Graphics.CENTER);
+                    g.DrawString(LT("<0>万円で開発します", Unit(CallGoodsKaihatu(GoodsIndex))), 120, 123, Graphics.CENTER);
 			    }
 			    if (ModeCaption == 253) {
-                    g.DrawString(LT("事務所を移転しますか"), 120, 105, (int)(Graphics.CENTER));
-                    g.DrawString(LT("費用　<0>万円", Unit(HikkosiHiyou[HikkosiIndex])), 120, 123, (int)(Graphics.CENTER));
+                    g.DrawString(LT("事務所を移転しますか"), 120, 105, Graphics.CENTER);
+                    g.DrawString(LT("費用　<0>万円", Unit(HikkosiHiyou[HikkosiIndex])), 120, 123, Graphics.CENTER);
 			    }
                 if (ModeCaption == 254)
                 {
@@ -644,31 +644,31 @@ namespace form
 
                     if (TimeDay / 48 + 1 > 1)
                     {
-                        g.DrawString(LT("<0>件", okCount), 120, 105, (int)(Graphics.CENTER));
-                        g.DrawString(LT("費用　<0>万円", Unit(total)), 120, 123, (int)(Graphics.CENTER));
+                        g.DrawString(LT("<0>件", okCount), 120, 105, Graphics.CENTER);
+                        g.DrawString(LT("費用　<0>万円", Unit(total)), 120, 123, Graphics.CENTER);
                     }
                     else
                     {
-                        g.DrawString(LT("<0>件", okCount), 120, 114, (int)(Graphics.CENTER));
+                        g.DrawString(LT("<0>件", okCount), 120, 114, Graphics.CENTER);
                     }
                 }
 			    if (ModeCaption == 255) {
-                    g.DrawString(LT("<0>さんと", ZyuminName[ZyuminList[FormY + StatusY]]), 120, 105, (int)(Graphics.CENTER));
-                    g.DrawString(LT("<0>万円で契約します", Unit(ZyuminKeiyaku[ZyuminList[FormY + StatusY]])), 120, 123, (int)(Graphics.CENTER));
+                    g.DrawString(LT("<0>さんと", ZyuminName[ZyuminList[FormY + StatusY]]), 120, 105, Graphics.CENTER);
+                    g.DrawString(LT("<0>万円で契約します", Unit(ZyuminKeiyaku[ZyuminList[FormY + StatusY]])), 120, 123, Graphics.CENTER);
 			    }
 			    if (ModeCaption == 256) {
-                    g.DrawString(LT("<0>さん", ZyuminName[ZyuminIndex]), 120, 105, (int)(Graphics.CENTER));
-                    g.DrawString(LT("改名しますか"), 120, 123, (int)(Graphics.CENTER));
+                    g.DrawString(LT("<0>さん", ZyuminName[ZyuminIndex]), 120, 105, Graphics.CENTER);
+                    g.DrawString(LT("改名しますか"), 120, 123, Graphics.CENTER);
 			    }
 			    if (ModeCaption == 257) {
-                    g.DrawString(LT("ユニット名を改名しますか"), 120, 114, (int)(Graphics.CENTER));
+                    g.DrawString(LT("ユニット名を改名しますか"), 120, 114, Graphics.CENTER);
 			    }
 
 			    if (ModeCaption < 150) {
 				    g.SetColor(255,179,207);
 				    g.FillRect(101,155,38,14);
 				    g.SetColor(0,0,0);
-                    g.DrawString(LT("了解"), 120, 156, (int)(Graphics.CENTER));
+                    g.DrawString(LT("了解"), 120, 156, Graphics.CENTER);
                     surface.GameView.AddTouch(2);
 			    }else{
 					for(int cai = 0 ; cai < 2; cai++)
@@ -681,7 +681,7 @@ namespace form
 						}
 						g.SetColor(0,0,0);
                         surface.GameView.AddTouch(g,3, cai2, 155, 38, 14, (0xD0000 | (cai)));
-                        g.DrawString(LT((cai == 0) ? "はい" : "いいえ"), cai2 + 19, 156, (int)(Graphics.CENTER));
+                        g.DrawString(LT((cai == 0) ? "はい" : "いいえ"), cai2 + 19, 156, Graphics.CENTER);
 					}
 				}
             }
@@ -692,8 +692,8 @@ namespace form
                 EventGChange(4, LessonGraph[LessonIndex]);
                 g.DrawImage(imgEvent, 24, 93, 0, 0, 48, 78);
                 g.SetColor(60, 100, 200);
-                g.DrawString(LT("<0>さん", ZyuminName[ZyuminIndex]), 120, 67, (int)(Graphics.CENTER));
-                g.DrawString(LT("<0>中", LessonName[LessonIndex]), 148, 112, (int)(Graphics.CENTER));
+                g.DrawString(LT("<0>さん", ZyuminName[ZyuminIndex]), 120, 67, Graphics.CENTER);
+                g.DrawString(LT("<0>中", LessonName[LessonIndex]), 148, 112, Graphics.CENTER);
                 int zCnt=3;
                 int sbCnt=0;
                 int actionCount=0;
@@ -751,7 +751,7 @@ namespace form
                     }
                 }
 
-                DrawHuman(g, 40 + ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 0), 130 + ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 1), (int)(ZyuminGraph[ZyuminIndex]), zCnt, (int)(HumanFire[HumanIndex]), sbCnt, 0, actionCount);
+                DrawHuman(g, 40 + ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 0), 130 + ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 1), ZyuminGraph[ZyuminIndex], zCnt, HumanFire[HumanIndex], sbCnt, 0, actionCount);
 
                 int m = FormTime;
                 if (m > SceneTimeMax - 20) m = SceneTimeMax - 20;
@@ -777,14 +777,14 @@ namespace form
 					if(SceneKekka == 0)
 					{
 						g.SetColor(30,30,30);
-						g.DrawString(LT("変化がありません…"),149,140,(int)(Graphics.CENTER));
+						g.DrawString(LT("変化がありません…"),149,140,Graphics.CENTER);
 					}else if(SceneKekka == 2)
 					{
 						g.SetColor(0,0,255);
-						g.DrawString(LT("大成功!!"),149,140,(int)(Graphics.CENTER));
+						g.DrawString(LT("大成功!!"),149,140,Graphics.CENTER);
 					}else
 					{
-						g.DrawString(LT("完了"),149,140,(int)(Graphics.CENTER));
+						g.DrawString(LT("完了"),149,140,Graphics.CENTER);
 					}
 
 					if(SceneKekka == 2 && FormTime > SceneTimeMax + 45)
@@ -905,8 +905,8 @@ namespace form
 				EventGChange(4, EigyoInsideGraph[EigyoIndex]);
 				g.DrawImage(imgEvent, 24, 93, 0, 0, 48, 78);
 				g.SetColor(60, 100, 200);
-				g.DrawString(LT("<0>さん", ZyuminName[ZyuminIndex]), 120, 70, (int)(Graphics.CENTER));
-				g.DrawString(LT("<0>の仕事", EigyoName[EigyoIndex]), 148, 112, (int)(Graphics.CENTER));
+				g.DrawString(LT("<0>さん", ZyuminName[ZyuminIndex]), 120, 70, Graphics.CENTER);
+				g.DrawString(LT("<0>の仕事", EigyoName[EigyoIndex]), 148, 112, Graphics.CENTER);
 
                 if (EigyoInsideGraph[EigyoIndex] == 15)
                 {
@@ -923,7 +923,7 @@ namespace form
                     {
                         g.DrawImage(imgMain, 53, 128, 141, 15, 6, 5);
                     }
-                    DrawHuman(g, 40 + ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 0), 130 + ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 1), (int)(ZyuminGraph[ZyuminIndex]), ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 2), (int)(HumanFire[HumanIndex]), 0, 0, ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 3));
+                    DrawHuman(g, 40 + ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 0), 130 + ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 1), ZyuminGraph[ZyuminIndex], ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 2), HumanFire[HumanIndex], 0, 0, ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 3));
                     g.SetClip(0, 0, 240, 240); 
                 }else{
                     int zCnt=3;
@@ -1004,7 +1004,7 @@ namespace form
 					{
 						zCnt = 3;
 					}
-					DrawHuman(g, 40,130,(int)(ZyuminGraph[ZyuminIndex]),zCnt,(int)(HumanFire[HumanIndex]),sbCnt);
+					DrawHuman(g, 40,130,ZyuminGraph[ZyuminIndex],zCnt,HumanFire[HumanIndex],sbCnt);
 					g.SetClip(0,0,240,240);
 				}
 
@@ -1038,7 +1038,7 @@ namespace form
 						if(SceneBonusHousyu>0)
 						{
 							g.DrawString(LT("大好評"),101,132);
-							g.DrawString(LT("<0>万円", SceneHousyu),197,132, (int)(Graphics.RIGHT));
+							g.DrawString(LT("<0>万円", SceneHousyu),197,132, Graphics.RIGHT);
 
 							g.SetColor(30,30,255);
 							if(FormTime - (SceneTimeMax+20) >= 10)
@@ -1046,10 +1046,10 @@ namespace form
 								g.DrawString(LT("ﾎﾞｰﾅｽ"),101,148);
 								int mm = FormTime - (SceneTimeMax+20) - 10;
 								if(mm>15)mm=15;m = SceneBonusHousyu*mm/15;
-								g.DrawString(LT("<0>万円", m),197,148, (int)(Graphics.RIGHT));
+								g.DrawString(LT("<0>万円", m),197,148, Graphics.RIGHT);
 							}
 						}else{
-							g.DrawString(LT("報酬 <0>万円", SceneHousyu),149,140, (int)(Graphics.CENTER));
+							g.DrawString(LT("報酬 <0>万円", SceneHousyu),149,140, Graphics.CENTER);
 						}
 					}
 				}
@@ -1065,7 +1065,7 @@ namespace form
 					g.SetColor(30,30,30);
 					string ssz = LT("ｺﾝｾﾌﾟﾄを <0>ﾎﾟｲﾝﾄ発見!!", SceneHakkenConcept);
 					g.DrawImage(imgMain,120-ft.StringWidth(ssz)/2-20+10,190+m-2,80,68,16,16);
-					g.DrawString(ssz,130,(202+m-12), (int)(Graphics.CENTER));
+					g.DrawString(ssz,130,(202+m-12), Graphics.CENTER);
 					g.SetClip(0,0,240,240);
 				}
 				if(SceneThemaIndex>=0 && FormTime >= SceneTimeMax+25)
@@ -1078,7 +1078,7 @@ namespace form
 					g.SetColor(30,30,30);
 					string ssz = LT("新テーマ『<0>』発見!!", ThemaName[SceneThemaIndex]);
 					g.DrawImage(imgMain,120-ft.StringWidth(ssz)/2-20+10,190+m-2,96,68,16,16);
-					g.DrawString(ssz,130,202+m-12, (int)(Graphics.CENTER));
+					g.DrawString(ssz,130,202+m-12, Graphics.CENTER);
 					g.SetClip(0,0,240,240);
 				}
 

@@ -23,8 +23,8 @@ namespace form {
                 g.SetColor(60, 100, 200);
                 g.DrawString(HumanCDName[HumanIndex][0], 46.0f, 70.0f);
                 g.SetColor(30, 30, 30);
-                g.DrawString(LT("<0>枚", Unit((long)HumanCDUriage[HumanIndex][0])), 218.0f, 70.0f, 4);
-                DrawHuman(g, 24, 65, (int)ZyuminGraph[ZyuminIndex], 3, (int)HumanFire[HumanIndex]);
+                g.DrawString(LT("<0>枚", Unit(HumanCDUriage[HumanIndex][0])), 218.0f, 70.0f, 4);
+                DrawHuman(g, 24, 65, ZyuminGraph[ZyuminIndex], 3, HumanFire[HumanIndex]);
                 DrawBox(g, 17, 85, 223, 195);
                 g.SetColor(180, 255, 180);
                 g.FillRect((49 + (15 * StatusX)) - 2, 100.0f, 13.0f, 80.0f);
@@ -42,7 +42,7 @@ namespace form {
                     if (i == 0) {
                         g.DrawString(LT("", 1L), 203.0f, 96 + (20 * i));
                     } else {
-                        g.DrawString((long)(25 * i), 203.0f, 96 + (20 * i));
+                        g.DrawString(25 * i, 203.0f, 96 + (20 * i));
                     }
                     font.SetSize(12, true);
                     g.SetFont(font);
@@ -57,7 +57,7 @@ namespace form {
                 } else if ((HanbaiWeekly[0].Length - StatusX) - 1 == 1) {
                     g.DrawString(LT("先週"), i3, 198.0f);
                 } else {
-                    g.DrawString(LT("<0>週前", (long)((HanbaiWeekly[0].Length - StatusX) - 1)), i3, 198.0f);
+                    g.DrawString(LT("<0>週前", (HanbaiWeekly[0].Length - StatusX) - 1), i3, 198.0f);
                 }
                 if (En()) {
                     g.DrawString(LT("ﾁｬｰﾄ"), 145.0f, 198.0f);
@@ -98,14 +98,14 @@ namespace form {
                     if (HanbaiWeekly[HumanHanbai[HumanIndex]][(HanbaiWeekly[0].Length - StatusX) - 1] == 0) {
                         g.DrawString(LT("--枚"), 138.0f, 198.0f, 4);
                     } else {
-                        g.DrawString(LT("<0>枚", Unit((long)HanbaiWeekly[HumanHanbai[HumanIndex]][(HanbaiWeekly[0].Length - StatusX) - 1])), 138.0f, 198.0f, 4);
+                        g.DrawString(LT("<0>枚", Unit(HanbaiWeekly[HumanHanbai[HumanIndex]][(HanbaiWeekly[0].Length - StatusX) - 1])), 138.0f, 198.0f, 4);
                     }
                     if (HanbaiChart[HumanHanbai[HumanIndex]][(HanbaiWeekly[0].Length - StatusX) - 1] == 0) {
                         g.DrawString(LT("--位"), 212.0f, 198.0f, 4);
                     } else if (HanbaiChart[HumanHanbai[HumanIndex]][(HanbaiWeekly[0].Length - StatusX) - 1] == 101) {
                         g.DrawString(LT("圏外"), 212.0f, 198.0f, 4);
                     } else {
-                        g.DrawString(LT("<0>位", (long)HanbaiChart[HumanHanbai[HumanIndex]][(HanbaiWeekly[0].Length - StatusX) - 1]), 212.0f, 198.0f, 4);
+                        g.DrawString(LT("<0>位", HanbaiChart[HumanHanbai[HumanIndex]][(HanbaiWeekly[0].Length - StatusX) - 1]), 212.0f, 198.0f, 4);
                     }
                 }
                 g.DrawImage(imgMain, 49 + (15 * StatusX), 86 + ((KeyAnimeT / 6) % 2), 131, 0, 10, 16);
@@ -114,7 +114,7 @@ namespace form {
                 DrawWindow(g, 220, 170, 11, LT("<0>さん 新曲完成", ZyuminName[ZyuminIndex]));
                 g.SetColor(30, 30, 30);
                 g.DrawString(Replace(LT("『<0>』"), NewCDNameTemp), 144.0f, 70.0f, 2);
-                g.DrawString(LT("<0>作目", (long)(ZyuminCDMax[ZyuminIndex] + 1)), 28.0f, 70.0f, 1);
+                g.DrawString(LT("<0>作目", ZyuminCDMax[ZyuminIndex] + 1), 28.0f, 70.0f, 1);
                 DrawBox(g, 17, 85, 225, 195);
                 EventGChange(4, 5);
                 g.DrawImage(imgEvent, 24.0f, 101.0f, 0, 0, 48, 78);
@@ -123,12 +123,12 @@ namespace form {
                 if ((KeyAnimeT / 2) % 21 == 0) {
                     i2 = 3;
                 }
-                DrawHuman(g, 40, 138, (int)ZyuminGraph[ZyuminIndex], j, (int)HumanFire[HumanIndex], i2);
+                DrawHuman(g, 40, 138, ZyuminGraph[ZyuminIndex], j, HumanFire[HumanIndex], i2);
                 DrawFuki2(g, 48, 114, 7);
                 g.SetColor(216, 255, 216);
                 g.FillRect(135.0f, 107.0f, 76.0f, 14.0f);
                 g.SetColor(30, 30, 30);
-                g.DrawString(ThemaName[(int)HumanNewCDThemaIndex[HumanIndex]], 161.0f, 108.0f, 2);
+                g.DrawString(ThemaName[HumanNewCDThemaIndex[HumanIndex]], 161.0f, 108.0f, 2);
                 if (HumanNewCDThemaLevel[HumanIndex] < 10) {
                     g.SetColor(255, 30, 30);
                     if (En()) {
@@ -141,7 +141,7 @@ namespace form {
                     DrawYen(g, 200, 109, HumanNewCDThemaLevel[HumanIndex] / 10, 0, 0);
                 }
                 DrawProcess(g, 137, 132, 46, HumanNewCDKitai[HumanIndex], 100, 0);
-                DrawYen(g, 208, 129, (int)HumanNewCDKitai[HumanIndex], 0, 1);
+                DrawYen(g, 208, 129, HumanNewCDKitai[HumanIndex], 0, 1);
                 g.SetColor(60, 100, 200);
                 if (En()) {
                     FontSize(g, 11);
@@ -152,10 +152,10 @@ namespace form {
                 }
                 g.DrawString(LT("期待度"), 82.0f, 127.0f);
                 for (i = 0; i < 4; i++) {
-                    g.DrawImage(imgMain, 81 + (68 * (i / 2)), (float)((156 + (16 * (i % 2))) - 13) - 3.0f + 8.0f, 12 * i, 115, 12, 14);
+                    g.DrawImage(imgMain, 81 + (68 * (i / 2)), (156 + (16 * (i % 2))) - 13 - 3.0f + 8.0f, 12 * i, 115, 12, 14);
                     g.SetColor(60, 100, 200);
-                    g.DrawString(NewCDName[i], 98 + (68 * (i / 2)), (float)((156 + (16 * (i % 2))) - 3) + 8.0f - 12.0f);
-                    DrawYen(g, (82 + (68 * (i / 2))) + 58, ((156 + (16 * (i % 2))) - 10) - 3 + 8, (int)HumanNewCDPara[HumanIndex][i], 0, 1);
+                    g.DrawString(NewCDName[i], 98 + (68 * (i / 2)), (156 + (16 * (i % 2))) - 3 + 8.0f - 12.0f);
+                    DrawYen(g, (82 + (68 * (i / 2))) + 58, ((156 + (16 * (i % 2))) - 10) - 3 + 8, HumanNewCDPara[HumanIndex][i], 0, 1);
                     if ((FormTime / 20) % 2 == 0 && KaishaNewCDMaxPara[i] < HumanNewCDPara[HumanIndex][i] && KaishaNewCDMaxPara[i] > 0) {
                         g.DrawImage(imgMain, 99 + (68 * (i / 2)), 147 + (16 * (i % 2)), 82, 11, 41, 15);
                     }
@@ -229,7 +229,7 @@ namespace form {
                     if ((KeyAnimeT / 2) % 21 == 0) {
                         i2 = 3;
                     }
-                    DrawHuman(g, 30, 118, (int)ZyuminGraph[ZyuminIndex], j, (int)HumanFire[HumanIndex], i2);
+                    DrawHuman(g, 30, 118, ZyuminGraph[ZyuminIndex], j, HumanFire[HumanIndex], i2);
                     int humanX = -2;
                     g.SetColor(255, 179, 207);
                     if (StatusY == 0) {
@@ -266,7 +266,7 @@ namespace form {
                     } else {
                         g.SetColor(30, 30, 30);
                     }
-                    g.DrawString(LT("<0>万円で開催する", Unit((long)LiveHiyou_)), 120.0f, 198.0f, 2);
+                    g.DrawString(LT("<0>万円で開催する", Unit(LiveHiyou_)), 120.0f, 198.0f, 2);
                     g.SetColor(60, 100, 200);
                     g.SetColor(30, 30, 30);
                     g.DrawString(LT("講演ﾌﾟﾛｸﾞﾗﾑ"), 216.0f, 70.0f, 4);
@@ -275,7 +275,7 @@ namespace form {
                     if (ServiceCheck(ArtistIndex) == 0) {
                         g.DrawString(LT("どのサービスを実施しますか"), 120.0f, 176 + humanX, 2);
                     } else {
-                        g.DrawString(LT("サービスを<0>個実施します", (long)ServiceCheck(ArtistIndex)), 120.0f, 176 + humanX, 2);
+                        g.DrawString(LT("サービスを<0>個実施します", ServiceCheck(ArtistIndex)), 120.0f, 176 + humanX, 2);
                     }
                     if (En()) {
                         FontSize(g, 11);
@@ -296,7 +296,7 @@ namespace form {
                     g.DrawString(LT("記録"), 124.0f, 132.0f);
                     g.SetColor(30, 30, 30);
                     apdat_.DrawNumImage(g, 24, String.Empty, BonusClearCheck(FormX) * 20, JString.ValueOf('>'), 193, 93, 0, 2);
-                    g.DrawString(LT("<0>人", Unit((long)LiveSyuyoMax[List[FormX]])), 210.0f, 114.0f, 4);
+                    g.DrawString(LT("<0>人", Unit(LiveSyuyoMax[List[FormX]])), 210.0f, 114.0f, 4);
                     if (LiveSyuyoMax[List[FormX]] <= HumanLiveMax[HumanIndex][List[FormX]]) {
                         g.SetColor(30, 30, 255);
                         soldout = LT("SOLD OUT");
@@ -306,7 +306,7 @@ namespace form {
                         g.DrawString(LT("初開催"), 210.0f, 132.0f, 4);
                     } else {
                         g.SetColor(30, 30, 30);
-                        g.DrawString(LT("<0>人", Unit((long)HumanLiveMax[HumanIndex][List[FormX]])), 210.0f, 132.0f, 4);
+                        g.DrawString(LT("<0>人", Unit(HumanLiveMax[HumanIndex][List[FormX]])), 210.0f, 132.0f, 4);
                     }
                 } else if (FormY == 1) {
                     g.SetColor(30, 30, 30);
@@ -326,8 +326,8 @@ namespace form {
                     for (int i10 = 0; i10 < LiveBonus[FormX].Length; i10++) {
                         g.SetClip(2.0f, 95 + (i10 * 18), 240.0f, 16.0f);
                         if (LiveBonusClearYear[FormX][i10] != 0) {
-                            DrawHuman(g, 170, 94 + (18 * i10), (int)ZyuminGraph[LiveBonusClearHuman[FormX][i10]], 6);
-                            g.DrawString(LT("<0>年", (long)LiveBonusClearYear[FormX][i10]), 210.0f, 98.0f + (18 * i10), 4);
+                            DrawHuman(g, 170, 94 + (18 * i10), ZyuminGraph[LiveBonusClearHuman[FormX][i10]], 6);
+                            g.DrawString(LT("<0>年", LiveBonusClearYear[FormX][i10]), 210.0f, 98.0f + (18 * i10), 4);
                         } else {
                             g.SetColor(150, 150, 150);
                             g.DrawString(LT("－"), 200.0f, 98 + (18 * i10), 4);
@@ -347,7 +347,7 @@ namespace form {
                         } else {
                             TextLayoutSet(159, 112 + (36 * i10), 11, 6, 30, 30, 30, bonusSetText);
                         }
-                        textLay_.Draw(g, (float)(28 + m2), 47.0f);
+                        textLay_.Draw(g, 28 + m2, 47.0f);
                     }
                 }
                 if (bririlin.common.cfg.Config.DEBUG && DM_On[0] == 1) {
@@ -373,7 +373,7 @@ namespace form {
                 int numberStrY = 82;
                 if (ZyuminIndex == x2) {
                     g.SetColor(60, 100, 255);
-                    g.FillRect(((float)numberStrX) - 4f, ((float)numberStrY) - 12f - 1f, 32, 14);
+                    g.FillRect(numberStrX - 4f, numberStrY - 12f - 1f, 32, 14);
                     g.SetColor(255, 255, 255);
                     g.DrawString(LT("本人"), numberStrX, numberStrY - 12);
                     g.SetColor(30, 30, 30);
@@ -381,7 +381,7 @@ namespace form {
                     g.DrawString(LT("ﾌｧﾝが増加しやすい"), 148.0f, 134.0f, 2);
                 } else if (ZyuminEnabled[x2] == 3) {
                     g.SetColor(255, 255, 255);
-                    g.FillRect(((float)numberStrX) - 4f, ((float)numberStrY) - 12f - 1f, 32, 14);
+                    g.FillRect(numberStrX - 4f, numberStrY - 12f - 1f, 32, 14);
                     g.SetColor(60, 100, 200);
                     g.DrawString(LT("現役"), numberStrX, numberStrY - 12);
                     g.SetColor(30, 30, 30);
@@ -389,7 +389,7 @@ namespace form {
                     g.DrawString(LT("話題になりやすい"), 148.0f, 134.0f, 2);
                 } else if (ZyuminEnabled[x2] == 4) {
                     g.SetColor(255, 255, 255);
-                    g.FillRect(((float)numberStrX) - 4f, ((float)numberStrY) - 12f - 1f, 32, 14);
+                    g.FillRect(numberStrX - 4f, numberStrY - 12f - 1f, 32, 14);
                     g.SetColor(60, 100, 200);
                     g.DrawString(LT("ﾊﾞﾝﾄﾞ"), numberStrX, numberStrY - 12);
                     g.SetColor(30, 30, 30);
@@ -397,7 +397,7 @@ namespace form {
                     g.DrawString(LT("ｺﾝｾﾌﾟﾄを底上げ"), 148.0f, 134.0f, 2);
                 } else if (ZyuminEnabled[x2] == 5) {
                     g.SetColor(216, 30, 30);
-                    g.FillRect(((float)numberStrX) - 4f, ((float)numberStrY) - 12f - 1f, 32, 14);
+                    g.FillRect(numberStrX - 4f, numberStrY - 12f - 1f, 32, 14);
                     g.SetColor(255, 255, 255);
                     g.DrawString(LT("引退"), numberStrX, numberStrY - 12);
                     g.SetColor(30, 30, 30);
@@ -405,7 +405,7 @@ namespace form {
                     g.DrawString(LT("購入することも"), 148.0f, 134.0f, 2);
                 } else {
                     g.SetColor(255, 255, 255);
-                    g.FillRect(((float)numberStrX) - 4f, ((float)numberStrY) - 12f - 1f, 32, 14);
+                    g.FillRect(numberStrX - 4f, numberStrY - 12f - 1f, 32, 14);
                     g.SetColor(30, 30, 30);
                     g.DrawString(LT("外部"), numberStrX, numberStrY - 12);
                 }
@@ -418,7 +418,7 @@ namespace form {
                 g.SetColor(60, 100, 200);
                 g.DrawString(LT("依頼費用"), 88.0f, 94.0f);
                 g.SetColor(30, 30, 30);
-                g.DrawString(LT("<0>万円", Unit((long)IraiHiyou(x2, ZyuminIndex))), 206.0f, 94.0f, 4);
+                g.DrawString(LT("<0>万円", Unit(IraiHiyou(x2, ZyuminIndex))), 206.0f, 94.0f, 4);
                 EventGChange(4, 5);
                 g.DrawImage(imgEvent, 24.0f, 93.0f, 0, 0, 48, 78);
                 j = 3 + (27 * ((FormTime / 12) % 2));
@@ -428,9 +428,9 @@ namespace form {
                 }
                 int humanAnimeDay = 0;
                 if (ZyuminEnabled[x2] == 3) {
-                    humanAnimeDay = (int)HumanFire[(int)ZyuminHuman[x2]];
+                    humanAnimeDay = HumanFire[ZyuminHuman[x2]];
                 }
-                DrawHuman(g, 40, 130, (int)ZyuminGraph[x2], j, humanAnimeDay, i2);
+                DrawHuman(g, 40, 130, ZyuminGraph[x2], j, humanAnimeDay, i2);
                 if (ZyuminIndex != x2) {
                     int drawIndex = 0;
                     for (int i15 = 0; i15 < ConceptName.Length; i15++) {
@@ -445,7 +445,7 @@ namespace form {
                 m = 4;
                 while (m < 6) {
                     g.SetColor(60, 100, 200);
-                    g.DrawText(ParaName[m] + "", (float)(30 + (64 * (m / 2))), (float)((194 + (16 * (m % 2))) - 12), 32, 0);
+                    g.DrawText(ParaName[m] + "", 30 + (64 * (m / 2)), (194 + (16 * (m % 2))) - 12, 32, 0);
                     DrawYen(g, (30 + (64 * (m / 2))) + 50, (194 + (16 * (m % 2))) - 10, CallZyuminParaNow(x2, m), 0, 1);
                     m++;
                 }
@@ -454,9 +454,9 @@ namespace form {
                 DrawWindow(g, 220, 170, 11, LT("<0>さんの新曲制作", ZyuminName[ZyuminIndex]));
                 g.SetColor(60, 100, 200);
                 if (OnpuMakeEnd <= 1) {
-                    g.DrawString(LT("<0>さんが<1>中", ZyuminName[(int)HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]] + "\t" + CDMakeName[HumanNewCDTime[HumanIndex] - 1]), 120.0f, 70.0f, 2);
+                    g.DrawString(LT("<0>さんが<1>中", ZyuminName[HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]] + "\t" + CDMakeName[HumanNewCDTime[HumanIndex] - 1]), 120.0f, 70.0f, 2);
                 } else {
-                    g.DrawString(LT("<0>さん <1>完了", ZyuminName[(int)HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]] + "\t" + CDMakeName[HumanNewCDTime[HumanIndex] - 1]), 120.0f, 70.0f, 2);
+                    g.DrawString(LT("<0>さん <1>完了", ZyuminName[HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]] + "\t" + CDMakeName[HumanNewCDTime[HumanIndex] - 1]), 120.0f, 70.0f, 2);
                 }
                 DrawBox(g, 17, 85, 225, 195);
                 if (HumanNewCDTime[HumanIndex] == 1) {
@@ -547,7 +547,7 @@ namespace form {
                 }
                 if (FormUnload == 0) {
                     if (OnpuMakeItemUse == 0) {
-                        if (OnpuMakeEnd == 0 && ZyuminEnabled[(int)HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]] == 3 && HumanFire[(int)ZyuminHuman[(int)HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]]] > 0) {
+                        if (OnpuMakeEnd == 0 && ZyuminEnabled[HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]] == 3 && HumanFire[ZyuminHuman[HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]]] > 0) {
                             g.SetColor(30, 30, 30);
                             g.DrawString(LT("決定でｵｰﾗが使えます"), 120.0f, 198.0f, 2);
                         }
@@ -561,13 +561,13 @@ namespace form {
                     ix = 3;
                 }
                 int uad = 0;
-                if (ZyuminEnabled[(int)HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]] == 3) {
-                    uad = (int)HumanFire[(int)ZyuminHuman[(int)HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]]];
+                if (ZyuminEnabled[HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]] == 3) {
+                    uad = HumanFire[ZyuminHuman[HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]]];
                 }
                 if (iy == 1) {
-                    DrawHuman(g, 40, 138, (int)ZyuminGraph[(int)HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]], j, uad, ix, 0, m);
+                    DrawHuman(g, 40, 138, ZyuminGraph[HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]], j, uad, ix, 0, m);
                 } else {
-                    DrawHuman(g, 40, 138, (int)ZyuminGraph[(int)HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]], j, uad, ix, 0, m);
+                    DrawHuman(g, 40, 138, ZyuminGraph[HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]], j, uad, ix, 0, m);
                 }
                 g.SetClip(0.0f, 0.0f, 240.0f, 240.0f);
                 if (HumanNewCDTime[HumanIndex] == 2) {
@@ -599,9 +599,9 @@ namespace form {
                     }
                 }
                 for (i = 0; i < 4; i++) {
-                    g.DrawImage(imgMain, 81 + (68 * (i / 2)), (float)((156 + (16 * (i % 2))) - 13) - 3.0f + 8.0f, 12 * i, 115, 12, 14);
+                    g.DrawImage(imgMain, 81 + (68 * (i / 2)), (156 + (16 * (i % 2))) - 13 - 3.0f + 8.0f, 12 * i, 115, 12, 14);
                     g.SetColor(60, 100, 200);
-                    g.DrawString(NewCDName[i], 98 + (68 * (i / 2)), (float)((156 + (16 * (i % 2))) - 3) + 8.0f - 12.0f);
+                    g.DrawString(NewCDName[i], 98 + (68 * (i / 2)), (156 + (16 * (i % 2))) - 3 + 8.0f - 12.0f);
                     i2 = 0;
                     c = 0;
                     if (NewCDParaJump[i] > 0) {
@@ -612,9 +612,9 @@ namespace form {
                         }
                         i2 = yAry3[c];
                     }
-                    DrawYen(g, (82 + (68 * (i / 2))) + 58, ((156 + (16 * (i % 2))) - 10) - 3 + i2 + 8, (int)HumanNewCDPara[HumanIndex][i], 0, 1);
+                    DrawYen(g, (82 + (68 * (i / 2))) + 58, ((156 + (16 * (i % 2))) - 10) - 3 + i2 + 8, HumanNewCDPara[HumanIndex][i], 0, 1);
                     if (NewCDParaJump[i] > 0 && NewCDParaJump[i] / 4 <= 4) {
-                        g.DrawImage(imgKirakira, 81 + (68 * (i / 2)) + 28, (((float)((156 + (16 * (i % 2))) - 13)) - 3f) - 8f + 8f, 0, 26 * (NewCDParaJump[i] / 4), 44, 26);
+                        g.DrawImage(imgKirakira, 81 + (68 * (i / 2)) + 28, ((156 + (16 * (i % 2))) - 13 - 3f) - 8f + 8f, 0, 26 * (NewCDParaJump[i] / 4), 44, 26);
                     }
                 }
                 if (FormUnload == 1) {
@@ -622,7 +622,7 @@ namespace form {
                     if (HumanNewCDTime[HumanIndex] == 3) {
                         g.DrawString(LT("新曲が完成しました"), 120.0f, 198.0f, 2);
                     } else {
-                        g.DrawString(LT("次は<0>作業です", CDMakeName[(int)HumanNewCDTime[HumanIndex]]), 120.0f, 198.0f, 2);
+                        g.DrawString(LT("次は<0>作業です", CDMakeName[HumanNewCDTime[HumanIndex]]), 120.0f, 198.0f, 2);
                     }
                     if ((KeyAnimeT / 6) % 2 == 0) {
                         g.DrawImage(imgMain, 216.0f, 206.0f, 60, 0, 6, 3);
@@ -763,12 +763,12 @@ namespace form {
                     ix += CallZyuminParaNow(ZyuminIndex, i);
                 }
                 g.SetColor(30, 30, 30);
-                g.DrawString(LT("能力合計 <0>", (long)RecordGokakuPara[k]), 212.0f, 116.0f, 4);
-                g.DrawString(LT("能力合計 <0>", (long)ix), 212.0f, 138.0f, 4);
+                g.DrawString(LT("能力合計 <0>", RecordGokakuPara[k]), 212.0f, 116.0f, 4);
+                g.DrawString(LT("能力合計 <0>", ix), 212.0f, 138.0f, 4);
                 if (Shikin < RecordHiyou[k]) {
                     g.SetColor(255, 30, 30);
                 }
-                g.DrawString(LT("<0>万円", Unit((long)RecordHiyou[k])), 212.0f, 160.0f, 4);
+                g.DrawString(LT("<0>万円", Unit(RecordHiyou[k])), 212.0f, 160.0f, 4);
                 g.SetColor(255, 179, 207);
                 g.FillRect(52.0f, 197.0f, 136.0f, 14.0f);
                 g.DrawImage(imgMain, 186 + ((KeyAnimeT / 6) % 2), 201.0f, 66, 0, 16, 10);
@@ -778,7 +778,7 @@ namespace form {
             }
             if (ModeForm == 28) {
                 DrawWindow(g, 220, 170, 11, LT("目指す道 <0>/<1>", (FormY + StatusY + 1) + "\t" + ListMax));
-                DrawHuman(g, PARA_TEXT_LIMIT_WIDTH, 66, (int)ZyuminGraph[ZyuminIndex], 3, (int)HumanFire[HumanIndex], (FormTime / 4) % 21 == 0 ? 3 : 0);
+                DrawHuman(g, PARA_TEXT_LIMIT_WIDTH, 66, ZyuminGraph[ZyuminIndex], 3, HumanFire[HumanIndex], (FormTime / 4) % 21 == 0 ? 3 : 0);
                 g.SetColor(60, 100, 200);
                 g.DrawString(LT("<0>さん", ZyuminName[ZyuminIndex]), 64.0f, 70.0f);
                 DrawBox(g, 17, 85, 219, 195);
@@ -804,7 +804,7 @@ namespace form {
                         } else if (c > 5) {
                             g.DrawString(LT("極"), 208.0f, 106 + 16 * i - 12, 4);
                         } else {
-                            g.DrawString(LT("Lv.<0>", (long)c), 208.0f, 106 + 16 * i - 12, 4);
+                            g.DrawString(LT("Lv.<0>", c), 208.0f, 106 + 16 * i - 12, 4);
                         }
                         surface.GameView.AddTouch(g, 11, 24, 106 + 16 * i - 13 - 1, 190, 16, 0x20000 | (scrollValue_ + i), bririlin.unity.surface.TouchOption.Create(16).Margin(20, 20, 0, 0));
                     } else {
@@ -833,7 +833,7 @@ namespace form {
                 if (FormTime >= 20) {
                     j = (FormTime / 5) % 2 == 0 ? 22 : 23;
                 }
-                DrawHuman(g, 40, 130, (int)ZyuminGraph[ZyuminIndex], j, (int)HumanFire[HumanIndex], FormTime >= 20 ? 2 : 0);
+                DrawHuman(g, 40, 130, ZyuminGraph[ZyuminIndex], j, HumanFire[HumanIndex], FormTime >= 20 ? 2 : 0);
                 m = FormTime;
                 if (m > hako.Length - 1) {
                     m = hako.Length - 1;
@@ -841,7 +841,7 @@ namespace form {
                 g.SetClip(0.0f, 104.0f, 240.0f, 20.0f);
                 g.DrawImage(imgMain, 84.0f, 106 + hako[m], 80, 68, 16, 16);
                 g.SetColor(30, 30, 30);
-                g.DrawString(LT("ｺﾝｾﾌﾟﾄを <0>ﾎﾟｲﾝﾄ発見!!", (long)ConceptPointUp), 154.0f, 108 + hako[m], 2);
+                g.DrawString(LT("ｺﾝｾﾌﾟﾄを <0>ﾎﾟｲﾝﾄ発見!!", ConceptPointUp), 154.0f, 108 + hako[m], 2);
                 g.SetClip(0.0f, 0.0f, 240.0f, 240.0f);
                 if (FormTime >= 30) {
                     iy = ZyuminParaNow[ZyuminIndex][6] + ConceptPointUp;
@@ -872,10 +872,10 @@ namespace form {
                 if (FormTime >= 90 && LiveInHumanMax >= LiveSyuyoMax[LiveIndex]) {
                     j = (FormTime / 5) % 2 == 0 ? 22 : 23;
                 }
-                DrawHuman(g, 60, 112, (int)ZyuminGraph[ZyuminIndex], j, (int)HumanFire[HumanIndex]);
+                DrawHuman(g, 60, 112, ZyuminGraph[ZyuminIndex], j, HumanFire[HumanIndex]);
                 for (i = 0; i < UnitZyumin[HumanIndex].Length; i++) {
                     if (UnitZyumin[HumanIndex][i] != -1) {
-                        DrawHuman(g, 84 + (18 * i), 112, (int)ZyuminGraph[UnitZyumin[HumanIndex][i]], j);
+                        DrawHuman(g, 84 + (18 * i), 112, ZyuminGraph[UnitZyumin[HumanIndex][i]], j);
                     }
                 }
                 m = FormTime;
@@ -887,7 +887,7 @@ namespace form {
                 g.DrawString(LT("収容"), 40.0f, 172.0f);
                 g.SetColor(30, 30, 30);
                 g.DrawString(LT("<0>人", Unit((long)LiveInHumanMax * m / 80)), 200.0f, 154.0f, 4);
-                g.DrawString(LT("<0>人", Unit((long)LiveSyuyoMax[LiveIndex])), 200.0f, 172.0f, 4);
+                g.DrawString(LT("<0>人", Unit(LiveSyuyoMax[LiveIndex])), 200.0f, 172.0f, 4);
                 if (FormTime >= 90) {
                     if (LiveInHumanMax >= LiveSyuyoMax[LiveIndex]) {
                         g.SetColor(30, 30, 255);
@@ -902,7 +902,7 @@ namespace form {
                 surface.GameView.AddTouch(2);
             }
             if (ModeForm == 79) {
-                DrawWindow(g, 220, 170, 11, LT("ライブ結果 <0>/2", (long)(StatusX + 1)));
+                DrawWindow(g, 220, 170, 11, LT("ライブ結果 <0>/2", StatusX + 1));
                 g.SetColor(60, 100, 200);
                 g.DrawString(LiveName[LiveIndex], 28.0f, 70.0f);
                 DrawBox(g, 17, 85, 223, 195);
@@ -942,15 +942,15 @@ namespace form {
                             } else if (i == 3) {
                                 g.SetColor(30, 30, 255);
                             }
-                            g.DrawString(LT("<0>万円", Unit((long)resultVal[i])), 212.0f, iy, 4);
+                            g.DrawString(LT("<0>万円", Unit(resultVal[i])), 212.0f, iy, 4);
                         } else if (i == 0) {
-                            g.DrawString(LT("<0>人", Unit((long)resultVal[i])), 172.0f, iy, 4);
+                            g.DrawString(LT("<0>人", Unit(resultVal[i])), 172.0f, iy, 4);
                             if (HumanLiveMax[HumanIndex][LiveIndex] < LiveInHumanMax) {
                                 g.SetColor(255, 30, 30);
                                 g.DrawString(LT("新記録"), 216.0f, iy, 4);
                             }
                         } else {
-                            g.DrawString(LT(i == 1 ? "<0>" : (i == 2 ? "<0>個" : "<0>人"), Unit((long)resultVal[i])), 212.0f, iy, 4);
+                            g.DrawString(LT(i == 1 ? "<0>" : (i == 2 ? "<0>個" : "<0>人"), Unit(resultVal[i])), 212.0f, iy, 4);
                         }
                     }
                 }
@@ -963,7 +963,7 @@ namespace form {
                 k = BonusClearCheck(LiveIndex);
                 DrawWindow(g, 220, 170, 11, LT("ボーナス達成"));
                 g.SetColor(60, 100, 200);
-                g.DrawString(LT("達成率 <0>%", (long)(k * 20)), 28.0f, 70.0f);
+                g.DrawString(LT("達成率 <0>%", k * 20), 28.0f, 70.0f);
                 DrawProcess(g, 174, 74, 35, k * 20, 100, 1);
                 DrawBox(g, 17, 85, 223, 195);
                 for (i = 0; i < LiveBonus[LiveIndex].Length; i++) {
@@ -979,7 +979,7 @@ namespace form {
                         g.DrawString(LT("達成済"), 212.0f, iy, 4);
                     }
                     TextLayoutSet(170, 16, 11, 6, 30, 30, 30, BonusTextSet(g, i, 0));
-                    textLay_.Draw(g, 28.0f, (float)iy);
+                    textLay_.Draw(g, 28.0f, iy);
                 }
                 if (k >= 3 || k >= LiveBonusClearYear[LiveIndex].Length - 1) {
                     ix = k >= LiveBonusClearYear[LiveIndex].Length ? 1 : 0;
@@ -1007,7 +1007,7 @@ namespace form {
                 g.DrawImage(imgEvent, 30.0f, 90.0f, 0, 0, 180, 80);
                 DrawHuman(g, 176, 122, -RecordSenmuG[RecordIndex], 3);
                 if (FormX == 1) {
-                    DrawHuman(g, 56 + ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 0), 142 + ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 1), (int)ZyuminGraph[ZyuminIndex], ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 2), (int)HumanFire[HumanIndex], 0, 0, ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 3));
+                    DrawHuman(g, 56 + ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 0), 142 + ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 1), ZyuminGraph[ZyuminIndex], ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 2), HumanFire[HumanIndex], 0, 0, ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 3));
                 } else {
                     j = 3;
                     m = 0;
@@ -1017,7 +1017,7 @@ namespace form {
                     } else if (FormX == 3) {
                         j = 25;
                     }
-                    DrawHuman(g, 56, 142, (int)ZyuminGraph[ZyuminIndex], j, (int)HumanFire[HumanIndex], m);
+                    DrawHuman(g, 56, 142, ZyuminGraph[ZyuminIndex], j, HumanFire[HumanIndex], m);
                 }
                 if (SceneFukiTime > 0) {
                     DrawFuki2(g, 64, 106, SceneFukiIndex);
@@ -1041,14 +1041,14 @@ namespace form {
                 if (FormX == 3) {
                     if (AudiPointNow >= 11) {
                         g.SetColor(30, 30, 255);
-                        g.DrawString(LT("合格!! <0>ﾎﾟｲﾝﾄ", (long)AudiPointNow), 120.0f, 198.0f, 2);
+                        g.DrawString(LT("合格!! <0>ﾎﾟｲﾝﾄ", AudiPointNow), 120.0f, 198.0f, 2);
                     } else {
                         g.SetColor(255, 30, 30);
-                        g.DrawString(LT("不合格… <0>ﾎﾟｲﾝﾄ", (long)AudiPointNow), 120.0f, 198.0f, 2);
+                        g.DrawString(LT("不合格… <0>ﾎﾟｲﾝﾄ", AudiPointNow), 120.0f, 198.0f, 2);
                     }
                 } else if (FormX == 2) {
                     g.SetColor(30, 30, 30);
-                    g.DrawString(LT("審査中… <0>ﾎﾟｲﾝﾄ", (long)AudiPointNow), 120.0f, 198.0f, 2);
+                    g.DrawString(LT("審査中… <0>ﾎﾟｲﾝﾄ", AudiPointNow), 120.0f, 198.0f, 2);
                 }
                 if (FormUnload == 1 && (KeyAnimeT / 6) % 2 == 0) {
                     g.DrawImage(imgMain, 216.0f, 206.0f, 60, 0, 6, 3);
@@ -1072,9 +1072,9 @@ namespace form {
                         g.DrawString(royalName[i], 28.0f, iy);
                         g.SetColor(30, 30, 30);
                         if (i == 0) {
-                            g.DrawString(LT("<0>枚", Unit((long)royalVal[i])), 172.0f, iy, 4);
+                            g.DrawString(LT("<0>枚", Unit(royalVal[i])), 172.0f, iy, 4);
                         } else {
-                            g.DrawString(LT("<0>万円", Unit((long)royalVal[i])), 172.0f, iy, 4);
+                            g.DrawString(LT("<0>万円", Unit(royalVal[i])), 172.0f, iy, 4);
                         }
                         if (royalVal[i] > royalRecord[i]) {
                             g.SetColor(255, 30, 30);
@@ -1093,7 +1093,7 @@ namespace form {
             if (ModeForm == 33) {
                 k = ZyuminSyogoIndex[ZyuminIndex];
                 c = ZyuminSyogoLevel[ZyuminIndex][k];
-                DrawWindow(g, 220, 170, 11, LT("目指す道 ﾚﾍﾞﾙｱｯﾌﾟ <0>/2", (long)(FormX < 2 ? 1 : 2)));
+                DrawWindow(g, 220, 170, 11, LT("目指す道 ﾚﾍﾞﾙｱｯﾌﾟ <0>/2", FormX < 2 ? 1 : 2));
                 g.SetColor(60, 100, 200);
                 g.DrawString(LT("<0>への道", SyogoName[k][5]), 28.0f, 70.0f);
                 DrawBox(g, 17, 85, 223, 195);
@@ -1109,7 +1109,7 @@ namespace form {
                             }
                         }
                     }
-                    DrawHuman(g, HumanDexX[0], HumanDexY[0], (int)ZyuminGraph[ZyuminIndex], TAnime, (int)HumanFire[HumanIndex], TSmile);
+                    DrawHuman(g, HumanDexX[0], HumanDexY[0], ZyuminGraph[ZyuminIndex], TAnime, HumanFire[HumanIndex], TSmile);
                     g.SetClip(0.0f, 0.0f, 240.0f, 240.0f);
                     if (FormX == 1) {
                         for (i = 0; i < 5; i++) {
@@ -1131,7 +1131,7 @@ namespace form {
                         g.DrawString(LT("ﾚﾍﾞﾙｱｯﾌﾟしました!!"), 140.0f, 150.0f, 2);
                     }
                 } else {
-                    DrawHuman(g, 40, 130, (int)ZyuminGraph[ZyuminIndex], TAnime, (int)HumanFire[HumanIndex], TSmile);
+                    DrawHuman(g, 40, 130, ZyuminGraph[ZyuminIndex], TAnime, HumanFire[HumanIndex], TSmile);
                     if (c <= 5) {
                         g.SetColor(60, 100, 200);
                         g.DrawString(LT("次のﾚﾍﾞﾙに必要なｺﾝｾﾌﾟﾄ"), 144.0f, 92.0f, 2);

@@ -20,7 +20,7 @@ namespace form {
 				pdt_=2;
 				for(udt_=0;udt_<ArtistMax;udt_++){
 					if(ArtistHuman[udt_]>=0){
-						DrawHuman(g,26+19*pdt_,63,(int)ZyuminGraph[ HumanZyumin[ArtistHuman[udt_] ]],3);
+						DrawHuman(g,26+19*pdt_,63,ZyuminGraph[ HumanZyumin[ArtistHuman[udt_] ]],3);
 						pdt_++;
 					}
 				}
@@ -160,7 +160,7 @@ namespace form {
 
 				// 人物を描画
 				for(pdt_=0;pdt_<2;pdt_++){
-					DrawHuman(g,HumanDexX[pdt_],HumanDexY[pdt_],(int)ZyuminGraph[HumanDexZyumin[pdt_]],HumanDexAnime[pdt_],0,HumanDexSmile[pdt_]);
+					DrawHuman(g,HumanDexX[pdt_],HumanDexY[pdt_],ZyuminGraph[HumanDexZyumin[pdt_]],HumanDexAnime[pdt_],0,HumanDexSmile[pdt_]);
 				}
 
 				if(FormX==0){
@@ -213,7 +213,7 @@ namespace form {
 				for(kgt_=0; kgt_<zl; kgt_++){
 					if(	RecordZyusyoDay[List[StatusX]][kgt_]>0){
 						g.SetClip(28, 108+19*kgt_-12-7, 20, 20);
-						DrawHuman(g, 28, 108+19*kgt_-12-7, (int)ZyuminGraph[RecordZyusyoZyumin[List[StatusX]][kgt_]], 3);
+						DrawHuman(g, 28, 108+19*kgt_-12-7, ZyuminGraph[RecordZyusyoZyumin[List[StatusX]][kgt_]], 3);
 						g.SetClip(0,0,240,240);
 						g.DrawImage(imgToro,50, 108+19*kgt_-15,  0+16*(RecordToroGraph[List[StatusX]] % 6),0+16*(RecordToroGraph[List[StatusX]] / 6) ,  16,16);
 
@@ -321,10 +321,10 @@ namespace form {
 
 					edt_=0;
 					if(ZyuminEnabled[ZyuminIndex]==3){
-						edt_=HumanFire[ (int) ZyuminHuman[ZyuminIndex] ];
+						edt_=HumanFire[ZyuminHuman[ZyuminIndex] ];
 					}
 
-					DrawHuman(g,40,130+cdt_, (int)ZyuminGraph[ ZyuminIndex ] ,  idt_,  edt_,  ddt_);
+					DrawHuman(g,40,130+cdt_, ZyuminGraph[ ZyuminIndex ] ,  idt_,  edt_,  ddt_);
 
 					// 統計
 					// 作曲累計
@@ -421,7 +421,7 @@ namespace form {
 				int egt_, fgt_, ggt_, hgt_, igt_, jgt_;
 
 				if(KaiwaFlag==1){
-					AddKaiwa(g,LT("おかげさまで私は既に上限Lvに達しています。他のメンバーをレベルアップしてあげて下さい。"),ModeForm, 1, 14,4,ZyuminName[ZyuminIndex],(int)ZyuminGraph[ ZyuminIndex ]);
+					AddKaiwa(g,LT("おかげさまで私は既に上限Lvに達しています。他のメンバーをレベルアップしてあげて下さい。"),ModeForm, 1, 14,4,ZyuminName[ZyuminIndex],ZyuminGraph[ ZyuminIndex ]);
 					KaiwaFlag=0;
 				}
 
@@ -477,9 +477,9 @@ namespace form {
 
 					igt_=0;
 					if(ZyuminEnabled[ZyuminIndex]==3){
-						igt_=HumanFire[ (int) ZyuminHuman[ZyuminIndex] ];
+						igt_=HumanFire[ZyuminHuman[ZyuminIndex] ];
 					}
-					DrawHuman(g,40,130+egt_, (int)ZyuminGraph[ ZyuminIndex ] ,  hgt_,  igt_,  jgt_);
+					DrawHuman(g,40,130+egt_, ZyuminGraph[ ZyuminIndex ] ,  hgt_,  igt_,  jgt_);
 
 					if (UnitCheck(ZyuminIndex) != -1) {
 						DrawFuki2(g, 48, 106+egt_, 72);
@@ -610,7 +610,7 @@ namespace form {
 					qdt_=3;
 				}
 
-				DrawHuman(g, PARA_TEXT_LIMIT_WIDTH, 66, (int)ZyuminGraph[ZyuminIndex], qdt_ , (int)HumanFire[ HumanIndex ] ,  pdt_);
+				DrawHuman(g, PARA_TEXT_LIMIT_WIDTH, 66, ZyuminGraph[ZyuminIndex], qdt_ , HumanFire[ HumanIndex ] ,  pdt_);
 
 				DrawBox(g,17,85, 224,195);
 
@@ -742,7 +742,7 @@ namespace form {
 					}
 				}
 
-				DrawHuman(g,182,138,(int)ZyuminGraph[ZyuminIndex],poseDt_,0,kaoDt_);
+				DrawHuman(g,182,138,ZyuminGraph[ZyuminIndex],poseDt_,0,kaoDt_);
 
 				if(FormTime>=100){
 					FormUnload=1;
@@ -800,7 +800,7 @@ namespace form {
 
 					g.SetColor(30, 30, 30);
 					if(HumanRecord[HumanIndex]>=0){
-						g.DrawString(RecordName[(int)HumanRecord[HumanIndex]],136,94,2);
+						g.DrawString(RecordName[HumanRecord[HumanIndex]],136,94,2);
 					}
 					else{
 						g.DrawString(LT("なし"),136,94,2);
@@ -957,7 +957,7 @@ namespace form {
 					pdt_=3;
 				}
 
-				DrawHuman(g,40,130, (int)ZyuminGraph[ZyuminIndex] , qdt_,0 ,pdt_);
+				DrawHuman(g,40,130, ZyuminGraph[ZyuminIndex] , qdt_,0 ,pdt_);
 
 				g.SetColor(60, 100, 200);
 				g.DrawString(ZyuminName[ZyuminIndex],60, 70);

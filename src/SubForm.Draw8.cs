@@ -8,7 +8,7 @@ namespace form
 	{
 		private void _draw8(Graphics g)
 		{
-			Font font = g.GetFont((Font)null);
+			Font font = g.GetFont(null);
 			if (MyFormBase.ModeForm == 46)
 			{
 				MyFormBase.DrawWindow(g, 220, 170, 11,
@@ -31,8 +31,8 @@ namespace form
 				if (MyFormBase.FormTime / 4 % 21 == 0) {
 					blink = 3;
 				}
-				MyFormBase.DrawHuman(g, 26, 64, (int)MyFormBase.ZyuminGraph[MyFormBase.ZyuminIndex], pose,
-					(int)MyFormBase.HumanFire[MyFormBase.HumanIndex], blink);
+				MyFormBase.DrawHuman(g, 26, 64, MyFormBase.ZyuminGraph[MyFormBase.ZyuminIndex], pose,
+MyFormBase.HumanFire[MyFormBase.HumanIndex], blink);
 				MyFormBase.DrawBox(g, 17, 85, 223, 195);
 				g.SetColor(255, 179, 207);
 				g.FillRect(24f, 106 + 16 * MyFormBase.StatusY - 13, 192f, 14f);
@@ -98,7 +98,7 @@ namespace form
 							4 * (MyFormBase.ThemaNinki[MyFormBase.List[MyFormBase.FormX * 6 + i]] / 10), 10);
 						g.SetColor(30, 30, 30);
 						g.DrawString(MyFormBase.LT("<0>万円",
-							MyFormBase.Unit((long)MyFormBase.ThemaHiyou[MyFormBase.List[MyFormBase.FormX * 6 + i]])),
+							MyFormBase.Unit(MyFormBase.ThemaHiyou[MyFormBase.List[MyFormBase.FormX * 6 + i]])),
 							214f, 106 + 16 * i - 12, 4);
 						GameView.AddTouch(g, 11, 24, 106 + 16 * i - 13 - 1, 192, 16, 131072 | i,
 							TouchOption.Create(16).Margin(20,20,0,0));
@@ -112,7 +112,7 @@ namespace form
 			if (MyFormBase.ModeForm == 47)
 			{
 				MyFormBase.DrawWindow(g, 220, 188, 11, MyFormBase.LT("<0> 過去作品",
-					MyFormBase.ZyuminName[(int)MyFormBase.HumanZyumin[MyFormBase.HumanIndex]]));
+					MyFormBase.ZyuminName[MyFormBase.HumanZyumin[MyFormBase.HumanIndex]]));
 				MyFormBase.DrawBox(g, 17, 157, 223, 203);
 				GameView.AddTouch(g, 1, 20 - MyFormBase.KeyAnimeT / 4 % 3, 44, apdat_.resCom_.seb[0], 3, 16);
 				GameView.AddTouch(g, 1, 220 + MyFormBase.KeyAnimeT / 4 % 3, 44, apdat_.resCom_.seb[0], 1, 18)
@@ -228,7 +228,7 @@ namespace form
 					int topChart = MyFormBase.HumanCDTopChart[MyFormBase.HumanIndex][MyFormBase.List[MyFormBase.StatusX]];
 					if (topChart >= 1 && topChart <= 100)
 					{
-						g.DrawString(MyFormBase.LT("", (long)topChart), 60f, 206f);
+						g.DrawString(MyFormBase.LT("", topChart), 60f, 206f);
 					}
 					else if (topChart == 0)
 					{
@@ -240,7 +240,7 @@ namespace form
 					}
 					g.DrawString(
 						MyFormBase.LT("<0>枚",
-							MyFormBase.Unit((long)MyFormBase.HumanCDUriage[MyFormBase.HumanIndex][MyFormBase.List[MyFormBase.StatusX]])),
+							MyFormBase.Unit(MyFormBase.HumanCDUriage[MyFormBase.HumanIndex][MyFormBase.List[MyFormBase.StatusX]])),
 						216f, 206f, 4);
 				}
 			}
@@ -248,15 +248,15 @@ namespace form
 			{
 				if (MyFormBase.StatusX == 0)
 				{
-					MyFormBase.DrawWindow(g, 218, 180, 11, MyFormBase.LT(" 収支一覧(年間) <0>/3", (long)(MyFormBase.StatusX + 1)));
+					MyFormBase.DrawWindow(g, 218, 180, 11, MyFormBase.LT(" 収支一覧(年間) <0>/3", MyFormBase.StatusX + 1));
 				}
 				else if (MyFormBase.StatusX == 1)
 				{
-					MyFormBase.DrawWindow(g, 218, 180, 11, MyFormBase.LT(" 収支一覧(月間) <0>/3", (long)(MyFormBase.StatusX + 1)));
+					MyFormBase.DrawWindow(g, 218, 180, 11, MyFormBase.LT(" 収支一覧(月間) <0>/3", MyFormBase.StatusX + 1));
 				}
 				else if (MyFormBase.StatusX == 2)
 				{
-					MyFormBase.DrawWindow(g, 218, 180, 11, MyFormBase.LT(" 収支一覧(週間) <0>/3", (long)(MyFormBase.StatusX + 1)));
+					MyFormBase.DrawWindow(g, 218, 180, 11, MyFormBase.LT(" 収支一覧(週間) <0>/3", MyFormBase.StatusX + 1));
 				}
 				GameView.AddTouch(g, 1, 24 - MyFormBase.KeyAnimeT / 4 % 3, 48, apdat_.resCom_.seb[0], 3, 16);
 				GameView.AddTouch(g, 1, 214 + MyFormBase.KeyAnimeT / 4 % 3, 48, apdat_.resCom_.seb[0], 1, 18);
@@ -270,10 +270,10 @@ namespace form
 					g.SetColor(248, 234, 218);
 					g.FillRect(26f, 90 + 15 * m + 11, 185f, 1f);
 					g.SetColor(30, 30, 230);
-					g.DrawString(MyFormBase.LT("<0>万", MyFormBase.Unit((long)MyFormBase.SyusiList[m][0][MyFormBase.StatusX])),
+					g.DrawString(MyFormBase.LT("<0>万", MyFormBase.Unit(MyFormBase.SyusiList[m][0][MyFormBase.StatusX])),
 						148f, 101 + 15 * m - 12, 4);
 					g.SetColor(230, 30, 30);
-					g.DrawString(MyFormBase.LT("<0>万", MyFormBase.Unit((long)MyFormBase.SyusiList[m][1][MyFormBase.StatusX])),
+					g.DrawString(MyFormBase.LT("<0>万", MyFormBase.Unit(MyFormBase.SyusiList[m][1][MyFormBase.StatusX])),
 						211f, 101 + 15 * m - 12, 4);
 				}
 				g.SetColor(60, 100, 200);
@@ -290,14 +290,14 @@ namespace form
 					total += MyFormBase.SyusiList[n][0][MyFormBase.StatusX];
 				}
 				g.SetColor(30, 30, 230);
-				g.DrawString(MyFormBase.LT("<0>万", MyFormBase.Unit((long)total)), 148f, 203f, 4);
+				g.DrawString(MyFormBase.LT("<0>万", MyFormBase.Unit(total)), 148f, 203f, 4);
 				total = 0;
 				for (int k = 0; k < MyFormBase.SyusiList.Length; k++)
 				{
 					total += MyFormBase.SyusiList[k][1][MyFormBase.StatusX];
 				}
 				g.SetColor(230, 30, 30);
-				g.DrawString(MyFormBase.LT("<0>万", MyFormBase.Unit((long)total)), 211f, 203f, 4);
+				g.DrawString(MyFormBase.LT("<0>万", MyFormBase.Unit(total)), 211f, 203f, 4);
 			}
 			if (MyFormBase.ModeForm == 49)
 			{
@@ -332,15 +332,15 @@ namespace form
 					g.DrawString(MyFormBase.LT("売上"), 110f, 128f);
 					int stockLimit = MyFormBase.GoodsJougen(goods);
 					g.SetColor(30, 30, 30);
-					g.DrawString(MyFormBase.LT("<0>万円", (long)MyFormBase.GoodsRieki[goods]), 212f, 92f, 4);
+					g.DrawString(MyFormBase.LT("<0>万円", MyFormBase.GoodsRieki[goods]), 212f, 92f, 4);
 					g.DrawString(MyFormBase.LT("<0>/<1>個", MyFormBase.GoodsZaiko[goods] + "\t" + stockLimit), 212f, 110f, 4);
-					g.DrawString(MyFormBase.LT("<0>個", (long)MyFormBase.GoodsHanbai[goods][1]), 212f, 128f, 4);
+					g.DrawString(MyFormBase.LT("<0>個", MyFormBase.GoodsHanbai[goods][1]), 212f, 128f, 4);
 					int graphX = 27;
 					int graphY = 162;
-					main.AppData.DrawString(g, MyFormBase.LT("年間の売上"), (float)graphX, 151f,
+					main.AppData.DrawString(g, MyFormBase.LT("年間の売上"), graphX, 151f,
 						main.AppData.DEF_COLOR_BLACK, 1, 9);
-					main.AppData.DrawString(g, MyFormBase.LT("<0>万円", (long)MyFormBase.GoodsUriage[goods][1]),
-						(float)(graphX + 109), 151f, main.AppData.DEF_COLOR_BLACK, 4, 9);
+					main.AppData.DrawString(g, MyFormBase.LT("<0>万円", MyFormBase.GoodsUriage[goods][1]),
+graphX + 109, 151f, main.AppData.DEF_COLOR_BLACK, 4, 9);
 					g.SetColor(230, 240, 255);
 					g.FillRect(graphX, graphY, 109f, 30f);
 					g.SetColor(64, 64, 64);
@@ -392,8 +392,8 @@ namespace form
 							main.AppData.DEF_COLOR_BLACK, 1, 11);
 						main.AppData.DrawString(g, 
 							MyFormBase.LT("<0>個販売",
-								(long)(MyFormBase.nextExpTable_[MyFormBase.GoodsLevel[goods]] -
-								MyFormBase.GoodsExp[goods])), 214f, 168f, main.AppData.DEF_COLOR_BLACK, 4, 11);
+MyFormBase.nextExpTable_[MyFormBase.GoodsLevel[goods]] -
+								MyFormBase.GoodsExp[goods]), 214f, 168f, main.AppData.DEF_COLOR_BLACK, 4, 11);
 					}
 					if (MyFormBase.GoodsExp[goods] > MyFormBase.nextExpTable_[MyFormBase.GoodsLevel[goods]])
 					{
@@ -437,7 +437,7 @@ namespace form
 					}
 					else
 					{
-						g.DrawString(MyFormBase.LT("", (long)goodsLvUpCost), 120f, 204f, 2);
+						g.DrawString(MyFormBase.LT("", goodsLvUpCost), 120f, 204f, 2);
 					}
 				}
 				else if (MyFormBase.FormY == 1)
@@ -519,7 +519,7 @@ namespace form
 					g.DrawString(MyFormBase.LT("代金"), 96f, 158f);
 					g.DrawString(
 						MyFormBase.LT("<0>万円",
-							MyFormBase.Unit((long)MyFormBase.CallItemHiyou(
+							MyFormBase.Unit(MyFormBase.CallItemHiyou(
 								MyFormBase.List[MyFormBase.StatusX]))), 132f, 158f);
 				}
 				g.SetColor(30, 30, 30);
@@ -529,7 +529,7 @@ namespace form
 				}
 				else if (MyFormBase.ItemHeruka[MyFormBase.List[MyFormBase.StatusX]] == 1)
 				{
-					g.DrawString(MyFormBase.LT("<0>個", (long)MyFormBase.ItemHave[MyFormBase.List[MyFormBase.StatusX]]),
+					g.DrawString(MyFormBase.LT("<0>個", MyFormBase.ItemHave[MyFormBase.List[MyFormBase.StatusX]]),
 						83f, 158f, 4);
 				}
 				else
@@ -559,7 +559,7 @@ namespace form
 			if (MyFormBase.ModeForm == 51)
 			{
 				MyFormBase.DrawWindow(g, 220, 170, 11,
-					MyFormBase.LT("メンバーの詳細 <0>/3", (long)(MyFormBase.StatusX + 1)));
+					MyFormBase.LT("メンバーの詳細 <0>/3", MyFormBase.StatusX + 1));
 				MyFormBase.DrawBox(g, 17, 85, 225, 179);
 				GameView.AddTouch(g, 1, 24 - MyFormBase.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, 16);
 				GameView.AddTouch(g, 1, 216 + MyFormBase.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 1, 18)
@@ -660,13 +660,13 @@ namespace form
 					if (MyFormBase.FormTime / 15 % 2 == 0)
 					{
 						MyFormBase.DrawHuman(g, 40, 130,
-							(int)MyFormBase.ZyuminGraph[MyFormBase.BandZyumin[MyFormBase.StatusX]], 3, 0, blink);
+MyFormBase.ZyuminGraph[MyFormBase.BandZyumin[MyFormBase.StatusX]], 3, 0, blink);
 						g.DrawImage(MyFormBase.imgMain, 38f, 145f, 131, 196, 23, 10);
 					}
 					else
 					{
 						MyFormBase.DrawHuman(g, 40, 130,
-							(int)MyFormBase.ZyuminGraph[MyFormBase.BandZyumin[MyFormBase.StatusX]], 28, 0, blink);
+MyFormBase.ZyuminGraph[MyFormBase.BandZyumin[MyFormBase.StatusX]], 28, 0, blink);
 						g.DrawImage(MyFormBase.imgMain, 38f, 146f, 131, 206, 23, 10);
 					}
 				}
@@ -675,7 +675,7 @@ namespace form
 					g.SetColor(60, 100, 200);
 					g.DrawString(MyFormBase.LT("ドラム"), 30f, 70f);
 					MyFormBase.DrawHuman(g, 40, 130 - MyFormBase.FormTime / 5 % 2,
-						(int)MyFormBase.ZyuminGraph[MyFormBase.BandZyumin[MyFormBase.StatusX]], 3, 0, blink);
+MyFormBase.ZyuminGraph[MyFormBase.BandZyumin[MyFormBase.StatusX]], 3, 0, blink);
 					g.DrawImage(MyFormBase.imgMain, 26f, 138f, 197,
 						101 + 27 * (MyFormBase.FormTime / 5 % 2), 43, 27);
 				}
@@ -686,13 +686,13 @@ namespace form
 					if (MyFormBase.FormTime / 15 % 2 == 0)
 					{
 						MyFormBase.DrawHuman(g, 40, 130,
-							(int)MyFormBase.ZyuminGraph[MyFormBase.BandZyumin[MyFormBase.StatusX]], 3, 0, blink);
+MyFormBase.ZyuminGraph[MyFormBase.BandZyumin[MyFormBase.StatusX]], 3, 0, blink);
 						g.DrawImage(MyFormBase.imgMain, 38f, 145f, 131, 216, 23, 10);
 					}
 					else
 					{
 						MyFormBase.DrawHuman(g, 40, 130,
-							(int)MyFormBase.ZyuminGraph[MyFormBase.BandZyumin[MyFormBase.StatusX]], 28, 0, blink);
+MyFormBase.ZyuminGraph[MyFormBase.BandZyumin[MyFormBase.StatusX]], 28, 0, blink);
 						g.DrawImage(MyFormBase.imgMain, 38f, 146f, 131, 226, 23, 10);
 					}
 				}
@@ -753,7 +753,7 @@ namespace form
 					{
 						g.SetClip(27f, 94 + 16 * row - 13 + 12 - 4, 16f, 18f);
 						MyFormBase.DrawHuman(g, 27, 90 + 16 * row,
-							(int)MyFormBase.ZyuminGraph[MyFormBase.ZyuminList[MyFormBase.FormY + row]], 3);
+MyFormBase.ZyuminGraph[MyFormBase.ZyuminList[MyFormBase.FormY + row]], 3);
 						g.SetClip(0f, 0f, 240f, 240f);
 						if (MyFormBase.StatusX == 0)
 						{
@@ -773,7 +773,7 @@ namespace form
 							else
 							{
 								g.DrawString(MyFormBase.LT("<0>万",
-									(long)MyFormBase.ZyuminKeiyaku[MyFormBase.ZyuminList[MyFormBase.FormY + row]]), 210f,
+MyFormBase.ZyuminKeiyaku[MyFormBase.ZyuminList[MyFormBase.FormY + row]]), 210f,
 									106 + 16 * row - 12, 4);
 							}
 						}
@@ -851,11 +851,11 @@ namespace form
 					g.SetColor(30, 30, 30);
 					g.DrawString(
 						MyFormBase.LT("<0>万",
-							(long)MyFormBase.GoodsRieki[MyFormBase.List[MyFormBase.FormY + row]]), 156f,
+MyFormBase.GoodsRieki[MyFormBase.List[MyFormBase.FormY + row]]), 156f,
 						107 + 19 * row - 12, 4);
 					g.DrawString(
 						MyFormBase.LT("<0>万",
-							MyFormBase.Unit((long)MyFormBase.CallGoodsKaihatu(
+							MyFormBase.Unit(MyFormBase.CallGoodsKaihatu(
 								MyFormBase.List[MyFormBase.FormY + row]))), 210f,
 						107 + 19 * row - 12, 4);
 						GameView.AddTouch(g, 11, 24, 106 + 19 * row - 13 - 1, 189, 20, 131072 | scrollValue_ + 
@@ -916,7 +916,7 @@ namespace form
 				g.DrawString(MyFormBase.LT("効果"), 36f, 150f);
 				g.DrawString(MyFormBase.LT("毎月の生産費用"), 36f, 166f);
 				g.SetColor(30, 30, 30);
-				g.DrawString(MyFormBase.LT("<0>万円", (long)MyFormBase.GoodsHiyou[MyFormBase.GoodsIndex]), 204f, 166f, 4);
+				g.DrawString(MyFormBase.LT("<0>万円", MyFormBase.GoodsHiyou[MyFormBase.GoodsIndex]), 204f, 166f, 4);
 				g.DrawString(MyFormBase.LT("ファンが定着しやすい"), 132f, 150f, 2);
 				if (MyFormBase.GoodsEnabled[MyFormBase.GoodsIndex] == 3 || 
 				    MyFormBase.GoodsEnabled[MyFormBase.GoodsIndex] == 4)
@@ -924,14 +924,14 @@ namespace form
 					g.SetColor(60, 100, 200);
 					g.DrawString(MyFormBase.LT("定価"), 98f, 110f);
 					g.SetColor(30, 30, 30);
-					g.DrawString(MyFormBase.LT("<0>万円", (long)MyFormBase.GoodsRieki[MyFormBase.GoodsIndex]), 204f, 110f, 4);
+					g.DrawString(MyFormBase.LT("<0>万円", MyFormBase.GoodsRieki[MyFormBase.GoodsIndex]), 204f, 110f, 4);
 				}
 				if (MyFormBase.GoodsEnabled[MyFormBase.GoodsIndex] == 4)
 				{
 					g.SetColor(60, 100, 200);
 					g.DrawString(MyFormBase.LT("今年の販売"), 98f, 126f);
 					g.SetColor(30, 30, 30);
-					g.DrawString(MyFormBase.LT("<0>個", (long)MyFormBase.GoodsHanbai[MyFormBase.GoodsIndex][1]), 204f, 126f, 4);
+					g.DrawString(MyFormBase.LT("<0>個", MyFormBase.GoodsHanbai[MyFormBase.GoodsIndex][1]), 204f, 126f, 4);
 				}
 				else if (MyFormBase.GoodsEnabled[MyFormBase.GoodsIndex] == 2)
 				{
@@ -940,7 +940,7 @@ namespace form
 					g.DrawString(MyFormBase.LT("開発費用"), 98f, 110f);
 					g.SetColor(30, 30, 30);
 					g.DrawString(MyFormBase.LT("<0>万円",
-						(long)MyFormBase.CallGoodsKaihatu(MyFormBase.GoodsIndex)), 204f, 126f, 4);
+MyFormBase.CallGoodsKaihatu(MyFormBase.GoodsIndex)), 204f, 126f, 4);
 				}
 				g.SetColor(255, 179, 207);
 				g.FillRect(82f, 189f, 76f, 14f);

@@ -125,7 +125,7 @@ namespace form
                 {
                     if (FormTime / 15 % 2 == 0)
                     {
-                        DrawHuman(g, 40, 130, (int)ZyuminGraph[ZyuminIndex], 3, 0, position, 0, posion2);
+                        DrawHuman(g, 40, 130, ZyuminGraph[ZyuminIndex], 3, 0, position, 0, posion2);
                         if (lvupFlag == 0)
                         {
                             g.DrawImage(imgMain, 38f, 145 - posion2, 131, 196, 23, 10);
@@ -133,7 +133,7 @@ namespace form
                     }
                     else
                     {
-                        DrawHuman(g, 40, 130, (int)ZyuminGraph[ZyuminIndex], 28, 0, position, 0, posion2);
+                        DrawHuman(g, 40, 130, ZyuminGraph[ZyuminIndex], 28, 0, position, 0, posion2);
                         if (lvupFlag == 0)
                         {
                             g.DrawImage(imgMain, 38f, 146 - posion2, 131, 206, 23, 10);
@@ -142,7 +142,7 @@ namespace form
                 }
                 else if (BandIndex == 1)
                 {
-                    DrawHuman(g, 40, 130 - FormTime / 5 % 2, (int)ZyuminGraph[ZyuminIndex], 3, 0, position, 0, posion2);
+                    DrawHuman(g, 40, 130 - FormTime / 5 % 2, ZyuminGraph[ZyuminIndex], 3, 0, position, 0, posion2);
                     if (lvupFlag == 0)
                     {
                         g.DrawImage(imgMain, 26f, 138f, 197, (101 + (27 * (FormTime / 5 % 2))), 43, 27);
@@ -152,7 +152,7 @@ namespace form
                 {
                     if (FormTime / 15 % 2 == 0)
                     {
-                        DrawHuman(g, 40, 130, (int)ZyuminGraph[ZyuminIndex], 3, 0, position, 0, posion2);
+                        DrawHuman(g, 40, 130, ZyuminGraph[ZyuminIndex], 3, 0, position, 0, posion2);
                         if (lvupFlag == 0)
                         {
                             g.DrawImage(imgMain, 38f, 145 - posion2, 131, 216, 23, 10);
@@ -160,7 +160,7 @@ namespace form
                     }
                     else
                     {
-                        DrawHuman(g, 40, 130, (int)ZyuminGraph[ZyuminIndex], 28, 0, position, 0, posion2);
+                        DrawHuman(g, 40, 130, ZyuminGraph[ZyuminIndex], 28, 0, position, 0, posion2);
                         if (lvupFlag == 0)
                         {
                             g.DrawImage(imgMain, 38f, 146 - posion2, 131, 226, 23, 10);
@@ -250,19 +250,19 @@ namespace form
             }
             if (FormTime / 15 % 2 == 0)
             {
-                DrawHuman(g, 50, 90, (int)ZyuminGraph[BandZyumin[0]], 3);
+                DrawHuman(g, 50, 90, ZyuminGraph[BandZyumin[0]], 3);
                 g.DrawImage(imgMain, 48f, 105f, 131, 196, 23, 10);
             }
             else
             {
-                DrawHuman(g, 50, 90, (int)ZyuminGraph[BandZyumin[0]], 28);
+                DrawHuman(g, 50, 90, ZyuminGraph[BandZyumin[0]], 28);
                 g.DrawImage(imgMain, 48f, 106f, 131, 206, 23, 10);
             }
             if (StatusY == 1)
             {
                 DrawFuki2(g, 118, 59, 37);
             }
-            DrawHuman(g, 110, 96 - FormTime / 5 % 2 - 16, (int)ZyuminGraph[BandZyumin[1]], 3);
+            DrawHuman(g, 110, 96 - FormTime / 5 % 2 - 16, ZyuminGraph[BandZyumin[1]], 3);
             g.DrawImage(imgMain, 96f, 88f, 197, (101 + (27 * (FormTime / 5 % 2))), 43, 27);
             if (StatusY == 2)
             {
@@ -270,12 +270,12 @@ namespace form
             }
             if (FormTime / 15 % 2 == 0)
             {
-                DrawHuman(g, 170, 90, (int)ZyuminGraph[BandZyumin[2]], 3);
+                DrawHuman(g, 170, 90, ZyuminGraph[BandZyumin[2]], 3);
                 g.DrawImage(imgMain, 168f, 105f, 131, 216, 23, 10);
             }
             else
             {
-                DrawHuman(g, 170, 90, (int)ZyuminGraph[BandZyumin[2]], 28);
+                DrawHuman(g, 170, 90, ZyuminGraph[BandZyumin[2]], 28);
                 g.DrawImage(imgMain, 168f, 106f, 131, 226, 23, 10);
             }
             }
@@ -325,7 +325,7 @@ namespace form
                             {
                                 if (i == 2 && HumanZyumin[HumanIndex] != -1)
                                 {
-                                    DrawHuman(g, uaa + up * i, apos2[i] + p2, (int)ZyuminGraph[HumanZyumin[HumanIndex]], 3);
+                                    DrawHuman(g, uaa + up * i, apos2[i] + p2, ZyuminGraph[HumanZyumin[HumanIndex]], 3);
                                 }
                                 else if (UnitZyumin[HumanIndex][i < 2 ? i : i - 1] == -1 || i == 2 && HumanZyumin[0] == -1)
                                 {
@@ -333,18 +333,18 @@ namespace form
                                 }
                                 else if (i == 0 || i == 4)
                                 {
-                                    DrawHuman(g, uaa + up * i, apos2[i] + p2, (int)ZyuminGraph[UnitZyumin[HumanIndex][i < 2 ? i : i - 1]], 3);
+                                    DrawHuman(g, uaa + up * i, apos2[i] + p2, ZyuminGraph[UnitZyumin[HumanIndex][i < 2 ? i : i - 1]], 3);
                                 }
                                 else
                                 {
-                                    DrawHuman(g, uaa + up * i, apos2[i] + p2, (int)ZyuminGraph[UnitZyumin[HumanIndex][i < 2 ? i : i - 1]], 3);
+                                    DrawHuman(g, uaa + up * i, apos2[i] + p2, ZyuminGraph[UnitZyumin[HumanIndex][i < 2 ? i : i - 1]], 3);
                                 }
                             }
                             else
                             {
                                 if (i == 2 && HumanZyumin[HumanIndex] != -1)
                                 {
-                                    DrawHuman(g, uaa + up * i, apos2[i] + p2, (int)ZyuminGraph[HumanZyumin[HumanIndex]], 24);
+                                    DrawHuman(g, uaa + up * i, apos2[i] + p2, ZyuminGraph[HumanZyumin[HumanIndex]], 24);
                                 }
                                 else if (UnitZyumin[HumanIndex][i < 2 ? i : i - 1] == -1 || i == 2 && HumanZyumin[0] == -1)
                                 {
@@ -352,11 +352,11 @@ namespace form
                                 }
                                 else if (i == 0 || i == 4)
                                 {
-                                    DrawHuman(g, uaa + up * i, apos2[i] + p2, (int)ZyuminGraph[UnitZyumin[HumanIndex][i < 2 ? i : i - 1]], 27);
+                                    DrawHuman(g, uaa + up * i, apos2[i] + p2, ZyuminGraph[UnitZyumin[HumanIndex][i < 2 ? i : i - 1]], 27);
                                 }
                                 else
                                 {
-                                    DrawHuman(g, uaa + up * i, apos2[i] + p2, (int)ZyuminGraph[UnitZyumin[HumanIndex][i < 2 ? i : i - 1]], 23);
+                                    DrawHuman(g, uaa + up * i, apos2[i] + p2, ZyuminGraph[UnitZyumin[HumanIndex][i < 2 ? i : i - 1]], 23);
                                 }
                             }
                             if (i != 2)
@@ -413,11 +413,11 @@ namespace form
 
                         if (UnitCheck(posion2) != -1)
                         {
-                            DrawHuman(g, 28, 94 + 18 * a - 2 - (5) - posion1, (int)ZyuminGraph[posion2], 3);
+                            DrawHuman(g, 28, 94 + 18 * a - 2 - (5) - posion1, ZyuminGraph[posion2], 3);
                         }
                         else
                         {
-                            DrawHuman(g, 26, 94 + 18 * a - 2 - (5) - posion1, (int)ZyuminGraph[posion2], 3);
+                            DrawHuman(g, 26, 94 + 18 * a - 2 - (5) - posion1, ZyuminGraph[posion2], 3);
                         }
                         g.ClearClip();
                         uaa = 26;
@@ -610,7 +610,7 @@ namespace form
                         }
                     }
                 }
-                DrawHuman(g, 40, 138, (int)ZyuminGraph[ZyuminIndex], gposion3, (int)HumanFire[HumanIndex], gposion1);
+                DrawHuman(g, 40, 138, ZyuminGraph[ZyuminIndex], gposion3, HumanFire[HumanIndex], gposion1);
             }
             if (ModeForm == 62)
             {
@@ -809,7 +809,7 @@ namespace form
                     {
                         continue;
                     }
-                    DrawHuman(g, 84 + a * 18, HumanSceneY[aposion1_[0]] / 10 - 33, (int)ZyuminGraph[UnitZyumin[HumanIndex][a]], 3);
+                    DrawHuman(g, 84 + a * 18, HumanSceneY[aposion1_[0]] / 10 - 33, ZyuminGraph[UnitZyumin[HumanIndex][a]], 3);
                 }
                 a = 0;
                 for (; a < HumanSceneMax; a++)
@@ -1000,9 +1000,9 @@ namespace form
                                 int apose1 = 0;
                                 if ( ZyuminEnabled[ZyuminAllList[posion1]] == 3)
                                 {
-                                    apose1 = HumanFire[ (int)ZyuminHuman[ZyuminAllList[posion1]] ];
+                                    apose1 = HumanFire[ZyuminHuman[ZyuminAllList[posion1]] ];
                                 }
-                                DrawHuman(g, 16 + 106 * (a % 2) + 6, 80 + 46 * (a / 2) + 8, (int)ZyuminGraph[ZyuminAllList[posion1]], anime, apose1, aposion4);
+                                DrawHuman(g, 16 + 106 * (a % 2) + 6, 80 + 46 * (a / 2) + 8, ZyuminGraph[ZyuminAllList[posion1]], anime, apose1, aposion4);
                                 f.SetSize(10, true);
                                 g.SetFont(f);
                                 b = 16 + 106 * (a % 2) + 2;
@@ -1103,7 +1103,7 @@ namespace form
                 int goukei = 0;
                 for (b = 0; b < SyogoMax; b++)
                 {
-                    goukei += ZyuminSyogoLevel[(int)HumanZyumin[johuban]][b];
+                    goukei += ZyuminSyogoLevel[HumanZyumin[johuban]][b];
                 }
                 int banzyu = 0;
                 if (HumanHanbai[johuban] >= 0 && HanbaiTime[HumanHanbai[johuban]] == 2 && HanbaiChart[HumanHanbai[johuban]][1] > 0)
@@ -1112,7 +1112,7 @@ namespace form
                 }
                 else
                 {
-                    banzyu = ZyuminTopRank[(int)HumanZyumin[johuban]];
+                    banzyu = ZyuminTopRank[HumanZyumin[johuban]];
                 }
 
                 a = 0;
@@ -1149,11 +1149,11 @@ namespace form
                         {
                             daiue[1] = 1;
                         }
-                        if (ZyuminNinki[(int)HumanZyumin[johuban]][EigyoZFanIndex[b] % 4][EigyoZFanIndex[b] / 4] >= EigyoZFanHuman[b])
+                        if (ZyuminNinki[HumanZyumin[johuban]][EigyoZFanIndex[b] % 4][EigyoZFanIndex[b] / 4] >= EigyoZFanHuman[b])
                         {
                             daiue[2] = 1;
                         }
-                        if (ZyuminCDMax[(int)HumanZyumin[johuban]] >= EigyoZCDMax[b])
+                        if (ZyuminCDMax[HumanZyumin[johuban]] >= EigyoZCDMax[b])
                         {
                             daiue[3] = 1;
                         }
@@ -1165,7 +1165,7 @@ namespace form
                         {
                             daiue[5] = 1;
                         }
-                        if (ZyuminSyogoLevel[(int)HumanZyumin[johuban]][EigyoZSyogoIndex[b]] >= EigyoZSyogoLevel[b])
+                        if (ZyuminSyogoLevel[HumanZyumin[johuban]][EigyoZSyogoIndex[b]] >= EigyoZSyogoLevel[b])
                         {
                             daiue[6] = 1;
                         }
@@ -1239,7 +1239,7 @@ namespace form
                 EventGChange(4, EigyoInsideGraph[List[StatusX]]);
                 g.DrawImage(imgEvent, 2f, 93f, 0, 0, 48, 78);
                 g.SetColor(30, 30, 30);
-                    g.DrawString(LT("ｸﾞﾗﾌｨｯｸ <0>", (long)EigyoInsideGraph[List[StatusX]]), 2f, 174f);
+                    g.DrawString(LT("ｸﾞﾗﾌｨｯｸ <0>", EigyoInsideGraph[List[StatusX]]), 2f, 174f);
                 AddKaiwa(EigyoMemo[List[StatusX]], 0, 0, 14, 4);
                 g.SetColor(30, 70, 170);
                 a = 0;
@@ -1273,7 +1273,7 @@ namespace form
                 {
                     g.SetClip(2f, 93f, 48f, 56f);
                 }
-                DrawHuman(g, 18, 130, (int)ZyuminGraph[1], posion5);
+                DrawHuman(g, 18, 130, ZyuminGraph[1], posion5);
                 g.SetClip(0f, 0f, 240f, 240f);
                 g.SetColor(30, 30, 30);
                 g.DrawString(EigyoName[List[StatusX]], 120f, 52f, 2);

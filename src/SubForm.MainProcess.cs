@@ -151,17 +151,17 @@ namespace form
                             int kakijun = 0;
                             if (HumanNewCDTime[HumanIndex] == 1)
                             {
-                                kakijun = CallZyuminParaNow(HumanNewCDZyumin[HumanIndex][(int)(HumanNewCDTime[HumanIndex] - 1)], 4) * 75 / 100 + CallZyuminParaNow(HumanNewCDZyumin[HumanIndex][(int)(HumanNewCDTime[HumanIndex] - 1)], 2) * 25 / 100;
+                                kakijun = CallZyuminParaNow(HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1], 4) * 75 / 100 + CallZyuminParaNow(HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1], 2) * 25 / 100;
                                 cat = 0;
                             }
                             if (HumanNewCDTime[HumanIndex] == 2)
                             {
-                                kakijun = CallZyuminParaNow(HumanNewCDZyumin[HumanIndex][(int)(HumanNewCDTime[HumanIndex] - 1)], 5) * 75 / 100 + CallZyuminParaNow(HumanNewCDZyumin[HumanIndex][(int)(HumanNewCDTime[HumanIndex] - 1)], 2) * 25 / 100;
+                                kakijun = CallZyuminParaNow(HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1], 5) * 75 / 100 + CallZyuminParaNow(HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1], 2) * 25 / 100;
                                 cat = 1;
                             }
                             if (HumanNewCDTime[HumanIndex] == 3)
                             {
-                                kakijun = CallZyuminParaNow(HumanNewCDZyumin[HumanIndex][(int)(HumanNewCDTime[HumanIndex] - 1)], 0) * 55 / 100 + CallZyuminParaNow(HumanNewCDZyumin[HumanIndex][(int)(HumanNewCDTime[HumanIndex] - 1)], 1) * 45 / 100;
+                                kakijun = CallZyuminParaNow(HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1], 0) * 55 / 100 + CallZyuminParaNow(HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1], 1) * 45 / 100;
                                 cat = 3;
                             }
                             kazu = 1;
@@ -208,7 +208,7 @@ namespace form
                             // value and 30 percent of parameter 3. For example, 60 and 100 give
                             // 250 - (42 + 30) = 178, which falls in the below-180 band and sets
                             // cd2_ to 4. Values of 200 to 229 give 7, and 230 or more keep 8.
-                            uaa = 250 - (uaa * 70 / 100 + ZyuminParaNow[HumanNewCDZyumin[HumanIndex][(int)(HumanNewCDTime[HumanIndex] - 1)]][3] * 30 / 100);
+                            uaa = 250 - (uaa * 70 / 100 + ZyuminParaNow[HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]][3] * 30 / 100);
                             cd2_ = 8; // 0～8までの乱数を産出
                             if (uaa < 20)
                             {
@@ -1087,7 +1087,7 @@ namespace form
                                 {
                                     HumanSceneWalk[i] = 0;
                                 }
-                                HumanSceneAnime[i] = WalkAnime[(int)(HumanSceneWalk[i] / 4)] + ((360 - HumanSceneDegree[i] + 90) % 360 / 90 * 3);
+                                HumanSceneAnime[i] = WalkAnime[HumanSceneWalk[i] / 4] + ((360 - HumanSceneDegree[i] + 90) % 360 / 90 * 3);
                             }
                             HumanSceneDirecAnime[i] = 0;
                         }

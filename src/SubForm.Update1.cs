@@ -311,7 +311,7 @@ public partial class SubForm : MyFormBase
                         {
                             SaveForm(ModeForm);
 		                    ListMax = 0;
-		                    for (int k = 0; k < (int)EigyoMax; k++) {
+		                    for (int k = 0; k < EigyoMax; k++) {
 				                if (HumanEigyoMax[HumanIndex][k] != 0) {
 				                  List[ListMax++] = (short)k;
 				                }
@@ -348,7 +348,7 @@ public partial class SubForm : MyFormBase
                             {
                                 AddKaiwa(LT("コンセプトポイントがまったくありません…/歌手が発見するのを待ちましょう。"), ModeForm);
                             }
-                            else if ((int)HumanRecord[HumanIndex] == -1)
+                            else if (HumanRecord[HumanIndex] == -1)
                             {
                                 SaveForm(ModeForm);
                                 AddKaiwa(LT("<0>さんはまだレコード会社に所属していませんね。/デビューする前に所属するレコード会社を選びましょう!!", ZyuminName[ZyuminIndex]), 0);
@@ -686,9 +686,9 @@ public partial class SubForm : MyFormBase
                 // form's handling for the frame.
                 if (canvas_.CheckKeyPulse(Canvas.Key.Option))
                 {
-                    for (int j = 0; j < (int)ZyuminSlot[ZyuminIndex]; j++)
+                    for (int j = 0; j < ZyuminSlot[ZyuminIndex]; j++)
                     {
-                        if (ZyuminGoods[ZyuminIndex][j] == (int)List[(int)(FormX * 6 + StatusY)])
+                        if (ZyuminGoods[ZyuminIndex][j] == List[FormX * 6 + StatusY])
                         {
                             ZyuminGoods[ZyuminIndex][j] = -1;
                             return true;
@@ -926,7 +926,7 @@ public partial class SubForm : MyFormBase
 			            // listed again among the residents in states 3 to 5.
 			            int[] calls = new int[ZyuminMax];
 						List[ListMax++] = ZyuminIndex;
-						calls[(int)ZyuminIndex] = 1;
+						calls[ZyuminIndex] = 1;
                         for (int i = 0; i < ZyuminMax; i++)
                         {
                             if ((ZyuminEnabled[i] == 3 || ZyuminEnabled[i] == 4 || ZyuminEnabled[i] == 5) && calls[i]==0 )
@@ -989,7 +989,7 @@ public partial class SubForm : MyFormBase
                             {
                                 for (int k = 0; k < 8; k++)
                                 {
-                                    conceptAllUpConut[k] = (int)HumanNewCDConcept[HumanIndex][k];
+                                    conceptAllUpConut[k] = HumanNewCDConcept[HumanIndex][k];
                                 }
                             }
                             for (int k = 0; k < 8; k++)
@@ -1002,7 +1002,7 @@ public partial class SubForm : MyFormBase
                             // helper points.
                             for (int j = 0; j < 2; j++)
                             {
-                                int zyuminIndex = (int)HumanNewCDZyumin[HumanIndex][j];
+                                int zyuminIndex = HumanNewCDZyumin[HumanIndex][j];
                                 if (ZyuminIndex == zyuminIndex)
                                 {
                                     continue;
@@ -1115,7 +1115,7 @@ public partial class SubForm : MyFormBase
                 }
                 // Rows 0 to 7 are the eight concepts and row 8 is the confirm row, so left and
                 // right only change points on concept rows.
-                if ((int)StatusY <= 7)
+                if (StatusY <= 7)
                 {
                     if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                     {
@@ -1123,7 +1123,7 @@ public partial class SubForm : MyFormBase
                         // Raising a concept needs a free point and a combined value below 10.
                         // Lowering below (1040) can only take back the song's own points, never
                         // helper points.
-                        if (ConceptTuikaPoint[(int)StatusY] + ConceptPoint[(int)StatusY] < 10 && ConceptPointNow > 0)
+                        if (ConceptTuikaPoint[StatusY] + ConceptPoint[StatusY] < 10 && ConceptPointNow > 0)
                         {
                             ConceptPointNow--;
                             ConceptPoint[StatusY]++;
@@ -1185,7 +1185,7 @@ public partial class SubForm : MyFormBase
                         // 23 + the Rndm range.
                         HumanNewCDKitai[HumanIndex] = (short)(20 + ZyuminCDMax[ZyuminIndex]);
                         HumanNewCDKitai[HumanIndex] += (short)Rndm(5);
-                        int num4 = CallSyogoThema(ZyuminSyogoIndex[ZyuminIndex], (int)HumanNewCDThemaIndex[HumanIndex]);
+                        int num4 = CallSyogoThema(ZyuminSyogoIndex[ZyuminIndex], HumanNewCDThemaIndex[HumanIndex]);
                         if (num4 == 1)
                         {
                             HumanNewCDKitai[HumanIndex] += 15;
@@ -1217,8 +1217,8 @@ public partial class SubForm : MyFormBase
                         }
                         // Per-title, per-theme usage counter. The modulo keeps it inside a byte,
                         // so the count goes back to 0 when it reaches 99.
-                        KumiSyogoThemaKako[ZyuminSyogoIndex[(int)HumanZyumin[HumanIndex]]][HumanNewCDThemaIndex[HumanIndex]]++;
-                        KumiSyogoThemaKako[ZyuminSyogoIndex[(int)HumanZyumin[HumanIndex]]][HumanNewCDThemaIndex[HumanIndex]] = (byte)(KumiSyogoThemaKako[ZyuminSyogoIndex[(int)HumanZyumin[HumanIndex]]][HumanNewCDThemaIndex[HumanIndex]] % 99);
+                        KumiSyogoThemaKako[ZyuminSyogoIndex[HumanZyumin[HumanIndex]]][HumanNewCDThemaIndex[HumanIndex]]++;
+                        KumiSyogoThemaKako[ZyuminSyogoIndex[HumanZyumin[HumanIndex]]][HumanNewCDThemaIndex[HumanIndex]] = (byte)(KumiSyogoThemaKako[ZyuminSyogoIndex[HumanZyumin[HumanIndex]]][HumanNewCDThemaIndex[HumanIndex]] % 99);
                         
                         for (int j = 0; j < 4; j++)
                         {

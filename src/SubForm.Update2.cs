@@ -159,11 +159,11 @@ namespace form
 					{
 						if (Rndm(2) == 0)
 						{
-							AddKaiwa(LT("ちょっと気力がわかないんです…少し休ませて下さい。"), ModeForm, 1, 14, 4, ZyuminName[ZyuminIndex], (int)ZyuminGraph[ZyuminIndex]);
+							AddKaiwa(LT("ちょっと気力がわかないんです…少し休ませて下さい。"), ModeForm, 1, 14, 4, ZyuminName[ZyuminIndex], ZyuminGraph[ZyuminIndex]);
 						}
 						else
 						{
-							AddKaiwa(LT("ちょっと疲れちゃいました。|休息を頂きたいです…"), ModeForm, 1, 14, 4, ZyuminName[ZyuminIndex], (int)ZyuminGraph[ZyuminIndex]);
+							AddKaiwa(LT("ちょっと疲れちゃいました。|休息を頂きたいです…"), ModeForm, 1, 14, 4, ZyuminName[ZyuminIndex], ZyuminGraph[ZyuminIndex]);
 						}
 					}
 					else
@@ -334,7 +334,7 @@ namespace form
 							ZyuminSuperMax[ZyuminIndex]--;
 							SceneKekka = 2;
 						}
-						LogD(LT("残り大成功 <0>回", (long)ZyuminSuperMax[ZyuminIndex]));
+						LogD(LT("残り大成功 <0>回", ZyuminSuperMax[ZyuminIndex]));
 						SceneTimeMax = LessonTimeMax[LessonIndex];
 						headup = 1;
 						OnpuTime = 0;
@@ -668,7 +668,7 @@ namespace form
 								}
 								if (kanouAction == 15)
 								{
-									AddKaiwa(LT("<0>さんを|<1>万円で引き止めますか", ZyuminName[ZyuminIndex] + "\t" + Unit((long)EventBonus)), 0, 0, 14, 3);
+									AddKaiwa(LT("<0>さんを|<1>万円で引き止めますか", ZyuminName[ZyuminIndex] + "\t" + Unit(EventBonus)), 0, 0, 14, 3);
 									EventYesNo = 0;
 									EventActionMode = 1;
 									EventGraphic = 9;
@@ -679,7 +679,7 @@ namespace form
 								}
 								if (kanouAction == 16)
 								{
-									AddMessage(LT("<0> <1>依頼", ZyuminName[(int)HumanZyumin[EventSuzi]] + "\t" + EigyoName[EventSuzi2]), (int)ZyuminGraph[(int)HumanZyumin[EventSuzi]]);
+									AddMessage(LT("<0> <1>依頼", ZyuminName[HumanZyumin[EventSuzi]] + "\t" + EigyoName[EventSuzi2]), ZyuminGraph[HumanZyumin[EventSuzi]]);
 								}
 								// This closes all forms before opening the store page, and returns
 								// at once, so the KaiwaNextNews reset below is skipped.
@@ -740,7 +740,7 @@ namespace form
 						}
 						else if (ModeCaption == 250)
 						{
-							AddKaiwa(LT("いままでありがとうございました。/今後はバンドや楽曲提供などでお役に立てれば嬉しいです。"), 0, 1, 14, 4, ZyuminName[ZyuminIndex], (int)ZyuminGraph[ZyuminIndex]);
+							AddKaiwa(LT("いままでありがとうございました。/今後はバンドや楽曲提供などでお役に立てれば嬉しいです。"), 0, 1, 14, 4, ZyuminName[ZyuminIndex], ZyuminGraph[ZyuminIndex]);
 							KaiwaNextAction = 10;
 						}
 						else if (ModeCaption == 251)
@@ -832,7 +832,7 @@ namespace form
 							T_S = LT("レッスンの更新が完了しました。/このレッスンで一年間がんばっていきましょう!!");
 							if (TimeDay / 48 + 1 == 1)
 							{
-								T_S += LT("/なお来年からはレッスンの更新料がかかりますので、<0>月までに資金を貯めておくようにしましょう!!", (long)(TimeDay / 4 % 12 + 1));
+								T_S += LT("/なお来年からはレッスンの更新料がかかりますので、<0>月までに資金を貯めておくようにしましょう!!", TimeDay / 4 % 12 + 1);
 							}
 							AddKaiwa(T_S, 0);
 						}
@@ -875,7 +875,7 @@ namespace form
 									T_S += LT("<0>の所属歌手の方々を盛り上げられるよう頑張ります!!", OfficeName);
 								}
 							}
-							AddKaiwa(T_S, ModeForm, 1, 14, 4, ZyuminName[BandZyumin[BandIndex]], (int)ZyuminGraph[BandZyumin[BandIndex]]);
+							AddKaiwa(T_S, ModeForm, 1, 14, 4, ZyuminName[BandZyumin[BandIndex]], ZyuminGraph[BandZyumin[BandIndex]]);
 						}
 						else
 						{
@@ -921,7 +921,7 @@ namespace form
 										}
 										T_S = string.Empty;
 										T_S = LT("<0>ですか…|いい名前ですね!!/今までのファンが少し減っちゃうかもしれませんが…これから<1>として頑張っていきます!!", ZyuminName[ZyuminIndex] + "\t" + ZyuminName[ZyuminIndex]);
-										AddKaiwa(T_S, 26, 1, 14, 4, ZyuminName[ZyuminIndex], (int)ZyuminGraph[ZyuminIndex]);
+										AddKaiwa(T_S, 26, 1, 14, 4, ZyuminName[ZyuminIndex], ZyuminGraph[ZyuminIndex]);
 										double syogoRatio = 0.0;
 										ListMax = 0;
 										for (t = 0; t < HumanCDDay[HumanIndex].Length; t++)

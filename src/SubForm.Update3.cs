@@ -276,7 +276,7 @@ public partial class SubForm : MyFormBase {
 								} //End If
 					
 					
-								AddKaiwa(str, 0, 1, 14, 4, ZyuminName[ZyuminIndex], (int)ZyuminGraph[ZyuminIndex]);
+								AddKaiwa(str, 0, 1, 14, 4, ZyuminName[ZyuminIndex], ZyuminGraph[ZyuminIndex]);
 					
 								// KaiwaNextAction 1 runs the live after the dialogue closes.
 								KaiwaNextAction = 1;
@@ -458,7 +458,7 @@ public partial class SubForm : MyFormBase {
 										str += LT("いままでの実績を認めて頂きありがとうございます。" + "/これからも人々の心に響く楽曲を提供していきたいと思います。");
 									} //End If
 									str += LT("/今後もよろしくお願いします!!");
-									AddKaiwa(str, 0, 1, 14, 4, ZyuminName[ZyuminIndex], (int)ZyuminGraph[ZyuminIndex]);
+									AddKaiwa(str, 0, 1, 14, 4, ZyuminName[ZyuminIndex], ZyuminGraph[ZyuminIndex]);
 					
 									HumanYarukiNow[HumanIndex] += 8;
 								} else { // 金一封拒否
@@ -475,7 +475,7 @@ public partial class SubForm : MyFormBase {
 										str += LT("実績を認めて頂けなくて残念です…" + "/しかし今までお世話になりました。" + "/");
 									} //End If
 									str += LT("事務所で過ごした日々は一生の思い出です。" + "/引退後も色んな場面で協力できれば幸いです。" + "失礼します。");
-									AddKaiwa(str, 0, 1, 14, 4, ZyuminName[ZyuminIndex], (int)ZyuminGraph[ZyuminIndex]);
+									AddKaiwa(str, 0, 1, 14, 4, ZyuminName[ZyuminIndex], ZyuminGraph[ZyuminIndex]);
 					
 									// Refusing leads to KaiwaNextAction 10 after the farewell
 									// dialogue.
@@ -494,20 +494,20 @@ public partial class SubForm : MyFormBase {
 									if (ZyuminToroRecord[ZyuminIndex][RecordIndex] == 1) {
 										string str = LT("ついに<0>を受賞することが出来ました!!" + "/すごい嬉しいです!!ありがとうございました!!" + "/今後も良い活動ができるように頑張りますので、よろしくお願いします!!" + "/ほんと嬉しい!!", RecordName[RecordIndex]);
 					
-										AddKaiwa(str, 0, 1, 14, 4, ZyuminName[ZyuminIndex], (int)ZyuminGraph[ZyuminIndex]);
+										AddKaiwa(str, 0, 1, 14, 4, ZyuminName[ZyuminIndex], ZyuminGraph[ZyuminIndex]);
 									} else {
 										string str = LT("<0>回目の<1>を受賞することが出来ました!!" + "/嬉しいです!!ありがとうございました!!" + "/今後も良い活動ができるように頑張りますので、よろしくお願いします!!", ZyuminToroRecord[ZyuminIndex][RecordIndex] + "\t" + RecordName[RecordIndex]);
 					
-										AddKaiwa(str, 0, 1, 14, 4, ZyuminName[ZyuminIndex], (int)ZyuminGraph[ZyuminIndex]);
+										AddKaiwa(str, 0, 1, 14, 4, ZyuminName[ZyuminIndex], ZyuminGraph[ZyuminIndex]);
 									} //End If
 								} else if (ZyuminToroRecord[ZyuminIndex][RecordIndex] == 1) {
 									string str = LT("ついに<0>音楽賞を受賞することが出来ました!!" + "/ここまで成長させて頂きありがとうございました。" + "/今後も良い活動ができるように頑張りますので、よろしくお願いします!!", RecordName[RecordIndex]);
 					
-									AddKaiwa(str, 0, 1, 14, 4, ZyuminName[ZyuminIndex], (int)ZyuminGraph[ZyuminIndex]);
+									AddKaiwa(str, 0, 1, 14, 4, ZyuminName[ZyuminIndex], ZyuminGraph[ZyuminIndex]);
 								} else {
 									string str = LT("<0>回目の<1>音楽賞を受賞することが出来ました!!" + "/ここまで成長させて頂きありがとうございました。" + "/今後も良い活動ができるように頑張りますので、よろしくお願いします!!", ZyuminToroRecord[ZyuminIndex][RecordIndex] + "\t" + RecordName[RecordIndex]);
 					
-									AddKaiwa(str, 0, 1, 14, 4, ZyuminName[ZyuminIndex], (int)ZyuminGraph[ZyuminIndex]);
+									AddKaiwa(str, 0, 1, 14, 4, ZyuminName[ZyuminIndex], ZyuminGraph[ZyuminIndex]);
 								} //End If
 							} //End If
 							// This is checked after the other branches, so mode 3 leads to form 53
@@ -550,7 +550,7 @@ public partial class SubForm : MyFormBase {
 						while (i < 8) {
 							// Each change is added to the current artist's popularity and cleared,
 							// so it is applied only once.
-							ZyuminNinki[(int)HumanZyumin[HumanIndex]][i % 4][i / 4] += (short)NinkiHenka[i % 4][i / 4];
+							ZyuminNinki[HumanZyumin[HumanIndex]][i % 4][i / 4] += (short)NinkiHenka[i % 4][i / 4];
 							NinkiHenka[i % 4][i / 4] = 0;
 							i++;
 						} //End While
@@ -634,7 +634,7 @@ public partial class SubForm : MyFormBase {
 					if ((canvas_.CheckKeyPulse(KeyEvent.KEY_ENTER)) && (FormY + StatusY < ListMax)) {
 						SyogoIndex = List[FormY + StatusY];
 						if (ZyuminSyogoIndex[ZyuminIndex] == SyogoIndex) {
-							AddKaiwa(LT("現在この<0>への道を目指しています!!", SyogoName[ZyuminSyogoIndex[ZyuminIndex]][5]), ModeForm, 1, 14, 4, ZyuminName[ZyuminIndex], (int)ZyuminGraph[ZyuminIndex]);
+							AddKaiwa(LT("現在この<0>への道を目指しています!!", SyogoName[ZyuminSyogoIndex[ZyuminIndex]][5]), ModeForm, 1, 14, 4, ZyuminName[ZyuminIndex], ZyuminGraph[ZyuminIndex]);
 						} else {
 							ZyuminSyogoIndex[ZyuminIndex] = SyogoIndex;
 							// Picking a path for the first time starts it at level 1.
@@ -653,7 +653,7 @@ public partial class SubForm : MyFormBase {
 									// division: 57 becomes 39.
 									ZyuminConceptAllNow[ZyuminIndex][i] = ZyuminConceptAllNow[ZyuminIndex][i] * 70 / 100 ; // 峠ポイントの30%喪失
 									
-									log += LT("<0>\t→\t", (long)ZyuminConceptAllNow[ZyuminIndex][i]);
+									log += LT("<0>\t→\t", ZyuminConceptAllNow[ZyuminIndex][i]);
 
 									// At level 2 or higher, the point is raised back to the
 									// minimum of the level below: row level-2 in SyogoConcepPoint.
@@ -666,7 +666,7 @@ public partial class SubForm : MyFormBase {
 							
 
 									
-									log += LT("\t最終 <0>", (long)ZyuminConceptAllNow[ZyuminIndex][i]) ;
+									log += LT("\t最終 <0>", ZyuminConceptAllNow[ZyuminIndex][i]) ;
 
 									LogD(log) ;
 								} //End For
@@ -845,7 +845,7 @@ public partial class SubForm : MyFormBase {
 									str += LT("/もしかしたら他社でのトロフィーの獲得数も関係してるかもしれません…");
 								} //End If
 					
-								AddKaiwa(str, 0, 1, 14, 4, ZyuminName[ZyuminIndex], (int)ZyuminGraph[ZyuminIndex]);
+								AddKaiwa(str, 0, 1, 14, 4, ZyuminName[ZyuminIndex], ZyuminGraph[ZyuminIndex]);
 							} //End If
 						} //End If
 					} //End If
@@ -956,7 +956,7 @@ public partial class SubForm : MyFormBase {
 						}
 
 						if (LessonKeiyakuMax < LessonKeiyakuNum) {
-							AddKaiwa(LT("現在の事務所で契約できるレッスンは <0>個までです。/ちょっと上限を超えてるのでいくつか我慢しましょう。", (long)LessonKeiyakuMax), ModeForm);
+							AddKaiwa(LT("現在の事務所で契約できるレッスンは <0>個までです。/ちょっと上限を超えてるのでいくつか我慢しましょう。", LessonKeiyakuMax), ModeForm);
 						} else if (Shikin > 0 && LessonKeiyakuNum > 0 && Shikin < LessonKeiyakuPrice && TimeDay / 48 + 1 > 1) {
 							AddKaiwa(LT("レッスンの更新費用が足りません…/契約するレッスン数を減らして次回まで我慢しましょう…"), ModeForm);
 						} else {

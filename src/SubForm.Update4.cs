@@ -109,9 +109,9 @@ namespace form
                     if (FormPageNow == 1)
                     {
                         // 現在の歌手を記録
-                        ZyuminIndex = (int)HumanZyumin[ArtistHuman[ArtistIndex]];
+                        ZyuminIndex = HumanZyumin[ArtistHuman[ArtistIndex]];
                         // 現在の歌手の人間データ
-                        HumanIndex = (int)ZyuminHuman[ZyuminIndex];
+                        HumanIndex = ZyuminHuman[ZyuminIndex];
                         // キャラ登録
                         HumanDexX[0] = 60;
                         // Slot 0 is the current singer and slot 1 is the member picked from
@@ -263,15 +263,15 @@ namespace form
                 {
                     // A row on the last page may point past the end of the list, so the flat index
                     // is checked before List is read.
-                    if (FormX * 6 + (int)StatusY < ListMax)
+                    if (FormX * 6 + StatusY < ListMax)
                     {
                         // 営業選択
-                        EigyoIndex = List[FormX * 6 + (int)StatusY];
+                        EigyoIndex = List[FormX * 6 + StatusY];
                         // If the singer's current energy is below the job's cost, the singer
                         // complains and nothing else changes.
                         if (HumanKiryokuNow[HumanIndex] < EigyoKiryoku[EigyoIndex])
                         {
-                            AddKaiwa(LT("ちょっと気力がわかないんです…少し休ませて下さい。"), ModeForm, 1, 14, 4, ZyuminName[ZyuminIndex], (int)ZyuminGraph[(int)ZyuminIndex]);
+                            AddKaiwa(LT("ちょっと気力がわかないんです…少し休ませて下さい。"), ModeForm, 1, 14, 4, ZyuminName[ZyuminIndex], ZyuminGraph[ZyuminIndex]);
                         }
                         else
                         {
@@ -492,17 +492,17 @@ namespace form
                     // level is reported as a change of path.
                     if (ZyuminSyogoLevel[ZyuminIndex][ZyuminSyogoIndex[ZyuminIndex]] == 1)
                     {
-                        et = LT("『<0>』への道を目指すことにしました。", SyogoName[(int)ZyuminSyogoIndex[ZyuminIndex]][5]);
+                        et = LT("『<0>』への道を目指すことにしました。", SyogoName[ZyuminSyogoIndex[ZyuminIndex]][5]);
                     }
                     else
                     {
-                        et = LT("目指す道を、|『<0>』への道に変更しました。", SyogoName[(int)ZyuminSyogoIndex[ZyuminIndex]][5]);
+                        et = LT("目指す道を、|『<0>』への道に変更しました。", SyogoName[ZyuminSyogoIndex[ZyuminIndex]][5]);
                     }
                     if (ZyuminSyogoLevel[ZyuminIndex][ZyuminSyogoIndex[ZyuminIndex]] == 1)
                     {
                         // The display name for level L is read at index L - 1. Index 5 holds the
                         // path's own name, which is used above.
-                        et += LT("/まずは、|Lv.1「<0>」からスタートのようです。頑張ってこの道を極めていきましょう!!", SyogoName[(int)ZyuminSyogoIndex[ZyuminIndex]][ZyuminSyogoLevel[ZyuminIndex][ZyuminSyogoIndex[ZyuminIndex]] - 1]);
+                        et += LT("/まずは、|Lv.1「<0>」からスタートのようです。頑張ってこの道を極めていきましょう!!", SyogoName[ZyuminSyogoIndex[ZyuminIndex]][ZyuminSyogoLevel[ZyuminIndex][ZyuminSyogoIndex[ZyuminIndex]] - 1]);
                     }
                     else if (ZyuminSyogoLevel[ZyuminIndex][ZyuminSyogoIndex[ZyuminIndex]] == 6)
                     {
@@ -512,7 +512,7 @@ namespace form
                     {
                         // The level and the name are joined with a tab and passed as one argument
                         // to fill <0> and <1>.
-                        et += LT("/現在は、Lv.<0>「<1>」です。", ZyuminSyogoLevel[ZyuminIndex][ZyuminSyogoIndex[ZyuminIndex]] + "\t" + SyogoName[(int)ZyuminSyogoIndex[ZyuminIndex]][ZyuminSyogoLevel[ZyuminIndex][ZyuminSyogoIndex[ZyuminIndex]] - 1]);
+                        et += LT("/現在は、Lv.<0>「<1>」です。", ZyuminSyogoLevel[ZyuminIndex][ZyuminSyogoIndex[ZyuminIndex]] + "\t" + SyogoName[ZyuminSyogoIndex[ZyuminIndex]][ZyuminSyogoLevel[ZyuminIndex][ZyuminSyogoIndex[ZyuminIndex]] - 1]);
                         if (ZyuminSyogoLevel[ZyuminIndex][ZyuminSyogoIndex[ZyuminIndex]] == 5)
                         {
                             et += LT("あと一歩でマスターできそうですね!!");
@@ -696,7 +696,7 @@ namespace form
                             et=LT("あら、これは嬉しいです。ステキな歌で人々の心を癒したいと思います。");
                         }
                     }
-                    AddKaiwa(et, 0, 1, 14, 4, ZyuminName[ZyuminIndex], (int)ZyuminGraph[ZyuminIndex]);
+                    AddKaiwa(et, 0, 1, 14, 4, ZyuminName[ZyuminIndex], ZyuminGraph[ZyuminIndex]);
                     // Action 6 runs after the greeting message closes.
                     KaiwaNextAction = 6;
                 }
@@ -749,7 +749,7 @@ namespace form
                     {
                         // The flat index is stored in GoodsIndex. Mode 49 then moves through the
                         // list with it.
-                        GoodsIndex = (int)(StatusY + FormX * 6);
+                        GoodsIndex = StatusY + FormX * 6;
                         SaveForm(ModeForm);
                         GotoForm(ModeForm = 49);
                         StatusX = 1;
@@ -809,14 +809,14 @@ namespace form
                 if (canvas_.CheckKeyPulse(CIOInput.KEY_SOFT_2))
                 {
                     // 遷移前に選択位置保存
-                    if (FormX * 6 + (int)StatusY < ListMax)
+                    if (FormX * 6 + StatusY < ListMax)
                     {
                         SaveForm(ModeForm);
                         // 採用したテーマを設定
-                        HumanNewCDThemaIndex[HumanIndex] = (short)List[FormX * 6 + (int)StatusY];
+                        HumanNewCDThemaIndex[HumanIndex] = (short)List[FormX * 6 + StatusY];
                         // The theme's current level is stored together with the theme index for
                         // the new disc.
-                        HumanNewCDThemaLevel[HumanIndex] = (short)ThemaLevel[List[FormX * 6 + (int)StatusY]];
+                        HumanNewCDThemaLevel[HumanIndex] = (short)ThemaLevel[List[FormX * 6 + StatusY]];
                         // 画面遷移前の設定
                         ModeForm = 4;
                         LoadForm(ModeForm);
@@ -948,11 +948,11 @@ namespace form
                         {
                             ItemHave[ItemIndex]--;
                         }
-                        String et = LT("<0>を使いました。", ItemName[(int)ItemIndex]);
-                        if (ItemPoint[(int)ItemIndex] == 5)
+                        String et = LT("<0>を使いました。", ItemName[ItemIndex]);
+                        if (ItemPoint[ItemIndex] == 5)
                         {
                         }
-                        else if (ItemPoint[(int)ItemIndex] == 6)
+                        else if (ItemPoint[ItemIndex] == 6)
                         {
                             // Point type 6 restores energy to maximum for every filled artist
                             // slot. A negative ArtistHuman marks an empty slot.

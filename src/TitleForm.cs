@@ -107,7 +107,7 @@ namespace form
 			{
 				try
 				{
-					canvas_.SetSoftLabel(string.Empty, string.Empty, (string)(null), (string)(null));
+					canvas_.SetSoftLabel(string.Empty, string.Empty, null, null);
 					canvas_.UpdateSoftLabel();
 					apdat_.LoadGame(selectSave_, selectSaveType_ == 0);
 					CallHikkosi(MyFormBase.KaishaOffice, 0);
@@ -129,12 +129,12 @@ namespace form
 					{
 						Log.Info(e);
 					}
-					formMan_.Push((FormBase)(SubForm.MakeDialog(MyFormBase.LT("ロードに失敗しました"))));
+					formMan_.Push(SubForm.MakeDialog(MyFormBase.LT("ロードに失敗しました")));
 				}
 			}
 			else
 			{
-				formMan_.Push((FormBase)(SubForm.MakeDialog(MyFormBase.LT("セーブデータがありません"))));
+				formMan_.Push(SubForm.MakeDialog(MyFormBase.LT("セーブデータがありません")));
 			}
 		}
 
@@ -794,9 +794,9 @@ namespace form
 						// The save marker packs year, month and week in decimal, with each field
 						// stored one higher than its zero-based value. For example, 30412 gives
 						// year 2, month 3, week 11, which is shown as "3年 4月12週".
-						int year = (int)(janergy_i / 10000) - 1;
-						int month = (int)((janergy_i % 10000) / 100) - 1;
-						int week = (int)(janergy_i % 100) - 1;
+						int year = janergy_i / 10000 - 1;
+						int month = (janergy_i % 10000) / 100 - 1;
+						int week = janergy_i % 100 - 1;
 						g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30));
 						g.DrawString(LF("10,,+2"), MyFormBase.LT("<0>年<1>月<2>週", StringUtil.FormatString(java.lang.JString.ValueOf(year + 1), 2, ' ') + "\t" + StringUtil.FormatString(java.lang.JString.ValueOf(month + 1), 2, ' ', false) + "\t" + java.lang.JString.ValueOf(week + 1)), 7 + x2 + 70 - 72, y + 24);
 
