@@ -162,20 +162,20 @@ namespace form {
                                 tmp0=30;
                                 // Bounce heights indexed by bubble time. The index is clamped to
                                 // the last entry (3), so a long-lived bubble rests at that height.
-                                int[] aaAaa={2,4,6,8,9,10,10,9,8,7,6,5,4,3,3,3};
+                                int[] bounce={2,4,6,8,9,10,10,9,8,7,6,5,4,3,3,3};
                                 sbyte[] plus=new sbyte[3];
                                 // plus[0], plus[1] and plus[2] read the table 0, 1 and 2 steps
                                 // behind, so the icon, the sign and the amount hop one after
                                 // another. A negative index leaves that offset at 0.
                                 j=ObjecFukidasiTime[ObjecUpDown[i]];
-                                if(j>=aaAaa.Length-1){j=aaAaa.Length-1;}
-                                if(j>=0){ plus[0]=(sbyte)aaAaa[j]; }
+                                if(j>=bounce.Length-1){j=bounce.Length-1;}
+                                if(j>=0){ plus[0]=(sbyte)bounce[j]; }
                                 j=ObjecFukidasiTime[ObjecUpDown[i]]-1;
-                                if(j>=aaAaa.Length-1){j=aaAaa.Length-1;}
-                                if(j>=0){ plus[1]=(sbyte)aaAaa[j]; }
+                                if(j>=bounce.Length-1){j=bounce.Length-1;}
+                                if(j>=0){ plus[1]=(sbyte)bounce[j]; }
                                 j=ObjecFukidasiTime[ObjecUpDown[i]]-2;
-                                if(j>=aaAaa.Length-1){j=aaAaa.Length-1;}
-                                if(j>=0){ plus[2]=(sbyte)aaAaa[j]; }
+                                if(j>=bounce.Length-1){j=bounce.Length-1;}
+                                if(j>=0){ plus[2]=(sbyte)bounce[j]; }
 
                                 // j is the total label width, used to centre it with -j/2. An
                                 // amount of 250 gives 14+10+3*8=48 px. Amounts between 0 and 1
@@ -624,10 +624,10 @@ namespace form {
                 g.DrawImage(imgMain, 98,j+30, 197,101+27*(FormTime2/5%2),  43,27);
                 // Side players sway through a 26-step cycle, 4 ticks per step. The right player
                 // mirrors the left.
-                int[] aaAaa={0,1,2,3,4,5,6,7,8,9,9,9,9,9,8,7,6,5,4,3,2,1,0,0,0,0};
-                int[] bbBbb={0,0,0,0,0,1,1,1,1,1,1,2,2,2,2,2,2,2,1,1,1,1,1,0,0,0};
-                i=30+aaAaa[FormTime2/4%aaAaa.Length];
-                tmpy=55-bbBbb[FormTime2/4%aaAaa.Length];
+                int[] swayX={0,1,2,3,4,5,6,7,8,9,9,9,9,9,8,7,6,5,4,3,2,1,0,0,0,0};
+                int[] swayY={0,0,0,0,0,1,1,1,1,1,1,2,2,2,2,2,2,2,1,1,1,1,1,0,0,0};
+                i=30+swayX[FormTime2/4%swayX.Length];
+                tmpy=55-swayY[FormTime2/4%swayX.Length];
                 // Pose and instrument frame flip every 15 ticks.
                 if(FormTime2/15%2==0){
                     DrawHuman(g, i,tmpy, ZyuminGraph[BandZyumin[0]],3);
@@ -636,8 +636,8 @@ namespace form {
                     DrawHuman(g, i,tmpy, ZyuminGraph[BandZyumin[0]],28);
                     g.DrawImage(imgMain, i-2,tmpy+16, 131,206,  23,10);
                 }
-                i=192-(aaAaa[FormTime2/4%aaAaa.Length]);
-                tmpy=55-(bbBbb[FormTime2/4%aaAaa.Length]);
+                i=192-(swayX[FormTime2/4%swayX.Length]);
+                tmpy=55-(swayY[FormTime2/4%swayX.Length]);
                 if(FormTime2/15%2==0){
                     DrawHuman(g, i,tmpy, ZyuminGraph[BandZyumin[2]],3);
                     g.DrawImage(imgMain, i-2,tmpy+16-1, 131,216,  23,10);
@@ -703,25 +703,23 @@ namespace form {
                 }
                 // Audience draw order, insertion-sorted by Y so that nearer people overlap farther
                 // ones.
-                int[] aaAa3 = new int[HumanDexX.Length];
+                int[] audienceOrder = new int[HumanDexX.Length];
                 for(i=0; i<HumanDexMax; i++){
-                    aaAa3[i]=i;
+                    audienceOrder[i]=i;
                 }
                 for(i=0; i<HumanDexMax; i++){
                     for(j=i; j>0; j--){
-                        if(HumanDexY[aaAa3[j]]<HumanDexY[aaAa3[j-1]]){
-                            tmp=aaAa3[j-1];
-                            aaAa3[j-1]=aaAa3[j];
-                            aaAa3[j]=(short)tmp;
+                        if(HumanDexY[audienceOrder[j]]<HumanDexY[audienceOrder[j-1]]){
+                            tmp=audienceOrder[j-1];
+                            audienceOrder[j-1]=audienceOrder[j];
+                            audienceOrder[j]=(short)tmp;
                         } else {break;}
                     }
                 }
-                int[] aaAa6 = new int[HumanDexStallX.Length];
-                aaAa6=TupDown(HumanDexStallX.Length, HumanDexStallY, HumanDexStallMax);
-                int[] aaAa8 = new int[HumanGoodsStallX.Length];
-                aaAa8=TupDown(HumanGoodsStallX.Length, HumanGoodsStallY, HumanGoodsStallMax);
+                int[] signStallOrder=TupDown(HumanDexStallX.Length, HumanDexStallY, HumanDexStallMax);
+                int[] goodsStallOrder=TupDown(HumanGoodsStallX.Length, HumanGoodsStallY, HumanGoodsStallMax);
                 for(i=0; i<HumanDexMax; i++){
-                    liveHumanDraw(g,i,tmpx,tmpy,j,aaAa3,0);
+                    liveHumanDraw(g,i,tmpx,tmpy,j,audienceOrder,0);
                 }
                 DrawHuman(g,210,188+10, ZyuminGraph[0], 6);
                 g.DrawScaledImage(imgGoodsStall, 170,180, 70,55,  0,0,70,55);
@@ -747,8 +745,8 @@ namespace form {
                     g.DrawImage(imgPaul, 0,210,  0,0, 62,15);
                 }
                 g.SetClip(0, 160, 240,k-155);
-                liveHumanStallDraw(g,HumanDexStallMax,HumanDexStallX,HumanDexStallY,HumanDexStallAnime,HumanDexStallAlpha,HumanDexStallGraph,aaAa6,0);
-                liveHumanStallDraw(g,HumanGoodsStallMax,HumanGoodsStallX,HumanGoodsStallY,HumanGoodsStallAnime,HumanGoodsStallAlpha,HumanGoodsStallGraph,aaAa8,1);
+                liveHumanStallDraw(g,HumanDexStallMax,HumanDexStallX,HumanDexStallY,HumanDexStallAnime,HumanDexStallAlpha,HumanDexStallGraph,signStallOrder,0);
+                liveHumanStallDraw(g,HumanGoodsStallMax,HumanGoodsStallX,HumanGoodsStallY,HumanGoodsStallAnime,HumanGoodsStallAlpha,HumanGoodsStallGraph,goodsStallOrder,1);
                 g.SetColor(255,255,255);
                 g.ClearClip();
                 
@@ -858,38 +856,38 @@ namespace form {
                     if(tmpy>=36){tmpy=36;}
                     g.DrawImage(imgToro, 60+DexZyusyoIndex*32+2,62+tmpy,  0+16*(RecordToroGraph[RecordIndex]%6),0+16*(RecordToroGraph[RecordIndex]/6),  16,16);
                 }
-                int[] aaAaa=new int[HumanDexX.Length];
+                int[] audienceOrder=new int[HumanDexX.Length];
                 for(i=0; i<HumanDexMax; i++){
-                    aaAaa[i]=i;
+                    audienceOrder[i]=i;
                 }
                 for(i=0; i<HumanDexMax; i++){
                     for(j=i; j>0; j--){
-                        if(HumanDexY[aaAaa[j]]<HumanDexY[aaAaa[j-1]]){
-                            tmp=aaAaa[j-1];
-                            aaAaa[j-1]=aaAaa[j];
-                            aaAaa[j]=(short)tmp;
+                        if(HumanDexY[audienceOrder[j]]<HumanDexY[audienceOrder[j-1]]){
+                            tmp=audienceOrder[j-1];
+                            audienceOrder[j-1]=audienceOrder[j];
+                            audienceOrder[j]=(short)tmp;
                         } else {break;}
                     }
                 }
                 for(i=0; i<HumanDexMax; i++){
-                    tmpx=HumanDexX[aaAaa[i]]/10;
-                    tmpy=HumanDexY[aaAaa[i]]/10;
+                    tmpx=HumanDexX[audienceOrder[i]]/10;
+                    tmpy=HumanDexY[audienceOrder[i]]/10;
                     tmpx-=9; tmpy-=30;
                     // Frames 0..11 map onto a 3x2 sheet: the first 3 of each group of 6 are used.
                     // Frames 12 and 13 are wide poses with a 2-px jitter.
-                    if(HumanDexAnime[aaAaa[i]]<12){
-                        j=HumanDexAnime[aaAaa[i]]%3+HumanDexAnime[aaAaa[i]]/6*3;
-                        g.DrawImage(imgLiveHuman[HumanDexGraph[aaAaa[i]]], tmpx,tmpy,  (j%3)*16,(j/3)*30,  16,30);
-                    }else if(HumanDexAnime[aaAaa[i]]==12||HumanDexAnime[aaAaa[i]]==13){
-                        if(HumanDexAnime[aaAaa[i]]%2==0){
+                    if(HumanDexAnime[audienceOrder[i]]<12){
+                        j=HumanDexAnime[audienceOrder[i]]%3+HumanDexAnime[audienceOrder[i]]/6*3;
+                        g.DrawImage(imgLiveHuman[HumanDexGraph[audienceOrder[i]]], tmpx,tmpy,  (j%3)*16,(j/3)*30,  16,30);
+                    }else if(HumanDexAnime[audienceOrder[i]]==12||HumanDexAnime[audienceOrder[i]]==13){
+                        if(HumanDexAnime[audienceOrder[i]]%2==0){
                             tmpx+=2;
                         }else{
                             tmpx-=1;
                         }
-                        g.DrawImage(imgLiveHuman[HumanDexGraph[aaAaa[i]]], tmpx-3,tmpy,  48,(HumanDexAnime[aaAaa[i]]%2)*30,  22,30);
+                        g.DrawImage(imgLiveHuman[HumanDexGraph[audienceOrder[i]]], tmpx-3,tmpy,  48,(HumanDexAnime[audienceOrder[i]]%2)*30,  22,30);
                     }
-                    j=HumanDexFukiIndex[aaAaa[i]];
-                    if(j>=0 && HumanDexFukiTime[aaAaa[i]]>0){
+                    j=HumanDexFukiIndex[audienceOrder[i]];
+                    if(j>=0 && HumanDexFukiTime[audienceOrder[i]]>0){
                         DrawFuki2(g, tmpx+8, tmpy-20, j);
                     }
                 }
@@ -929,14 +927,14 @@ namespace form {
                 
                 // The company value hops once after ConceptAnime starts. It advances only on the
                 // main form and resets after 12 steps.
-                int[] aaAaa={1,2,3,4,4,3,3,2,2,1,1,0};
+                int[] audienceOrder={1,2,3,4,4,3,3,2,2,1,1,0};
                 sbyte[] plus=new sbyte[3];
                 if(ConceptAnime>0){
                     j=ConceptAnime;
-                    if(j>=aaAaa.Length-1){j=aaAaa.Length-1;}
-                    if(j>=0){ plus[0]=(sbyte)aaAaa[j]; }
+                    if(j>=audienceOrder.Length-1){j=audienceOrder.Length-1;}
+                    if(j>=0){ plus[0]=(sbyte)audienceOrder[j]; }
                     if(ModeForm==0){ConceptAnime++;}
-                    if(ConceptAnime>aaAaa.Length){ConceptAnime=0;}
+                    if(ConceptAnime>audienceOrder.Length){ConceptAnime=0;}
                 }
 
                 //企業理念の時の数値表示

@@ -203,17 +203,17 @@ namespace form
 					}
 					int[] wRndmRange = new int[4];
 					LogD (LT ("", wOnpu));
-					int audience;
-					int index1;
-					int flag1;
+					int item;
+					int buyChance;
+					int bought;
 					int done;
-					audience = -1;
+					item = -1;
 					done = 0;
-					for (index1 = 0; done == 0;) {
+					for (buyChance = 0; done == 0;) {
 
-						audience = -1;
+						item = -1;
 						int rndRange = 0;
-						flag1 = 0;
+						bought = 0;
 						if (TListMax > 0) {
 
 							for (int ii3 = 0; ii3 < ZyuminSlot[ZyuminIndex]; ii3++) {
@@ -229,26 +229,26 @@ namespace form
 							}
 								
 							int tResultRndm = Rndm (rndRange);
-							audience = wRndmRange [tResultRndm];
-							if (audience != -1) {
-								index1 = GoodsProb [audience] * 100 + GoodsCombi [audience] [SyogoIndex] * (GoodsProb [audience] * 100 / 4);
+							item = wRndmRange [tResultRndm];
+							if (item != -1) {
+								buyChance = GoodsProb [item] * 100 + GoodsCombi [item] [SyogoIndex] * (GoodsProb [item] * 100 / 4);
 							}
 
-							if (Rndm (10000) < index1) {
-								flag1 = 1;
+							if (Rndm (10000) < buyChance) {
+								bought = 1;
 							}
 
-							if (flag1 != 0) {
-								LogD(LT("", index1));
+							if (bought != 0) {
+								LogD(LT("", buyChance));
 							} else {
-								LogD(LT("", index1));
+								LogD(LT("", buyChance));
 							}
 						}
 
-						if (audience >= 0 && (GoodsZaiko [audience] > 0 && flag1 != 0)) {
-							GoodsBuy (audience, 1, 0);
+						if (item >= 0 && (GoodsZaiko [item] > 0 && bought != 0)) {
+							GoodsBuy (item, 1, 0);
 						}
-						if (audience >= 0) {
+						if (item >= 0) {
 							wOnpu--;
 						}
 						if (TListMax == 0 || wOnpu <= 0) {
@@ -264,17 +264,17 @@ namespace form
 					for (int i2 = 0; i2 < ZyuminSlot [ZyuminIndex]; i2++) {
 						if (ZyuminGoods [ZyuminIndex] [i2] == -1)
 							continue;
-						audience = ZyuminGoods [ZyuminIndex] [i2];
-						if (GoodsCombi [ZyuminGoods [ZyuminIndex] [i2]] [SyogoIndex] >= 1 && GoodsLive [audience] >= 50 && NewsTalk [5] == 0) {
+						item = ZyuminGoods [ZyuminIndex] [i2];
+						if (GoodsCombi [ZyuminGoods [ZyuminIndex] [i2]] [SyogoIndex] >= 1 && GoodsLive [item] >= 50 && NewsTalk [5] == 0) {
 							newsGoods = GoodsName [ZyuminGoods [ZyuminIndex] [i2]];
 							NewsTalk [5] = 1;
 							AddEvent (21, 5, 0);
 						}
-						if (audience == 22 && GoodsLive [audience] >= 1 && NewsTalk [8] == 0) {
+						if (item == 22 && GoodsLive [item] >= 1 && NewsTalk [8] == 0) {
 							NewsTalk [8] = 1;
 							AddEvent (21, 8, 0);
 						}
-						if (audience == 23 && GoodsLive [audience] >= 1 && NewsTalk [9] == 0) {
+						if (item == 23 && GoodsLive [item] >= 1 && NewsTalk [9] == 0) {
 							NewsTalk [9] = 1;
 							AddEvent (21, 9, 0);
 						}

@@ -23,8 +23,8 @@ namespace form
             Font pft = g.GetFont(null);
             // The caller's origin is kept here and put back on the last line, so everything in
             // between can draw from 0,0.
-            int n = g.GetOriginX();
-            int num5 = g.GetOriginY();
+            int originX = g.GetOriginX();
+            int originY = g.GetOriginY();
             g.SetOrigin(0, 0);
             this.TSubMenuX = 0;
             this.TSubMenuY = 0;
@@ -40,14 +40,14 @@ namespace form
                 }
                 GameView.AddTouch(4, 0x16, TouchOption.Create(2));
                 this.canvas_.SetLinearFilterEnable(false);
-                int num6 = 0;
-                while (num6 < T_Menu.Length)
+                int row = 0;
+                while (row < T_Menu.Length)
                 {
                     // The touch id carries the entry index in its low bits, so a touch on row 2
                     // reports 0xc0002.
-                    GameView.AddTouch(g, 8, iX + 1, iY + (0x1b * num6), (0x38 * iWidth) / 100, 0x1b, 0xc0000 | num6);
-                    g.DrawScaledImage(imgInterface, iX + 1, (iY + 1) + (0x1b * num6), ((0x38 * MenuTime[0]) / 3) * iWidth / 100, (0x1b * MenuTime[0]) / 3, 0, 0x87, (0x42 * MenuTime[0]) / 3, (0x16 * MenuTime[0]) / 3);
-                    num6++;
+                    GameView.AddTouch(g, 8, iX + 1, iY + (0x1b * row), (0x38 * iWidth) / 100, 0x1b, 0xc0000 | row);
+                    g.DrawScaledImage(imgInterface, iX + 1, (iY + 1) + (0x1b * row), ((0x38 * MenuTime[0]) / 3) * iWidth / 100, (0x1b * MenuTime[0]) / 3, 0, 0x87, (0x42 * MenuTime[0]) / 3, (0x16 * MenuTime[0]) / 3);
+                    row++;
                 }
                 this.TSubMenuX = iX + ((0x38 * iWidth) / 100);
                 // With the values above this is x 76, the entry's right edge, and 3 px below the
@@ -55,34 +55,34 @@ namespace form
                 this.TSubMenuY = (iY + (0x1b * MenuSubY)) + 3;
                 g.SetColor(0xff, 0xb3, 0xcf);
                 g.DrawScaledImage(imgInterface, iX + 1, (iY + 1) + (0x1b * MenuSubY), (0x38 * iWidth) / 100, (0x16 * iWidth) / 100, 0, 0x71, 0x42, 0x16);
-                num6 = 0;
-                while (num6 < T_Menu.Length)
+                row = 0;
+                while (row < T_Menu.Length)
                 {
                     // When UnitFlag is 1, entry 1 takes the icon at source x 96 and later entries
                     // shift back one slot, so entry 2 uses x 16.
                     if (UnitFlag == 1)
                     {
-                        if (num6 == 1)
+                        if (row == 1)
                         {
-                            g.DrawScaledImage(imgMain, ((iX + 1) + 3) + 2, (((iY + 1) + 3) + (0x1b * num6)) + 4, 16f, 16f, 96, 0x44, 0x10, 0x10);
+                            g.DrawScaledImage(imgMain, ((iX + 1) + 3) + 2, (((iY + 1) + 3) + (0x1b * row)) + 4, 16f, 16f, 96, 0x44, 0x10, 0x10);
                         }
-                        else if (num6 > 1)
+                        else if (row > 1)
                         {
-                            g.DrawScaledImage(imgMain, ((iX + 1) + 3) + 2, (((iY + 1) + 3) + (0x1b * num6)) + 4, 16f, 16f, 0 + (0x10 * (num6 - 1)), 0x44, 0x10, 0x10);
+                            g.DrawScaledImage(imgMain, ((iX + 1) + 3) + 2, (((iY + 1) + 3) + (0x1b * row)) + 4, 16f, 16f, 0 + (0x10 * (row - 1)), 0x44, 0x10, 0x10);
                         }
                         else
                         {
-                            g.DrawScaledImage(imgMain, ((iX + 1) + 3) + 2, (((iY + 1) + 3) + (0x1b * num6)) + 4, 16f, 16f, 0 + (0x10 * num6), 0x44, 0x10, 0x10);
+                            g.DrawScaledImage(imgMain, ((iX + 1) + 3) + 2, (((iY + 1) + 3) + (0x1b * row)) + 4, 16f, 16f, 0 + (0x10 * row), 0x44, 0x10, 0x10);
                         }
                     }
                     else
                     {
-                        g.DrawScaledImage(imgMain, ((iX + 1) + 3) + 2, (((iY + 1) + 3) + (0x1b * num6)) + 4, 16f, 16f, 0 + (0x10 * num6), 0x44, 0x10, 0x10);
+                        g.DrawScaledImage(imgMain, ((iX + 1) + 3) + 2, (((iY + 1) + 3) + (0x1b * row)) + 4, 16f, 16f, 0 + (0x10 * row), 0x44, 0x10, 0x10);
                     }
-                    str = T_Menu[num6];
+                    str = T_Menu[row];
                     g.SetColor(0x17, 0x28, 0x5b);
-                    g.DrawText(str, (iX + 1) + 32, (iY + 10) + (0x1b * num6), 35f, 0);
-                    num6++;
+                    g.DrawText(str, (iX + 1) + 32, (iY + 10) + (0x1b * row), 35f, 0);
+                    row++;
                 }
                 if (ModeForm == 0)
                 {
@@ -93,7 +93,7 @@ namespace form
                 // Smoothing comes back on only when saved setting 3 equals 1.
                 this.canvas_.SetLinearFilterEnable(this.apdat_.save_.ints[3] == 1);
             }
-            g.SetOrigin(n, num5);
+            g.SetOrigin(originX, originY);
         }
     }
 }

@@ -1024,29 +1024,29 @@ public partial class SubForm : MyFormBase
                             // 5, targets 3,2,0,0,0,2,0,0 and no helper points, round one gives
                             // concepts 0, 1 and 5 a point each (2 left). Round two gives concepts
                             // 0 and 1 a point (0 left), so concept 5 ends at 1.
-                            int num2 = KaishaData;
+                            int budget = KaishaData;
                             int l = 0;
                             while (l == 0)
                             {
                                 int calls2 = 0;
                                 for (int k = 0; k < 8; k++)
                                 {
-                                    if (ConceptTuikaPoint[k] + ConceptPoint[k] < conceptAllUpConut[k] && num2 > 0)
+                                    if (ConceptTuikaPoint[k] + ConceptPoint[k] < conceptAllUpConut[k] && budget > 0)
                                     {
                                         calls2++;
                                         ConceptPoint[k]++;
-                                        num2--;
+                                        budget--;
                                     }
                                 }
-                                if (num2 <= 0 || calls2 == 0)
+                                if (budget <= 0 || calls2 == 0)
                                 {
                                     l = 1;
                                 }
                             }
-                            int num3 = 0;
+                            int spent = 0;
                             for (int k = 0; k < 8; k++)
                             {
-                                num3 += ConceptPoint[k];
+                                spent += ConceptPoint[k];
                             }
                             // Helper points plus own points may not pass 10 for any concept.
                             // Trimming here lowers the spend, and the recount below returns the
@@ -1060,15 +1060,14 @@ public partial class SubForm : MyFormBase
                             }
                             // The sum taken just above is discarded. Only this recount, made after
                             // the clamp, sets the remaining points.
-                            num3 = 0;
+                            spent = 0;
                             for (int k = 0; k < 8; k++)
                             {
-                                num3 += ConceptPoint[k];
+                                spent += ConceptPoint[k];
                             }
                             // Remaining points are the snapshot minus what was placed. With
-                            // ConceptPointMax 12 and 7 placed, ConceptPointNow is 6... more
-                            // precisely 12 - 7 = 5.
-                            ConceptPointNow = ConceptPointMax - num3;
+                            // ConceptPointMax 12 and 7 placed, ConceptPointNow is 12 - 7 = 5.
+                            ConceptPointNow = ConceptPointMax - spent;
                             // The song cost is taken when this screen opens. Backing out with B
                             // restores it, so leaving without confirming costs nothing.
                             Shikin -= CallNewCDHiyou();
@@ -1185,16 +1184,16 @@ public partial class SubForm : MyFormBase
                         // 23 + the Rndm range.
                         HumanNewCDKitai[HumanIndex] = (short)(20 + ZyuminCDMax[ZyuminIndex]);
                         HumanNewCDKitai[HumanIndex] += (short)Rndm(5);
-                        int num4 = CallSyogoThema(ZyuminSyogoIndex[ZyuminIndex], HumanNewCDThemaIndex[HumanIndex]);
-                        if (num4 == 1)
+                        int themeFit = CallSyogoThema(ZyuminSyogoIndex[ZyuminIndex], HumanNewCDThemaIndex[HumanIndex]);
+                        if (themeFit == 1)
                         {
                             HumanNewCDKitai[HumanIndex] += 15;
                         }
-                        else if (num4 == 2)
+                        else if (themeFit == 2)
                         {
                             HumanNewCDKitai[HumanIndex] -= 10;
                         }
-                        else if (num4 == 3)
+                        else if (themeFit == 3)
                         {
 	                        // The two Rndm(3) calls are separate draws. The raise is only tried
 	                        // when the first draw gives no penalty, so it is less likely than the
