@@ -10,18 +10,18 @@ namespace form {
 			bririlin.unity.ui.Font fd_ = g.GetFont();
 
 			if(ModeForm == 34){
-				int pdt_,udt_,xx_;
+				int j,i,totalFee;
 
 				// レッスン更新
 				DrawWindow(g,220,176,11,LT("レッスン更新 最大<0>個",LessonKeiyakuMax));
 
 				g.DrawImage(imgYorokobi,26f,63f,0,0,16,29);
 				g.DrawImage(imgYorokobi,45f,63f,0,29,16,29);
-				pdt_=2;
-				for(udt_=0;udt_<ArtistMax;udt_++){
-					if(ArtistHuman[udt_]>=0){
-						DrawHuman(g,26+19*pdt_,63,ZyuminGraph[ HumanZyumin[ArtistHuman[udt_] ]],3);
-						pdt_++;
+				j=2;
+				for(i=0;i<ArtistMax;i++){
+					if(ArtistHuman[i]>=0){
+						DrawHuman(g,26+19*j,63,ZyuminGraph[ HumanZyumin[ArtistHuman[i] ]],3);
+						j++;
 					}
 				}
 
@@ -48,68 +48,68 @@ namespace form {
 				                  TouchOption.Create().Margin(9, 0, -7, -7).Flag(4));
 
 
-				for(udt_=0; udt_<5; udt_++){
-					if((FormY+udt_)<ListMax){
+				for(i=0; i<5; i++){
+					if((FormY+i)<ListMax){
 						g.SetColor(30,30,30);
 						if(En()) FontSize(g, 10);
-						g.DrawString(LessonName[List[FormY+udt_]], 28,103+17*udt_-12);
+						g.DrawString(LessonName[List[FormY+i]], 28,103+17*i-12);
 						if(En()) BackFontSize(g);
 
-						g.DrawString(LT("<0>万",Unit(CallLessonKousin(List[FormY+udt_]))), 212, 103+17*udt_-12,4);
+						g.DrawString(LT("<0>万",Unit(CallLessonKousin(List[FormY+i]))), 212, 103+17*i-12,4);
 
-						GameView.AddTouch(g, 11, 24, 103 + 17 * udt_ - 13 - 1, 189, 16, 131072 | (scrollValue_ + udt_),
+						GameView.AddTouch(g, 11, 24, 103 + 17 * i - 13 - 1, 189, 16, 131072 | (scrollValue_ + i),
 						                  TouchOption.Create().Margin(20, 20, 0, 0));
 
-						if(LessonKeiyaku[List[FormY+udt_]]==1){
+						if(LessonKeiyaku[List[FormY+i]]==1){
 							g.SetColor(30,30,255);
-							g.DrawString(LT("契約 "),155, 103+17*udt_-12,4);
+							g.DrawString(LT("契約 "),155, 103+17*i-12,4);
 						}
 						else{
 							g.SetColor(30,30,30);
-							g.DrawString(LT("停止 "),155, 103+17*udt_-12,4);
+							g.DrawString(LT("停止 "),155, 103+17*i-12,4);
 						}
 					}
 				}
 
-				for(udt_=0; udt_<6; udt_++){
+				for(i=0; i<6; i++){
 					// レッスンの効果
 					g.SetColor(60, 100, 200);
-					g.DrawString(ParaName[udt_]+"",26+42*(udt_/2), 185+16*(udt_%2));
+					g.DrawString(ParaName[i]+"",26+42*(i/2), 185+16*(i%2));
 				}
 
 				if(	(FormY+StatusY)<ListMax ){
-					for(udt_=0; udt_<6; udt_++){
-						if(LessonParaUp[List[FormY+StatusY]][udt_]>0){
-							g.DrawImage(imgNum,26+42*(udt_/2)+51 - 23,197+16*(udt_%2)-9,  92,65,  8,9);
+					for(i=0; i<6; i++){
+						if(LessonParaUp[List[FormY+StatusY]][i]>0){
+							g.DrawImage(imgNum,26+42*(i/2)+51 - 23,197+16*(i%2)-9,  92,65,  8,9);
 						}
-						else if(LessonParaUp[List[FormY+StatusY]][udt_]<0){
-							g.DrawImage(imgNum,26+42*(udt_/2)+51 - 23,197+16*(udt_%2)-9,   92,45,  8,9);
+						else if(LessonParaUp[List[FormY+StatusY]][i]<0){
+							g.DrawImage(imgNum,26+42*(i/2)+51 - 23,197+16*(i%2)-9,   92,45,  8,9);
 						}
 					}
 				}
 				g.SetColor(60, 100, 200);
 
-				udt_=0;
-				xx_=0;
-				for(pdt_=0;pdt_<LessonMax;pdt_++){
-					if(LessonKeiyaku[pdt_]==1){
-						udt_++;
-						xx_+=CallLessonKousin(pdt_);
+				i=0;
+				totalFee=0;
+				for(j=0;j<LessonMax;j++){
+					if(LessonKeiyaku[j]==1){
+						i++;
+						totalFee+=CallLessonKousin(j);
 					}
 				}
 
-				if(LessonKeiyakuMax<udt_) {
+				if(LessonKeiyakuMax<i) {
 					g.SetColor(255,30,30);
 					g.DrawString(LT("数がｵｰﾊﾞｰ"),214,185,4);
 					g.DrawString(LT("してます"),211,201,4);
 				}
 				else {
-					g.DrawString(LT("",udt_),216,185,4);
+					g.DrawString(LT("",i),216,185,4);
 					g.SetColor(30,30,30);
-					if(xx_>Shikin) {
+					if(totalFee>Shikin) {
 						g.SetColor(255,30,30);
 					}
-					g.DrawString(LT("<0>万円",Unit(xx_)),216,201,4);
+					g.DrawString(LT("<0>万円",Unit(totalFee)),216,201,4);
 				}
 			}
 
@@ -146,7 +146,7 @@ namespace form {
 			 * 
 			*/
 			if(ModeForm==36){
-				int cnt1, pdt_;
+				int cnt1, i;
 				DrawWindow(g,220,170, 11,LT("路線引き継ぎ"));
 				DrawBox(g,17,85, 219,179);
 
@@ -159,8 +159,8 @@ namespace form {
 				g.SetClip(0,0, 240,240);
 
 				// 人物を描画
-				for(pdt_=0;pdt_<2;pdt_++){
-					DrawHuman(g,HumanDexX[pdt_],HumanDexY[pdt_],ZyuminGraph[HumanDexZyumin[pdt_]],HumanDexAnime[pdt_],0,HumanDexSmile[pdt_]);
+				for(i=0;i<2;i++){
+					DrawHuman(g,HumanDexX[i],HumanDexY[i],ZyuminGraph[HumanDexZyumin[i]],HumanDexAnime[i],0,HumanDexSmile[i]);
 				}
 
 				if(FormX==0){
@@ -197,7 +197,7 @@ namespace form {
 			 * 音楽賞
 			*/
 			if(ModeForm==37){
-				int kgt_;
+				int row;
 
 				DrawWindow(g,220,170, 11,LT("トロフィー保管室 <0>/<1>", ( StatusX + 1 ) + "\t" + ListMax));
 				DrawBox(g,17,85, 224,195);
@@ -210,18 +210,18 @@ namespace form {
 				g.DrawString(LT("<0>音楽賞",RecordName[List[StatusX]]),120,70,2);
 
 				int zl = 5;
-				for(kgt_=0; kgt_<zl; kgt_++){
-					if(	RecordZyusyoDay[List[StatusX]][kgt_]>0){
-						g.SetClip(28, 108+19*kgt_-12-7, 20, 20);
-						DrawHuman(g, 28, 108+19*kgt_-12-7, ZyuminGraph[RecordZyusyoZyumin[List[StatusX]][kgt_]], 3);
+				for(row=0; row<zl; row++){
+					if(	RecordZyusyoDay[List[StatusX]][row]>0){
+						g.SetClip(28, 108+19*row-12-7, 20, 20);
+						DrawHuman(g, 28, 108+19*row-12-7, ZyuminGraph[RecordZyusyoZyumin[List[StatusX]][row]], 3);
 						g.SetClip(0,0,240,240);
-						g.DrawImage(imgToro,50, 108+19*kgt_-15,  0+16*(RecordToroGraph[List[StatusX]] % 6),0+16*(RecordToroGraph[List[StatusX]] / 6) ,  16,16);
+						g.DrawImage(imgToro,50, 108+19*row-15,  0+16*(RecordToroGraph[List[StatusX]] % 6),0+16*(RecordToroGraph[List[StatusX]] / 6) ,  16,16);
 
 						g.SetColor(30, 30, 30);
-						g.DrawString(ZyuminName[RecordZyusyoZyumin[List[StatusX]][kgt_]]+"",72, 108+19*kgt_-12);
+						g.DrawString(ZyuminName[RecordZyusyoZyumin[List[StatusX]][row]]+"",72, 108+19*row-12);
 
 						g.SetColor(60, 100, 200);
-						g.DrawString(LT("<0>年<1>月",(RecordZyusyoDay[List[StatusX]][kgt_]/48 + 1)+"\t"+(RecordZyusyoDay[List[StatusX]][kgt_]/4%12 + 1)), 214, 108+19*kgt_-12,4);
+						g.DrawString(LT("<0>年<1>月",(RecordZyusyoDay[List[StatusX]][row]/48 + 1)+"\t"+(RecordZyusyoDay[List[StatusX]][row]/4%12 + 1)), 214, 108+19*row-12,4);
 					}
 				}
 
@@ -245,54 +245,54 @@ namespace form {
 
 			if(ModeForm==38){
 				g.SetOrigin(0, view_.GetGameHeight()/2 - 130 );
-				int cdt_, ddt_, edt_, fdt_, idt_;
+				int offsetY, i, x, y, j;
 
-				cdt_=-16;
+				offsetY=-16;
 				if(FormPageNow==1) {
-					cdt_=0;
+					offsetY=0;
 				} else {
-					cdt_=0;
+					offsetY=0;
 				}
 
-				DrawWindow(g,220,170, 11+cdt_,LT("タレント図鑑 <0>/<1>", (StatusX + 1) + "\t" + ZyuminListMax));
+				DrawWindow(g,220,170, 11+offsetY,LT("タレント図鑑 <0>/<1>", (StatusX + 1) + "\t" + ZyuminListMax));
 
 				ZyuminIndex= ZyuminList[StatusX];
 
 				//称号リストカウント
 				SyogoListMax=0;
-				for(ddt_=0;ddt_<SyogoMax;ddt_++){
-					if(SyogoEnabled[ddt_]>=2){
-						SyogoList[SyogoListMax++]=ddt_;
+				for(i=0;i<SyogoMax;i++){
+					if(SyogoEnabled[i]>=2){
+						SyogoList[SyogoListMax++]=i;
 					}
 				}
 
-				GameView.AddTouch(g, 1, 30-KeyAnimeT/4%3, 66+cdt_-13+1, apdat_.resCom_.seb[0], 3, 16);
-				GameView.AddTouch(g, 1, 210+KeyAnimeT/4%3, 66+cdt_-13+1, apdat_.resCom_.seb[0], 1, 18);
+				GameView.AddTouch(g, 1, 30-KeyAnimeT/4%3, 66+offsetY-13+1, apdat_.resCom_.seb[0], 3, 16);
+				GameView.AddTouch(g, 1, 210+KeyAnimeT/4%3, 66+offsetY-13+1, apdat_.resCom_.seb[0], 1, 18);
 
 				if(FormY!=1){
 					g.SetColor(60, 100, 200);
-					g.DrawString(LT("<0> <1>歳",ZyuminName[ZyuminIndex]+"\t"+ZyuminAge[ZyuminIndex]), 28, 70+cdt_);
+					g.DrawString(LT("<0> <1>歳",ZyuminName[ZyuminIndex]+"\t"+ZyuminAge[ZyuminIndex]), 28, 70+offsetY);
 
-					edt_=190;
-					fdt_=70-12+12+cdt_;
+					x=190;
+					y=70-12+12+offsetY;
 					g.SetColor(255,255,255);
-					g.FillRect(edt_-4,fdt_-1, 32, 14);
+					g.FillRect(x-4,y-1, 32, 14);
 
 					if(ZyuminEnabled[ZyuminIndex]==3){
 						g.SetColor(30,30,255);
-						g.DrawString(LT("現役"),edt_,fdt_);
+						g.DrawString(LT("現役"),x,y);
 					}
 					else  if(ZyuminEnabled[ZyuminIndex]==4){
 						g.SetColor(255,30,30);
-						g.DrawString(LT("ﾊﾞﾝﾄﾞ"),edt_,fdt_);
+						g.DrawString(LT("ﾊﾞﾝﾄﾞ"),x,y);
 					}
 					else  if(ZyuminEnabled[ZyuminIndex]==5){
 						g.SetColor(255,30,30);
-						g.DrawString(LT("引退"),edt_,fdt_);
+						g.DrawString(LT("引退"),x,y);
 					}
 					else{
 						g.SetColor(30,255,30);
-						g.DrawString(LT("外部"),edt_,fdt_);
+						g.DrawString(LT("外部"),x,y);
 					}
 				}
 
@@ -302,7 +302,7 @@ namespace form {
 					select_=StatusY + scrollValue_;
 				}
 
-				GameView.AddTouch(g, 12, 220, 86+cdt_, 3, 107, 262144, TouchOption.Create(2 + SyogoListMax/6+1, 1, 131072).Flag(4));
+				GameView.AddTouch(g, 12, 220, 86+offsetY, 3, 107, 262144, TouchOption.Create(2 + SyogoListMax/6+1, 1, 131072).Flag(4));
 
 
 				// 画像
@@ -310,52 +310,52 @@ namespace form {
 					DrawBox(g,17,85, 219,179);
 
 					EventGChange( 4, 5 );
-					g.DrawImage(imgEvent, 24,93+cdt_,  0,0,  48,78);
+					g.DrawImage(imgEvent, 24,93+offsetY,  0,0,  48,78);
 
-					idt_=6+WalkAnime[(KeyAnimeT/6)%4];
-					ddt_=0;
+					j=6+WalkAnime[(KeyAnimeT/6)%4];
+					i=0;
 
 					if(KeyAnimeT/2%21==0){
-						ddt_=3;
+						i=3;
 					}
 
-					edt_=0;
+					x=0;
 					if(ZyuminEnabled[ZyuminIndex]==3){
-						edt_=HumanFire[ZyuminHuman[ZyuminIndex] ];
+						x=HumanFire[ZyuminHuman[ZyuminIndex] ];
 					}
 
-					DrawHuman(g,40,130+cdt_, ZyuminGraph[ ZyuminIndex ] ,  idt_,  edt_,  ddt_);
+					DrawHuman(g,40,130+offsetY, ZyuminGraph[ ZyuminIndex ] ,  j,  x,  i);
 
 					// 統計
 					// 作曲累計
 					g.SetColor(60, 100, 200);
-					g.DrawString(LT("累計 <0>作",ZyuminCDMax[ZyuminIndex]),78,94+cdt_);
+					g.DrawString(LT("累計 <0>作",ZyuminCDMax[ZyuminIndex]),78,94+offsetY);
 					// ライブ動員
-					g.DrawString(LT("ﾗｲﾌﾞ動員"),78,110+cdt_);
+					g.DrawString(LT("ﾗｲﾌﾞ動員"),78,110+offsetY);
 
 					// CD
 					g.SetColor(30, 30, 30);
-					g.DrawString(LT("<0>枚",Unit(ZyuminCDAllHanbai[ZyuminIndex])),212,94+cdt_,4);
+					g.DrawString(LT("<0>枚",Unit(ZyuminCDAllHanbai[ZyuminIndex])),212,94+offsetY,4);
 					// 動員
-					g.DrawString(LT("<0>人",Unit(ZyuminLiveAll[ZyuminIndex])),212,110+cdt_,4);
+					g.DrawString(LT("<0>人",Unit(ZyuminLiveAll[ZyuminIndex])),212,110+offsetY,4);
 
 					// トロフィー受賞数から表示
-					for(ddt_=0; ddt_<RecordMax; ddt_++){
-						edt_=86+25*(ddt_%5);
-						fdt_=130+22*(ddt_/5)+cdt_;
-						if(ZyuminToroRecord[ZyuminIndex][ddt_]>0){
-							g.DrawImage(imgToro,edt_,fdt_, 0+16*(RecordToroGraph[ddt_]%6),0+16*(RecordToroGraph[ddt_]/6),  16,16);
+					for(i=0; i<RecordMax; i++){
+						x=86+25*(i%5);
+						y=130+22*(i/5)+offsetY;
+						if(ZyuminToroRecord[ZyuminIndex][i]>0){
+							g.DrawImage(imgToro,x,y, 0+16*(RecordToroGraph[i]%6),0+16*(RecordToroGraph[i]/6),  16,16);
 						}
-						else if(RecordPoint[ddt_]<12){
-							g.DrawImage(imgMain,edt_,fdt_+1,  64,165,  16,16);
+						else if(RecordPoint[i]<12){
+							g.DrawImage(imgMain,x,y+1,  64,165,  16,16);
 						}
 					}
 
 					// パラメーター
-					for(ddt_=0; ddt_<6; ddt_++){
+					for(i=0; i<6; i++){
 						g.SetColor(60, 100, 200);
-						g.DrawString(ParaName[ddt_]+"",30+64*(ddt_/2), 194+16*(ddt_%2)-12);
-						DrawYen(g,30+64*(ddt_/2)+50,194+16*(ddt_%2)-10+cdt_, CallZyuminParaNow(ZyuminIndex,ddt_),0,1);
+						g.DrawString(ParaName[i]+"",30+64*(i/2), 194+16*(i%2)-12);
+						DrawYen(g,30+64*(i/2)+50,194+16*(i%2)-10+offsetY, CallZyuminParaNow(ZyuminIndex,i),0,1);
 					}
 				}
 
@@ -366,49 +366,49 @@ namespace form {
 
 				// 極めた道
 				else{
-					DrawBox(g,17,85+cdt_,219,195+cdt_);
+					DrawBox(g,17,85+offsetY,219,195+offsetY);
 
-					idt_=0;
-					edt_=0;
-					for(ddt_=0;ddt_<SyogoMax;ddt_++){
-						if(SyogoEnabled[ddt_]>=2){
-							edt_++;
-							if(ZyuminSyogoLevel[ZyuminIndex][ddt_]>=6){
-								idt_++;
+					j=0;
+					x=0;
+					for(i=0;i<SyogoMax;i++){
+						if(SyogoEnabled[i]>=2){
+							x++;
+							if(ZyuminSyogoLevel[ZyuminIndex][i]>=6){
+								j++;
 							}
 						}
 					}
 					g.SetColor(60, 100, 200);
-					g.DrawString(LT("所属期間 <0>ヶ月",ZyuminSyozokuMonth[ZyuminIndex]),26,198+cdt_);
+					g.DrawString(LT("所属期間 <0>ヶ月",ZyuminSyozokuMonth[ZyuminIndex]),26,198+offsetY);
 
 					// 極めた道
-					g.DrawString(LT("極めた道"),190,198+cdt_,4);
+					g.DrawString(LT("極めた道"),190,198+offsetY,4);
 					g.SetColor(30, 30, 30);
-					g.DrawString(LT("",idt_),214,198+cdt_,4);
+					g.DrawString(LT("",j),214,198+offsetY,4);
 
-					for(ddt_=0;ddt_<6;ddt_++){
-						if(((FormY-2)*6+ddt_)<SyogoListMax){
+					for(i=0;i<6;i++){
+						if(((FormY-2)*6+i)<SyogoListMax){
 							g.SetColor(60, 100, 200);
-							g.DrawString(SyogoName[SyogoList[(FormY-2)*6 + ddt_ ]][5],28, 106+16*ddt_-12+cdt_);
-							for(idt_=0;idt_<5;idt_++){
-								g.DrawImage(imgMain,131+14*idt_,106+16*ddt_-11-1+cdt_, 180,76,  11,12);
-								if(idt_<ZyuminSyogoLevel[ZyuminIndex][ SyogoList[(FormY-2)*6 + ddt_ ] ]){
-									g.DrawImage(imgMain,131+14*idt_,106+16*ddt_-11-1+cdt_,  192,76,  11,12);
+							g.DrawString(SyogoName[SyogoList[(FormY-2)*6 + i ]][5],28, 106+16*i-12+offsetY);
+							for(j=0;j<5;j++){
+								g.DrawImage(imgMain,131+14*j,106+16*i-11-1+offsetY, 180,76,  11,12);
+								if(j<ZyuminSyogoLevel[ZyuminIndex][ SyogoList[(FormY-2)*6 + i ] ]){
+									g.DrawImage(imgMain,131+14*j,106+16*i-11-1+offsetY,  192,76,  11,12);
 								}
 							}
-							if(ZyuminSyogoLevel[ZyuminIndex][ SyogoList[(FormY-2)*6 + ddt_ ] ]>5){
-								DrawKiwami(g,131+14*4,106+16*ddt_-11-1+cdt_);
+							if(ZyuminSyogoLevel[ZyuminIndex][ SyogoList[(FormY-2)*6 + i ] ]>5){
+								DrawKiwami(g,131+14*4,106+16*i-11-1+offsetY);
 							}
 						}
 					}
 				}
 
 				if(FormPageNow==1){
-					ButtonDraw(g,81,222+cdt_,78,28,ButtonFlag);
-					g.DrawString(LT("決定"),120,231+cdt_,2);
+					ButtonDraw(g,81,222+offsetY,78,28,ButtonFlag);
+					g.DrawString(LT("決定"),120,231+offsetY,2);
 				}
 
-				GameView.AddTouch(g,2,81,222+cdt_,78,22);
+				GameView.AddTouch(g,2,81,222+offsetY,78,22);
 			}
 
 
@@ -418,38 +418,38 @@ namespace form {
 			*/
 
 			if(ModeForm==77){
-				int egt_, fgt_, ggt_, hgt_, igt_, jgt_;
+				int offsetY, i, j, y, x, smile;
 
 				if(KaiwaFlag==1){
 					AddKaiwa(g,LT("おかげさまで私は既に上限Lvに達しています。他のメンバーをレベルアップしてあげて下さい。"),ModeForm, 1, 14,4,ZyuminName[ZyuminIndex],ZyuminGraph[ ZyuminIndex ]);
 					KaiwaFlag=0;
 				}
 
-				egt_=0;
+				offsetY=0;
 
 				g.SetOrigin(0, view_.GetGameHeight()/2 - 125 );
-				DrawWindow(g,220,170, 11+egt_,LT("誰を参加させますか <0>/<1>", ( FormX + 1 ) + "\t" + ListMax));
+				DrawWindow(g,220,170, 11+offsetY,LT("誰を参加させますか <0>/<1>", ( FormX + 1 ) + "\t" + ListMax));
 
 				ZyuminIndex= List[FormX];
 
 				//称号リストカウント
 				SyogoListMax=0;
-				for(ggt_=0;ggt_<SyogoMax;ggt_++){
-					if(SyogoEnabled[ggt_]>=2){
-						SyogoList[SyogoListMax++]=ggt_;
+				for(j=0;j<SyogoMax;j++){
+					if(SyogoEnabled[j]>=2){
+						SyogoList[SyogoListMax++]=j;
 					}
 				}
 				if(ListMax>=2){
-					GameView.AddTouch(g, 1, 30-KeyAnimeT/4%3, 66+egt_-13+1, apdat_.resCom_.seb[0], 3, 16);
-					GameView.AddTouch(g, 1, 210+KeyAnimeT/4%3, 66+egt_-13+1, apdat_.resCom_.seb[0], 1, 18);
+					GameView.AddTouch(g, 1, 30-KeyAnimeT/4%3, 66+offsetY-13+1, apdat_.resCom_.seb[0], 3, 16);
+					GameView.AddTouch(g, 1, 210+KeyAnimeT/4%3, 66+offsetY-13+1, apdat_.resCom_.seb[0], 1, 18);
 				}
 
 				if(FormY!=1){
 					g.SetColor(60, 100, 200);
-					g.DrawString(LT("<0> <1>歳",ZyuminName[ZyuminIndex]+"\t"+ZyuminAge[ZyuminIndex]), 28, 70+egt_);
+					g.DrawString(LT("<0> <1>歳",ZyuminName[ZyuminIndex]+"\t"+ZyuminAge[ZyuminIndex]), 28, 70+offsetY);
 
-					g.DrawImage(imgMain, 190, 70+egt_+2, 73,84, 12, 10);
-					g.DrawImage(imgNum, 206, 70+egt_+1, 10 * (CallZyuminParaNow(ZyuminIndex, 8) % 10),0, 10, 11);
+					g.DrawImage(imgMain, 190, 70+offsetY+2, 73,84, 12, 10);
+					g.DrawImage(imgNum, 206, 70+offsetY+1, 10 * (CallZyuminParaNow(ZyuminIndex, 8) % 10),0, 10, 11);
 				}
 
 
@@ -458,61 +458,61 @@ namespace form {
 					scrollValue_=FormY;
 					select_=StatusY + scrollValue_;
 				}
-				GameView.AddTouch(g, 12, 220, 86+egt_, 3, 107, 262144, TouchOption.Create(2 + SyogoListMax/6+1, 1, 131072).Flag(4));
+				GameView.AddTouch(g, 12, 220, 86+offsetY, 3, 107, 262144, TouchOption.Create(2 + SyogoListMax/6+1, 1, 131072).Flag(4));
 
 
 				// 画像
 				if(FormY==0){
-					DrawBox(g,17,85+egt_, 219,179+egt_);
+					DrawBox(g,17,85+offsetY, 219,179+offsetY);
 
 					EventGChange( 4, 5 );
-					g.DrawImage(imgEvent, 24,93+egt_,  0,0,  48,78);
+					g.DrawImage(imgEvent, 24,93+offsetY,  0,0,  48,78);
 
-					hgt_=6+WalkAnime[(KeyAnimeT/6)%4];
-					jgt_=0;
+					y=6+WalkAnime[(KeyAnimeT/6)%4];
+					smile=0;
 
 					if(KeyAnimeT/2%21==0){
-						jgt_=3;
+						smile=3;
 					}
 
-					igt_=0;
+					x=0;
 					if(ZyuminEnabled[ZyuminIndex]==3){
-						igt_=HumanFire[ZyuminHuman[ZyuminIndex] ];
+						x=HumanFire[ZyuminHuman[ZyuminIndex] ];
 					}
-					DrawHuman(g,40,130+egt_, ZyuminGraph[ ZyuminIndex ] ,  hgt_,  igt_,  jgt_);
+					DrawHuman(g,40,130+offsetY, ZyuminGraph[ ZyuminIndex ] ,  y,  x,  smile);
 
 					if (UnitCheck(ZyuminIndex) != -1) {
-						DrawFuki2(g, 48, 106+egt_, 72);
+						DrawFuki2(g, 48, 106+offsetY, 72);
 					}
 
 					g.SetColor(60, 100, 200);
-					g.DrawString(LT("累計 <0>作",ZyuminCDMax[ZyuminIndex]),78,94+egt_);
+					g.DrawString(LT("累計 <0>作",ZyuminCDMax[ZyuminIndex]),78,94+offsetY);
 					// ライブ動員
-					g.DrawString(LT("ﾗｲﾌﾞ動員"),78,110+egt_);
+					g.DrawString(LT("ﾗｲﾌﾞ動員"),78,110+offsetY);
 
 					// CD
 					g.SetColor(30, 30, 30);
-					g.DrawString(LT("<0>枚",Unit(ZyuminCDAllHanbai[ZyuminIndex])),212,94+egt_,4);
+					g.DrawString(LT("<0>枚",Unit(ZyuminCDAllHanbai[ZyuminIndex])),212,94+offsetY,4);
 					// 動員
-					g.DrawString(LT("<0>人",Unit(ZyuminLiveAll[ZyuminIndex])),212,110+egt_,4);
+					g.DrawString(LT("<0>人",Unit(ZyuminLiveAll[ZyuminIndex])),212,110+offsetY,4);
 
 					// トロフィー受賞数から表示
-					for(fgt_=0; fgt_<RecordMax; fgt_++){
-						igt_=86+25*(fgt_%5);
-						hgt_=130+22*(fgt_/5)+egt_;
-						if(ZyuminToroRecord[ZyuminIndex][fgt_]>0){
-							g.DrawImage(imgToro,igt_,hgt_, 0+16*(RecordToroGraph[fgt_]%6),0+16*(RecordToroGraph[fgt_]/6),  16,16);
+					for(i=0; i<RecordMax; i++){
+						x=86+25*(i%5);
+						y=130+22*(i/5)+offsetY;
+						if(ZyuminToroRecord[ZyuminIndex][i]>0){
+							g.DrawImage(imgToro,x,y, 0+16*(RecordToroGraph[i]%6),0+16*(RecordToroGraph[i]/6),  16,16);
 						}
-						else if(RecordPoint[fgt_]<12){
-							g.DrawImage(imgMain,igt_,hgt_+1,  64,165,  16,16);
+						else if(RecordPoint[i]<12){
+							g.DrawImage(imgMain,x,y+1,  64,165,  16,16);
 						}
 					}
 
 					// パラメーター
-					for(fgt_=0; fgt_<6; fgt_++){
+					for(i=0; i<6; i++){
 						g.SetColor(60, 100, 200);
-						g.DrawString(ParaName[fgt_]+"",30+64*(fgt_/2), 194+16*(fgt_%2)-12+egt_);
-						DrawYen(g,30+64*(fgt_/2)+50,194+16*(fgt_%2)-10+egt_, CallZyuminParaNow(ZyuminIndex,fgt_),0,1);
+						g.DrawString(ParaName[i]+"",30+64*(i/2), 194+16*(i%2)-12+offsetY);
+						DrawYen(g,30+64*(i/2)+50,194+16*(i%2)-10+offsetY, CallZyuminParaNow(ZyuminIndex,i),0,1);
 					}
 				}
 
@@ -523,60 +523,60 @@ namespace form {
 
 				// 極めた道
 				else{
-					DrawBox(g,17,85+egt_,219,195+egt_);
+					DrawBox(g,17,85+offsetY,219,195+offsetY);
 
-					igt_=0;
-					hgt_=0;
-					for(ggt_=0;ggt_<SyogoMax;ggt_++){
-						if(SyogoEnabled[ggt_]>=2){
-							hgt_++;
-							if(ZyuminSyogoLevel[ZyuminIndex][ggt_]>=6){
-								igt_++;
+					x=0;
+					y=0;
+					for(j=0;j<SyogoMax;j++){
+						if(SyogoEnabled[j]>=2){
+							y++;
+							if(ZyuminSyogoLevel[ZyuminIndex][j]>=6){
+								x++;
 							}
 						}
 					}
 					g.SetColor(60, 100, 200);
-					g.DrawString(LT("所属期間 <0>ヶ月",ZyuminSyozokuMonth[ZyuminIndex]),26,198+egt_);
+					g.DrawString(LT("所属期間 <0>ヶ月",ZyuminSyozokuMonth[ZyuminIndex]),26,198+offsetY);
 
 					// 極めた道
-					g.DrawString(LT("極めた道"),190,198+egt_,4);
+					g.DrawString(LT("極めた道"),190,198+offsetY,4);
 					g.SetColor(30, 30, 30);
-					g.DrawString(LT("",igt_),214,198+egt_,4);
+					g.DrawString(LT("",x),214,198+offsetY,4);
 
-					for(ggt_=0;ggt_<6;ggt_++){
-						if(((FormY-2)*6+ggt_)<SyogoListMax){
+					for(j=0;j<6;j++){
+						if(((FormY-2)*6+j)<SyogoListMax){
 							g.SetColor(60, 100, 200);
-							g.DrawString(SyogoName[SyogoList[(FormY-2)*6 + ggt_ ]][5],28, 106+16*ggt_-12+egt_);
-							for(igt_=0;igt_<5;igt_++){
-								g.DrawImage(imgMain,131+14*igt_,106+16*ggt_-11-1+egt_, 180,76,  11,12);
-								if(igt_<ZyuminSyogoLevel[ZyuminIndex][ SyogoList[(FormY-2)*6 + ggt_ ] ]){
-									g.DrawImage(imgMain,131+14*igt_,106+16*ggt_-11-1+egt_,  192,76,  11,12);
+							g.DrawString(SyogoName[SyogoList[(FormY-2)*6 + j ]][5],28, 106+16*j-12+offsetY);
+							for(x=0;x<5;x++){
+								g.DrawImage(imgMain,131+14*x,106+16*j-11-1+offsetY, 180,76,  11,12);
+								if(x<ZyuminSyogoLevel[ZyuminIndex][ SyogoList[(FormY-2)*6 + j ] ]){
+									g.DrawImage(imgMain,131+14*x,106+16*j-11-1+offsetY,  192,76,  11,12);
 								}
 							}
-							if(ZyuminSyogoLevel[ZyuminIndex][ SyogoList[(FormY-2)*6 + ggt_ ] ]>5){
-								DrawKiwami(g,131+14*4,106+16*ggt_-11-1+egt_);
+							if(ZyuminSyogoLevel[ZyuminIndex][ SyogoList[(FormY-2)*6 + j ] ]>5){
+								DrawKiwami(g,131+14*4,106+16*j-11-1+offsetY);
 							}
 						}
 					}
 				}
 
-				ButtonDraw(g,30,222+egt_,78,28,ButtonFlag && StatusX==0);
-				ButtonDraw(g,135,222+egt_,78,28,ButtonFlag && StatusX==1);
+				ButtonDraw(g,30,222+offsetY,78,28,ButtonFlag && StatusX==0);
+				ButtonDraw(g,135,222+offsetY,78,28,ButtonFlag && StatusX==1);
 
-				g.DrawString(LT("Lvアップ"),69,231+egt_,2);
+				g.DrawString(LT("Lvアップ"),69,231+offsetY,2);
 				if(UnitCheck( ZyuminIndex ) == -1) {
-					g.DrawString(LT("決定"),174,231+egt_,2);
+					g.DrawString(LT("決定"),174,231+offsetY,2);
 				}
 				else if(UnitZyumin[ HumanIndex ][ UnitStatusX ] == ZyuminIndex) {
-					g.DrawString(LT("外す"),174,231+egt_,2);
+					g.DrawString(LT("外す"),174,231+offsetY,2);
 				}
 				else if(UnitCheck(ZyuminIndex) != -1) {
-					g.DrawString(LT("移動"),174,231+egt_,2);
+					g.DrawString(LT("移動"),174,231+offsetY,2);
 				}
 
 				/* ボタン */
-				GameView.AddTouch(g, 2, 30, 222+egt_, 75, 22 ,983040);
-				GameView.AddTouch(g, 2, 135, 222+egt_, 75, 22 ,983041);
+				GameView.AddTouch(g, 2, 30, 222+offsetY, 75, 22 ,983040);
+				GameView.AddTouch(g, 2, 135, 222+offsetY, 75, 22 ,983041);
 
 			}
 
@@ -588,7 +588,7 @@ namespace form {
 			*/
 
 			if(ModeForm==39){
-				int pdt_, qdt_, ydt_;
+				int smile, pose, row;
 
 				DrawWindow(g, 220, 170, 11, LT("営業依頼 <0>" , ( FormX + 1 ) + "/" + ( (ListMax-1) / 6 + 1)));
 
@@ -597,20 +597,20 @@ namespace form {
 					GameView.AddTouch(g, 1, 216+KeyAnimeT/4%3, 53, apdat_.resCom_.seb[0], 1, 18);
 				}
 
-				pdt_=0;
+				smile=0;
 
 				if(FormTime/4%21==0){
-					pdt_=3;
+					smile=3;
 				}
 
 				if( HumanKiryokuNow[ HumanIndex ] < EigyoKiryoku[List[FormX*6+StatusY]] ){
-					qdt_=25;
+					pose=25;
 				}
 				else{
-					qdt_=3;
+					pose=3;
 				}
 
-				DrawHuman(g, PARA_TEXT_LIMIT_WIDTH, 66, ZyuminGraph[ZyuminIndex], qdt_ , HumanFire[ HumanIndex ] ,  pdt_);
+				DrawHuman(g, PARA_TEXT_LIMIT_WIDTH, 66, ZyuminGraph[ZyuminIndex], pose , HumanFire[ HumanIndex ] ,  smile);
 
 				DrawBox(g,17,85, 224,195);
 
@@ -640,24 +640,24 @@ namespace form {
 				g.FillRect(24,106+16*StatusY-13, 190,14);
 				g.DrawImage(imgMain,212+KeyAnimeT/6%2,106+16*StatusY-10,  66,0,  16,10);
 
-				for(ydt_=0; ydt_<6; ydt_++){
-					if( (FormX*6+ydt_)<ListMax){
+				for(row=0; row<6; row++){
+					if( (FormX*6+row)<ListMax){
 						g.SetColor(30,30,30);
-						g.DrawString(EigyoName[List[FormX*6+ydt_]],28, 106+16*ydt_-12);
+						g.DrawString(EigyoName[List[FormX*6+row]],28, 106+16*row-12);
 
-						if( HumanEigyoMax[HumanIndex][ List[FormX*6+ydt_] ] < 0 ) {
+						if( HumanEigyoMax[HumanIndex][ List[FormX*6+row] ] < 0 ) {
 
 						}
 						else {
-							g.DrawString(LT("<0>件",HumanEigyoMax[HumanIndex][List[FormX*6+ydt_]]), 130, 106+16*ydt_-12);
+							g.DrawString(LT("<0>件",HumanEigyoMax[HumanIndex][List[FormX*6+row]]), 130, 106+16*row-12);
 						}
-						g.DrawString(LT("<0>万円",Unit(EigyoHousyu[List[FormX*6+ydt_]])),212, 106+16*ydt_-12,4);
+						g.DrawString(LT("<0>万円",Unit(EigyoHousyu[List[FormX*6+row]])),212, 106+16*row-12,4);
 
-						GameView.AddTouch(g, 11, 24, 106+16*ydt_ - 13 - 1, 190, 16 ,131072 | (ydt_),
+						GameView.AddTouch(g, 11, 24, 106+16*row - 13 - 1, 190, 16 ,131072 | (row),
 						                  TouchOption.Create(16).Margin(20,20,0,0));
 					}
 					else{
-						GameView.AddTouch(g, 11, 24, 106+16*ydt_ - 13 - 1, 232, 16 ,131072 | (ydt_));
+						GameView.AddTouch(g, 11, 24, 106+16*row - 13 - 1, 232, 16 ,131072 | (row));
 					}
 				}
 			}
@@ -936,7 +936,7 @@ namespace form {
 			 * 
 			*/
 			if(ModeForm==43){
-				int pdt_, qdt_;
+				int i, pose;
 
 				DrawWindow(g,220,170, 11,LT("新人を採用 <0>/<1>", ( StatusX + 1) + "\t" + ZyuminListMax));
 
@@ -950,14 +950,14 @@ namespace form {
 				EventGChange( 4, 0 );
 				g.DrawImage(imgEvent, 24,93,  0,0,  48,78);
 
-				qdt_= 3 + 27*((FormTime/12)%2);
+				pose= 3 + 27*((FormTime/12)%2);
 
-				pdt_=0;
+				i=0;
 				if(KeyAnimeT/2%21==0){
-					pdt_=3;
+					i=3;
 				}
 
-				DrawHuman(g,40,130, ZyuminGraph[ZyuminIndex] , qdt_,0 ,pdt_);
+				DrawHuman(g,40,130, ZyuminGraph[ZyuminIndex] , pose,0 ,i);
 
 				g.SetColor(60, 100, 200);
 				g.DrawString(ZyuminName[ZyuminIndex],60, 70);
@@ -978,10 +978,10 @@ namespace form {
 				bririlin.unity.ui.TextLayout.Draw(g, ZyuminMemo[ZyuminIndex],84, 118,126,32, bririlin.unity.ui.Graphics.GetColorOfRGB(30,30,30), 4, 18);
 
 				//パラメーター表示
-				for(pdt_=0;pdt_<6;pdt_++){
+				for(i=0;i<6;i++){
 					g.SetColor(60, 100, 200);
-					g.DrawString(ParaName[pdt_]+"",30+64*(pdt_/2), 194+16*(pdt_%2)-12);
-					DrawYen(g,30+64*(pdt_/2)+50,194+16*(pdt_%2)-10, CallZyuminParaNow(ZyuminIndex,pdt_),0,1);
+					g.DrawString(ParaName[i]+"",30+64*(i/2), 194+16*(i%2)-12);
+					DrawYen(g,30+64*(i/2)+50,194+16*(i%2)-10, CallZyuminParaNow(ZyuminIndex,i),0,1);
 				}
 
 				g.SetColor(255, 179, 207);
@@ -1171,7 +1171,7 @@ namespace form {
 			 * 
 			*/
 			if(ModeForm==450){
-				int kgt_, edt_;
+				int i, offsetY;
 
 				DrawWindow(g,220,170,11, LT("グッズ販売 <0>/2", FormX + 1 ));
 
@@ -1212,29 +1212,29 @@ namespace form {
 				}
 
 				// アイコン
-				for(kgt_=0;kgt_<24;kgt_++){
-					edt_=0;
-					if(kgt_%6==StatusX && kgt_/6==StatusY) {
-						edt_=-2;
+				for(i=0;i<24;i++){
+					offsetY=0;
+					if(i%6==StatusX && i/6==StatusY) {
+						offsetY=-2;
 					}
-					if(GoodsEnabled[kgt_]>=2){
+					if(GoodsEnabled[i]>=2){
 						g.SetColor(216,216,255);
-						g.FillRect(28+PARA_TEXT_LIMIT_WIDTH*(kgt_%6),96+24*(kgt_/6)+edt_,  18,18);
-						g.DrawImage(imgGoodsIcon,28+PARA_TEXT_LIMIT_WIDTH*(kgt_%6),96+24*(kgt_/6)+edt_, 18*(kgt_%6),18*(kgt_/6),  18,18);
+						g.FillRect(28+PARA_TEXT_LIMIT_WIDTH*(i%6),96+24*(i/6)+offsetY,  18,18);
+						g.DrawImage(imgGoodsIcon,28+PARA_TEXT_LIMIT_WIDTH*(i%6),96+24*(i/6)+offsetY, 18*(i%6),18*(i/6),  18,18);
 					}
-					if(GoodsEnabled[kgt_]==2 && FormTime/20%2==0){
-						g.DrawImage(imgMain,28+PARA_TEXT_LIMIT_WIDTH*(kgt_%6),96+24*(kgt_/6)+1+11,  15,19,  18,8);
+					if(GoodsEnabled[i]==2 && FormTime/20%2==0){
+						g.DrawImage(imgMain,28+PARA_TEXT_LIMIT_WIDTH*(i%6),96+24*(i/6)+1+11,  15,19,  18,8);
 					}
-					if(GoodsEnabled[kgt_]>=3){
-						DrawYen(g,28+PARA_TEXT_LIMIT_WIDTH*(kgt_%6)+20,96+24*(kgt_/6)+8+edt_,GoodsHanbai[kgt_][FormX],0,-1);
+					if(GoodsEnabled[i]>=3){
+						DrawYen(g,28+PARA_TEXT_LIMIT_WIDTH*(i%6)+20,96+24*(i/6)+8+offsetY,GoodsHanbai[i][FormX],0,-1);
 
 					}
 
 					int anydt_ = 0;
 					int bnydt_ = 0;
-					if(kgt_%6==0) anydt_ = 14;
-					if(kgt_%6==5) bnydt_ = 10;
-					GameView.AddTouch(g, 3, 28+PARA_TEXT_LIMIT_WIDTH*(kgt_%6) + 6,96+24*(kgt_/6),  18,18,  131072 | kgt_,
+					if(i%6==0) anydt_ = 14;
+					if(i%6==5) bnydt_ = 10;
+					GameView.AddTouch(g, 3, 28+PARA_TEXT_LIMIT_WIDTH*(i%6) + 6,96+24*(i/6),  18,18,  131072 | i,
 					                  TouchOption.Create().Margin(7 + anydt_, 7 + bnydt_ ,6,6));
 
 				}
