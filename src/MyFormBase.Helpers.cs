@@ -368,7 +368,6 @@ namespace form
             }
             // The wrap to 0 happens before InfoMode is read, so only the wrapped index is used.
             if (wrapped){
-                InfoIndex=0;
                 InfoKeyFlag=1;
             }
         }
