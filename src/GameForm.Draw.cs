@@ -118,7 +118,7 @@ namespace form {
             g.SetOrigin(gx0,gy0);
             if(MainMode==0||MainMode==1){
                 int tmp0=0;
-                int tmpx0=0, tmpy0=0, oc=0;
+                int tmpx0=0, tmpy0=0;
 
                 g.ClearClip();
                 // Any refresh request resets the draw order to the identity, which is needed after

@@ -393,7 +393,6 @@ namespace form
 		{
 			TouchComponent component = e.component;
 			
-			int[] a = null;
 			int touchX = (e.x * 100) / scale_;
 			int touchY = ((e.y * 100) / scale_) - ((view_.GetGameHeight() - 240) / 2);
 			float touchDx = (e.dx * 100) / scale_;
@@ -661,7 +660,7 @@ namespace form
 				{
 					Dancing=(int)(CallZyuminParaNow(MyFormBase.ZyuminIndex,2)*0.75)+CallZyuminParaNow(MyFormBase.ZyuminIndex,10)/4;
 				}
-				int[] Jump=new int[]{2,4,6,7,8,9,10,10,9,8,7,6,5,4,3,2,1,0,-1};
+				int[] Jump;
 				int onpuInterval=10;
 				int signCount=2;
 				int jumpOnpuSpan=3;
@@ -676,8 +675,7 @@ namespace form
 					}
 					onpuInterval=12;signCount=2;jumpOnpuSpan=4;
 					
-					int[] JumpStep = new int[]{2, 4, 6, 7, 8, 9, 10, 10, 9, 8, 7, 6, 5, 4, 3, 2, 1, 0, -1};
-					Jump = JumpStep;
+					Jump = new int[]{2, 4, 6, 7, 8, 9, 10, 10, 9, 8, 7, 6, 5, 4, 3, 2, 1, 0, -1};
 				}
 				else if(Dancing<=100)
 				{

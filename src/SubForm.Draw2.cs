@@ -20,7 +20,6 @@ namespace form
             int iX = 4;
             int iY = 30;
             int iWidth = 130;
-            Font pft = g.GetFont(null);
             // The caller's origin is kept here and put back on the last line, so everything in
             // between can draw from 0,0.
             int originX = g.GetOriginX();

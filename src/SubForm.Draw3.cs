@@ -15,7 +15,7 @@ namespace form
         private void _draw3(Graphics g)
         {
             string str;
-            int a_, j, b_, c_, d_, e_, f_, h_;
+            int a_, j, f_, h_;
             var font_ = g.GetFont();
             int draw_origin_x_ = g.GetOriginX();
             int draw_origin_y_ = g.GetOriginY();
@@ -414,7 +414,6 @@ namespace form
                     syogo_ += ZyuminNinki[HumanZyumin[HumanIndex]][a%4][a/4];
                 }
                 int y_ = 18 + zurasi_;
-                int ninkix_ = 134, ninkiy_ = 67;
                 g.SetColor(255, 179, 207);
                 if (En())
                 {

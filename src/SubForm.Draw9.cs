@@ -7,7 +7,6 @@ namespace form
     {
         void _draw9(bririlin.unity.ui.Graphics g)
         {
-            string ui;
             int a;
             int b;
             int c;
@@ -281,10 +280,6 @@ namespace form
             }
             if (ModeForm == 75)
             {
-                int[] aposion3 = new int[]
-            {
-                9, 10, 4, 5
-            };
                 ZyuminIndex = HumanZyumin[HumanIndex];
                 DrawWindow(g, 220, 170, 11, LT("『<0>』", UnitName[HumanIndex]));
                 int p2 = 0;

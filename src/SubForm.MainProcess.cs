@@ -22,7 +22,7 @@ namespace form
         {
             // Shared scratch values: uaa in particular is reassigned several times inside the note
             // block, each time with a different meaning.
-            int i, j, k, ui, up, uaa, uab;
+            int i, k, up, uaa, uab;
             // Recomputed from zero in each popularity block; only its sign is used, to choose the
             // sound.
             int kurituValue = 0;
@@ -132,7 +132,6 @@ namespace form
                             int kazu = 1;
                             int speed = 10;
                             int cat = 0;
-                            int updown = 0;
                             // A slot whose X is 0 is free; if none is free onpuMakeNum stays -1
                             // and no note is added, but the countdown is still refilled.
                             for (i = 0; i < OnpuMakeX.Length; i++)
