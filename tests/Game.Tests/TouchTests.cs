@@ -34,8 +34,7 @@ public class TouchTests
 	public void ATapOnAMenuRowOpensThatRow()
 	{
 		// Menu rows are drawn 27 px apart from y 31, so y 140 is the top of the fifth row, ｼｽﾃﾑ.
-		string output = GameHost.Play("wait 200\nkey SELECT\nwait 20\nkey SELECT\nwait 20\ntype テスト事務所\nwait 50\n"
-			+ GameHost.Keys(5, "SELECT", 20) + "key SOFT2\nwait 10\ntap 40 140\nwait 20\ntap 40 140\nwait 20\nscreen\n");
+		string output = GameHost.Play(RecruitTests.NewGame + "key SOFT2\nwait 10\ntap 40 140\nwait 20\ntap 40 140\nwait 20\nscreen\n");
 		Assert.Contains("ｼｽﾃﾑ\nセーブ\n", output);
 	}
 }
