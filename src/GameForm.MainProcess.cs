@@ -589,11 +589,12 @@ namespace form
                                 HumanYearUriage[i] = 0;
 
                                 //過去の人気を取得(年の切り替わり時)
+                                HumanKakoNinki[i] = 0;
                                 for (int j = 0; j < 8; j++)
                                 {
                                     // The eight fan values ZyuminNinki[z][j % 4][j / 4] for j 0..7
-                                    // cover a 4 x 2 table. They are added into HumanKakoNinki,
-                                    // which therefore grows every year rather than being replaced.
+                                    // cover a 4 x 2 table. Their sum replaces HumanKakoNinki, the
+                                    // base of the growth from last year.
                                     HumanKakoNinki[i] += ZyuminNinki[HumanZyumin[i]][j % 4][j / 4];
                                 }
                             }

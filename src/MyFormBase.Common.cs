@@ -365,9 +365,9 @@ namespace form
 			ZyuminRetirement[ZyuminRetirementMax] = HumanZyumin[THuman];
 			ZyuminRetirementMax++;
 
-			for (int i = 0; i < UnitZyumin[ArtistIndex].Length; i++)
+			for (int i = 0; i < UnitZyumin[THuman].Length; i++)
 			{
-				UnitZyumin[ArtistIndex][i] = -1;
+				UnitZyumin[THuman][i] = -1;
 			}
 
 			int a;
@@ -505,9 +505,10 @@ namespace form
 					HumanNewCDZenkaiThema[HumanIndex][i] = -1;
 				}
 
+				HumanKakoNinki[HumanIndex] = 0;
 				for (int i = 0; i < 8; i++)
 				{
-					HumanKakoNinki[HumanIndex] = HumanKakoNinki[HumanIndex] + ZyuminNinki[ZyuminIndex][i % 4][i / 4];
+					HumanKakoNinki[HumanIndex] = HumanKakoNinki[HumanIndex] + ZyuminNinki[TZyumin][i % 4][i / 4];
 				}
 
 				HumanHanbai[HumanIndex] = -1;
@@ -560,14 +561,14 @@ namespace form
 				{
 					HumanMax = HumanIndex + 1;
 				}
-			}
 
-			for (int i = 0; i < UnitZyumin[HumanIndex].Length; i++)
-			{
-				UnitZyumin[HumanIndex][i] = -1;
-			}
+				for (int i = 0; i < UnitZyumin[HumanIndex].Length; i++)
+				{
+					UnitZyumin[HumanIndex][i] = -1;
+				}
 
-			UnitName[HumanIndex] = LT("<0>ｵｰﾙｽﾀｰｽﾞ", ZyuminName[ZyuminIndex]);
+				UnitName[HumanIndex] = LT("<0>ｵｰﾙｽﾀｰｽﾞ", ZyuminName[TZyumin]);
+			}
 
 			return a;
 		}

@@ -184,6 +184,33 @@ public class ArtistTests
 	}
 
 	[Fact]
+	public void ARetiredArtistTakesOnlyItsOwnUnitAndItsSlotComesBackWithoutItsPopularity()
+	{
+		GameForm game = GameState.StartOffice();
+		MyFormBase.ZyuminIndex = 0;
+		int first = MyFormBase.AddHuman(0, 0);
+		for (int a = 0; a < 8; a++)
+			MyFormBase.ZyuminNinki[1][a % 4][a / 4] = MyFormBase.ZyuminNinki[2][a % 4][a / 4] = 30;
+		MyFormBase.ZyuminIndex = 1;
+		int second = MyFormBase.AddHuman(1, 0);
+		MyFormBase.UnitZyumin[first][0] = 5;
+		MyFormBase.UnitZyumin[second][0] = 6;
+		// The second retires while the first is the selected artist.
+		MyFormBase.ArtistIndex = 0;
+		MyFormBase.DelHuman(second);
+		Assert.Equal((5, -1), (MyFormBase.UnitZyumin[first][0], MyFormBase.UnitZyumin[second][0]));
+		// The next hire takes the freed slot, and last year's popularity is its own 8 x 30.
+		MyFormBase.ZyuminIndex = 2;
+		Assert.Equal(second, MyFormBase.AddHuman(2, 0));
+		Assert.Equal(240, MyFormBase.HumanKakoNinki[second]);
+		// At the turn of the year this year's popularity replaces it.
+		MyFormBase.ZyuminNinki[2][0][0] += 60;
+		MyFormBase.TimeDay = 47;
+		Hour(game, 100);
+		Assert.Equal((48, 300), (MyFormBase.TimeDay, MyFormBase.HumanKakoNinki[second]));
+	}
+
+	[Fact]
 	public void AtFourYearsABonusIsOfferedAndYesPaysItAndKeepsTheArtist()
 	{
 		GameForm game = GameState.StartOffice();
