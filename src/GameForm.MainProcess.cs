@@ -1169,7 +1169,7 @@ namespace form
                                         // A song already in the table (matching HanbaiProject) is
                                         // updated in place. A new project takes the next free
                                         // index, or, when all ten are filled, the index of the
-                                        // lowest-selling entry (tempStr[9]).
+                                        // lowest-selling entry (tempStr[9]) if it has sold more.
                                         if (KaishaBestProject[tempStr[j]] == HanbaiProject[i])
                                         {
                                             jiggerIndex = tempStr[j];
@@ -1179,7 +1179,7 @@ namespace form
                                     {
                                         if (jiggerJ >= 10)
                                         {
-                                            jiggerIndex = tempStr[9];
+                                            jiggerIndex = KaishaBestHonsu[tempStr[9]] < HumanCDUriage[HanbaiHuman[i]][0] ? tempStr[9] : -1;
                                         }
                                         else
                                         {
@@ -1187,10 +1187,13 @@ namespace form
                                         }
                                     }
 
-                                    KaishaBestCDName[jiggerIndex] = HumanCDName[HanbaiHuman[i]][0];
-                                    KaishaBestZyuminName[jiggerIndex] = ZyuminName[HumanZyumin[HanbaiHuman[i]]];
-                                    KaishaBestHonsu[jiggerIndex] = HumanCDUriage[HanbaiHuman[i]][0];
-                                    KaishaBestProject[jiggerIndex] = HanbaiProject[i];
+                                    if (jiggerIndex >= 0)
+                                    {
+                                        KaishaBestCDName[jiggerIndex] = HumanCDName[HanbaiHuman[i]][0];
+                                        KaishaBestZyuminName[jiggerIndex] = ZyuminName[HumanZyumin[HanbaiHuman[i]]];
+                                        KaishaBestHonsu[jiggerIndex] = HumanCDUriage[HanbaiHuman[i]][0];
+                                        KaishaBestProject[jiggerIndex] = HanbaiProject[i];
+                                    }
                                 }
 
                                 #endregion 事務所ベスト更新

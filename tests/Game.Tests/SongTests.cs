@@ -71,4 +71,35 @@ public class SongTests
 		MyFormBase.ThemaNeedConceptIndex[99] = new[] { 2, 3, -1 };
 		Assert.Equal(2, MyFormBase.CallSyogoThema(15, 99));
 	}
+
+	[Fact]
+	public void ASongEntersAFullOfficeTopTenOnlyWhenItOutsellsTheLowest()
+	{
+		GameForm game = GameState.StartOffice();
+		MyFormBase.ZyuminIndex = 0;
+		int h = MyFormBase.AddHuman(0, 0);
+		for (int j = 0; j < 10; j++)
+		{
+			MyFormBase.KaishaBestProject[j] = j;
+			MyFormBase.KaishaBestHonsu[j] = 100000 - j;
+		}
+		MyFormBase.HumanRecord[h] = 0;
+		MyFormBase.HumanCDName[h][0] = "新曲";
+		MyFormBase.HanbaiHuman[0] = h;
+		MyFormBase.HanbaiTime[0] = 2;
+		MyFormBase.HanbaiProject[0] = 10;
+		MyFormBase.HanbaiLong[0] = MyFormBase.HanbaiNinkiLong[0] = 30;
+		MyFormBase.HanbaiNinkiMax[0] = 100;
+		for (int n = 0; n < 2; n++)
+		{
+			MyFormBase.TimeHour = MyFormBase.TimeDayWidth / MyFormBase.TimeWeekHanbai - 1;
+			game.MainProcess(1);
+			Assert.True(MyFormBase.HumanCDUriage[h][0] > 0);
+			Assert.Equal((9, 99991), (MyFormBase.KaishaBestProject[9], MyFormBase.KaishaBestHonsu[9]));
+		}
+		MyFormBase.HumanCDUriage[h][0] = 99991;
+		MyFormBase.TimeHour = MyFormBase.TimeDayWidth / MyFormBase.TimeWeekHanbai - 1;
+		game.MainProcess(1);
+		Assert.Equal(("新曲", 10), (MyFormBase.KaishaBestCDName[9], MyFormBase.KaishaBestProject[9]));
+	}
 }
