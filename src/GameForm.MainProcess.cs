@@ -3220,7 +3220,7 @@ namespace form
                     if (SignFukiTime > 0)
                     {
                         int jigger = 0;
-                        int[] tList2 = new int[20];
+                        int[] tList2 = new int[TListMax * SignMem];
                         for (int j = 0; j < TListMax; j++)
                         {
                             tx = HumanDexX[j] / 10 - 9;

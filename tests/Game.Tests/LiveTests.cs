@@ -177,4 +177,28 @@ public class LiveTests
 		Assert.Contains("累計動員数\n50人\n", after);
 		Assert.Contains("この前ライブを\n行ったばかり", after);
 	}
+
+	[Fact]
+	public void AWholeCrowdUnderAFlyingSignReactsAndTheShowGoesOn()
+	{
+		GameForm game = StartArtist();
+		for (int a = 0; a < 8; a++)
+			MyFormBase.ZyuminNinki[0][a % 4][a / 4] = 700;
+		game.StartLive();
+		while (MyFormBase.FormTime < MyFormBase.LiveTimeMax - 100)
+			game.MainProcess(1);
+		int[] spots = { 1, 2, 3, 4, 9, 10, 11 };
+		for (int i = 0; i < MyFormBase.HumanDexMax; i++)
+		{
+			MyFormBase.HumanDexMode[i] = 2;
+			MyFormBase.HumanDexFukiTime[i] = MyFormBase.HumanDexHeartTime[i] = 0;
+			MyFormBase.HumanDexSpot[i] = spots[i % spots.Length];
+			MyFormBase.HumanDexX[i] = MyFormBase.SignX[0] + 90;
+			MyFormBase.HumanDexY[i] = MyFormBase.SignY[0] + 300;
+		}
+		MyFormBase.SignFukiTime = 5;
+		game.MainProcess(1);
+		// One of them shows a balloon (30 frames, one already counted down).
+		Assert.Contains(29, MyFormBase.HumanDexFukiTime);
+	}
 }
