@@ -409,7 +409,7 @@ MyFormBase.nextExpTable_[MyFormBase.GoodsLevel[goods]] -
 					{
 						if (MyFormBase.GoodsExp[goods] < MyFormBase.nextExpTable_[MyFormBase.GoodsLevel[goods]])
 						{
-							GameView.AddTouch(g, 3, 60, 199, 120, 20, 131072 | column);
+							GameView.AddTouch(g, 3, 60, 199, 120, 20, 131072);
 						}
 						else
 						{

@@ -143,6 +143,13 @@ public class GoodsTests
 		FormManager.GetInstance().Push(form);
 		int shikin = MyFormBase.Shikin, cost = MyFormBase.GoodsRieki[0] * 100 * 2, ninki = MyFormBase.GoodsNinkiSum(0, 0);
 
+		// One sale short, a tap on the row says so.
+		MyFormBase.GoodsExp[0]--;
+		Assert.Contains("次のレベルまで", Frame(form, 120, 209));
+		Assert.Contains("レベルアップするにはまだ販売個数が足りないようです…", string.Concat(MyFormBase.KaiwaLine));
+		MyFormBase.GoodsExp[0]++;
+		MyFormBase.GotoForm(49);
+
 		// The level-up row → 68; はい pays and opens 67; 了解 → Lv.3, whose step grows popularity → 80 → 49.
 		Assert.Contains("ﾚﾍﾞﾙｱｯﾌﾟOK", Frame(form, 120, 209));
 		Assert.Equal(68, MyFormBase.ModeForm);
@@ -157,7 +164,7 @@ public class GoodsTests
 		Assert.True(MyFormBase.GoodsNinkiSum(0, 0) > ninki);
 	}
 
-	// One frame of the form alone: draw, a tap, then its key handlers; gives the text drawn.
+	// One frame of the form alone: draw, a tap, then its key handlers (Update1 and 4); gives the text drawn.
 	static List<string> Frame(SubForm form, int x, int y)
 	{
 		Graphics g = new Graphics();
@@ -166,6 +173,7 @@ public class GoodsTests
 		surface.GameView.GetInstance().Tap(x, y);
 		Canvas.GetInstance().SetKeyState(0);
 		form.Update1();
+		form.Update4();
 		Canvas.GetInstance().SetKeyState(0);
 		return g.GetTexts();
 	}
