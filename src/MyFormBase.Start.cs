@@ -413,7 +413,7 @@ namespace form
                     goodsStallSwitch1);
                 HumanGoodsStallPY[a] = (2600 + ((a/4)*100));
                 HumanGoodsStallType[a] = HumanDexTypeProg();
-                HumanGoodsStallGraph[a] = HumanDexTypeCheck(HumanDexStallType[a]);
+                HumanGoodsStallGraph[a] = HumanDexTypeCheck(HumanGoodsStallType[a]);
                 if (LivePoint[LiveIndex] == NEWS_RANC5)
                 {
                     HumanGoodsStallGraph[a] = NEWS_SERVICE;
